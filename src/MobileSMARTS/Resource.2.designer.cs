@@ -7,12 +7,7 @@
 
 namespace MobileSMARTS {
 
-	[System.CodeDom.Compiler.GeneratedCodeAttribute ("Xamarin.Android.Build.Tasks", "13.2.2.120")]
 	public partial class Resource {
-
-		public Resource ()
-		{
-		}
 
 		public partial class Animation {
 			// aapt resource value: 0x7f010000

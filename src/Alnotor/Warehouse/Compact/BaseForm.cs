@@ -1873,7 +1873,7 @@ namespace Alnotor.Warehouse.Compact
 			FloatingActionButton.NewOp.CustomBackgroundColor = new Android.Graphics.Color(255, 127, 35);
 
 			FloatingActionButton.Default.Create(this, _layoutMain, bottomBarLayout.Id, 2131623946, 1);
-			FloatingActionButton.Default.SetFloatingButtonResorceImage(Resource.Drawable.ic_barcode_scan);
+			FloatingActionButton.Default.SetFloatingButtonResorceImage(MobileSMARTS.Resource.Drawable.ic_barcode_scan);
 
 			new Thread(AfterOnLoad).Start();
 		}

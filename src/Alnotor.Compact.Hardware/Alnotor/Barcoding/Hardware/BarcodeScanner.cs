@@ -1,0 +1,10 @@
+using System;
+using System.Collections.Generic;
+
+namespace Alnotor.Barcoding.Hardware
+{
+	public class BarcodeScanner
+	{
+		public bool IsTurnedOn { get; }
+	}
+}

@@ -1,0 +1,7 @@
+namespace Alnotor.CompactForms
+{
+	public class Label : Android.Widget.TextView
+	{
+		public Label(Android.Content.Context context) : base(context) { }
+	}
+}

@@ -1,0 +1,7 @@
+using System;
+using System.Collections.Generic;
+
+namespace Alnotor.CompactForms
+{
+	public delegate void OnDirectionCallback(string direction, string actionType);
+}

@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+
+namespace Alnotor.Warehouse
+{
+	public class Action
+	{
+		public bool Interactive { get; }
+		public string NameOrId { get; }
+	}
+}

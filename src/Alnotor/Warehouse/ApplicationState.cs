@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+
+namespace Alnotor.Warehouse
+{
+	public enum ApplicationState
+	{
+		Cancelled,
+		Completed,
+	}
+}

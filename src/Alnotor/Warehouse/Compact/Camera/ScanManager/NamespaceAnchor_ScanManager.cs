@@ -1,0 +1,9 @@
+using System;
+using System.Collections.Generic;
+
+namespace Alnotor.Warehouse.Compact.Camera.ScanManager
+{
+	internal static class NamespaceAnchor_ScanManager
+	{
+	}
+}

@@ -1,0 +1,10 @@
+using System;
+using System.Collections.Generic;
+
+namespace Alnotor.Warehouse.Compact
+{
+	public class DataStorageService
+	{
+		public void ResetDataService() { throw new System.NotImplementedException(); }
+	}
+}

@@ -1,0 +1,10 @@
+using System;
+using System.Collections.Generic;
+
+namespace Alnotor.Warehouse.Compact.Exchanging
+{
+	public static class DataExchanging
+	{
+		public static ExchangeSerializer Serializer { get; }
+	}
+}

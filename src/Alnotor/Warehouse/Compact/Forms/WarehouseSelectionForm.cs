@@ -1,0 +1,9 @@
+using System;
+using System.Collections.Generic;
+
+namespace Alnotor.Warehouse.Compact.Forms
+{
+	public class WarehouseSelectionForm
+	{
+	}
+}

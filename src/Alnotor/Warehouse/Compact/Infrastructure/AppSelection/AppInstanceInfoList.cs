@@ -1,0 +1,10 @@
+using System;
+using System.Collections.Generic;
+
+namespace Alnotor.Warehouse.Compact.Infrastructure.AppSelection
+{
+	public class AppInstanceInfoList : List<AppInstanceInfo>
+	{
+		public AppInstanceInfo FindById(string id) { throw new System.NotImplementedException(); }
+	}
+}

@@ -1,0 +1,10 @@
+using System;
+using System.Collections.Generic;
+
+namespace Alnotor.Warehouse.Compact.Preferences
+{
+	public interface ISharedPreferenceChangeListener
+	{
+		event System.Action<Android.Content.ISharedPreferences, string> OnChangeSharedPreference;
+	}
+}

@@ -1,0 +1,9 @@
+using System;
+using System.Collections.Generic;
+
+namespace Alnotor.Warehouse.Compact
+{
+	public class PrivacyPolicyActivity : Android.App.Activity
+	{
+	}
+}

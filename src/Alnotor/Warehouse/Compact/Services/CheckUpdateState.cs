@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+
+namespace Alnotor.Warehouse.Compact.Services
+{
+	public enum CheckUpdateState
+	{
+		Available,
+		Unavailable,
+	}
+}

@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+
+namespace Alnotor.Warehouse.Compact.Services
+{
+	public class CheckUpdateStatus
+	{
+		public CheckUpdate.SoftwareVersionDescription SoftwareVersionDescription { get; set; }
+		public CheckUpdateState State { get; set; }
+	}
+}

@@ -1,0 +1,10 @@
+using System;
+using System.Collections.Generic;
+
+namespace Alnotor.Warehouse
+{
+	public class DocumentType
+	{
+		public bool Virtual { get; }
+	}
+}

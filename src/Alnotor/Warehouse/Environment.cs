@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+
+namespace Alnotor.Warehouse
+{
+	public static class Environment
+	{
+		public static Operation BeforeOnStartInternal { get; }
+		public static string Id { get; }
+		public static Operation OnExitHandler { get; }
+		public static Operation OnLoginHandler { get; }
+		public static Operation OnStartHandler { get; }
+		public static OperationCollection Operations { get; }
+		public static UserCollection Users { get; }
+		public static WarehouseCollection Warehouses { get; }
+	}
+}

@@ -1,0 +1,10 @@
+using System;
+using System.Collections.Generic;
+
+namespace Alnotor.Warehouse
+{
+	public class UserCollection : List<User>
+	{
+		public User FindById(string id) { throw new System.NotImplementedException(); }
+	}
+}

@@ -1,0 +1,11 @@
+using Microsoft.AspNetCore.Builder;
+
+namespace AppServer
+{
+	static class Updates
+	{
+		public static void Map(WebApplication app)
+		{
+		}
+	}
+}

@@ -1,0 +1,14 @@
+// Stand-in for the Android platform (host), not Android itself.
+using System;
+using System.Collections.Generic;
+
+namespace Android.Content
+{
+	public interface ISharedPreferencesEditor : Android.Runtime.IJavaObject
+	{
+		bool Commit();
+		ISharedPreferencesEditor PutBoolean(string key, bool value);
+		ISharedPreferencesEditor PutInt(string key, int value);
+		ISharedPreferencesEditor PutString(string key, string value);
+	}
+}

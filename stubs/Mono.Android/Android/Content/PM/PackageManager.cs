@@ -1,0 +1,13 @@
+// Stand-in for the Android platform (host), not Android itself.
+using System;
+using System.Collections.Generic;
+
+namespace Android.Content.PM
+{
+	public abstract class PackageManager : Java.Lang.Object
+	{
+		public abstract IList<PackageInfo> GetInstalledPackages(PackageInfoFlags flags);
+		public abstract PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags);
+		public abstract IList<ResolveInfo> QueryIntentServices(Android.Content.Intent intent, PackageInfoFlags flags);
+	}
+}

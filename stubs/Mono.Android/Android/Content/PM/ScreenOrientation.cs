@@ -1,0 +1,16 @@
+// Stand-in for the Android platform (host), not Android itself.
+using System;
+using System.Collections.Generic;
+
+namespace Android.Content.PM
+{
+	public enum ScreenOrientation
+	{
+		Landscape = 0,
+		Portrait = 1,
+		ReverseLandscape = 8,
+		Sensor = 4,
+		SensorLandscape = 6,
+		Unspecified = -1,
+	}
+}

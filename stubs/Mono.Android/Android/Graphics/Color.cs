@@ -1,0 +1,13 @@
+// Stand-in for the Android platform (host), not Android itself.
+using System;
+using System.Collections.Generic;
+
+namespace Android.Graphics
+{
+	public struct Color
+	{
+		public Color(int r, int g, int b) { }
+		public static Color Black { get; }
+		public static Color White { get; }
+	}
+}

@@ -1,0 +1,12 @@
+// Stand-in for the Android platform (host), not Android itself.
+using System;
+using System.Collections.Generic;
+
+namespace Android.Views
+{
+	[System.Flags]
+	public enum GravityFlags
+	{
+		Start = 8388611,
+	}
+}

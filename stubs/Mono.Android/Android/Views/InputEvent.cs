@@ -1,0 +1,10 @@
+// Stand-in for the Android platform (host), not Android itself.
+using System;
+using System.Collections.Generic;
+
+namespace Android.Views
+{
+	public abstract class InputEvent : Java.Lang.Object
+	{
+	}
+}

@@ -1,0 +1,10 @@
+// Stand-in for the Android platform (host), not Android itself.
+namespace Android.Widget
+{
+	public class EditText : TextView
+	{
+		public EditText() { }
+		public EditText(Android.Content.Context context) : base(context) { }
+		public bool Password { get; set; }
+	}
+}
