@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Alnotor.CompactForms
 {
-	public class MainActivity : AndroidX.AppCompat.App.AppCompatActivity
+	public partial class MainActivity : AndroidX.AppCompat.App.AppCompatActivity
 	{
 		protected Alnotor.CompactForms.ActionBar.ActionBarManager _actionBarManager;
 		protected Android.Widget.RelativeLayout _layout;
@@ -43,7 +43,6 @@ namespace Alnotor.CompactForms
 		public virtual bool IsBluetoothScannerEnabled { get; }
 		public virtual bool IsDebugging { get; }
 		public virtual bool IsHardScannerPresent { get; }
-		public bool IsTablet { get; }
 		public virtual bool IsTurnedOnScanner { get; }
 		public virtual bool LeftMenuLandscapeShowDefault { get; }
 		public virtual Android.Content.PM.ScreenOrientation ScreenOrientationDefault { get; }
@@ -53,16 +52,12 @@ namespace Alnotor.CompactForms
 		public virtual void DumpLogcat() { throw new System.NotImplementedException(); }
 		public virtual void FinishApplication(int errorCode = 0) { throw new System.NotImplementedException(); }
 		public virtual (string intentName, string downloadUrl) GetMobileComputerPluginInfoIfAvailable() { throw new System.NotImplementedException(); }
-		public double GetScreenSize() { throw new System.NotImplementedException(); }
 		public virtual void GlobalCameraClick() { throw new System.NotImplementedException(); }
 		public virtual void HideFloatingButton() { throw new System.NotImplementedException(); }
 		public virtual void InitGlobalCameraScannerIfNeed() { throw new System.NotImplementedException(); }
-		protected bool NeedIgnoreCancelledKey(Android.Views.KeyEvent e) { throw new System.NotImplementedException(); }
 		public virtual void ProcessLogin() { throw new System.NotImplementedException(); }
 		protected virtual void RaiseFloatingButtonClickEvent() { throw new System.NotImplementedException(); }
 		public virtual bool RaiseFloatingButtonClickIfScannerActive() { throw new System.NotImplementedException(); }
-		protected Android.Views.KeyEvent RemapKey(Android.Views.KeyEvent e) { throw new System.NotImplementedException(); }
-		public virtual void ResetFonts(bool defaults = false) { throw new System.NotImplementedException(); }
 		public virtual void RestartApplication(int errorCode = 0, bool crash = false) { throw new System.NotImplementedException(); }
 		public virtual void ShowFloatingButton() { throw new System.NotImplementedException(); }
 		public static void ShowMessagePermission(Android.Content.Context context, string message, System.Action onOk) { throw new System.NotImplementedException(); }
@@ -70,6 +65,5 @@ namespace Alnotor.CompactForms
 		public virtual void TurnOnScanner() { throw new System.NotImplementedException(); }
 		public virtual void UpdateLeftMenuConfig() { throw new System.NotImplementedException(); }
 		public virtual void UpdateScreenOrientation() { throw new System.NotImplementedException(); }
-		protected bool keyEventInternal(Android.Views.KeyEvent e) { throw new System.NotImplementedException(); }
 	}
 }
