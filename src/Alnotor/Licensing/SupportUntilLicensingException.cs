@@ -1,10 +1,15 @@
 using System;
-using System.Collections.Generic;
 
 namespace Alnotor.Licensing
 {
-	public class SupportUntilLicensingException : Exception
+	/// <summary>The licence is valid but its update subscription ended before the date checked.</summary>
+	public class SupportUntilLicensingException : LicensingException
 	{
+		public SupportUntilLicensingException(DateTime untilDate) : base("The update subscription expired on " + untilDate.ToShortDateString())
+		{
+			UntilDate = untilDate;
+		}
+
 		public DateTime UntilDate { get; }
 	}
 }

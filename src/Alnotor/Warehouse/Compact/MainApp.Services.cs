@@ -1,14 +1,30 @@
-using System;
-using System.Collections.Generic;
+using Alnotor.Warehouse.Compact.Exchanging;
+using Android.Content;
 
 namespace Alnotor.Warehouse.Compact
 {
 	public static partial class MainApp
 	{
-		public static DebugPanelConnection Debugger { get; }
-		public static bool IsDebug { get; }
-		public static void NotifyFileChanged(string fileName) { throw new System.NotImplementedException(); }
-		public static void Pause() { throw new System.NotImplementedException(); }
-		public static void Resume() { throw new System.NotImplementedException(); }
+		/// <summary>The debug panel connection, opened on resume when the "android" settings have debug=true.</summary>
+		public static DebugPanelConnection Debugger { get; private set; }
+		public static bool IsDebug => Debugger != null;
+
+		/// <summary>Tells the media scanner that the file changed, so that it shows over USB.</summary>
+		public static void NotifyFileChanged(string fileName)
+		{
+			throw new System.NotImplementedException(); // pending the stand-in's SendBroadcast
+		}
+
+		public static void Pause()
+		{
+			ExchangeIntentService.Pause();
+		}
+
+		public static void Resume()
+		{
+			ExchangeIntentService.Resume();
+			if (Debugger == null && bool.TryParse(Configuration?["android"]?["debug"], out bool debug) && debug)
+				Debugger = new DebugPanelConnection();
+		}
 	}
 }

@@ -1,10 +1,16 @@
-using System;
-using System.Collections.Generic;
+using Alnotor.Warehouse.Compact.Exchanging;
+using Android.Content;
 
 namespace Alnotor.Warehouse.Compact.Services
 {
-	public class ConnectivityChangeBroadcastReceiver : Android.Content.BroadcastReceiver
+	public class ConnectivityChangeBroadcastReceiver : BroadcastReceiver
 	{
-		public override void OnReceive(Android.Content.Context context, Android.Content.Intent intent) { throw new System.NotImplementedException(); }
+		public override void OnReceive(Context context, Intent intent)
+		{
+			bool lost = intent.GetBooleanExtra("noConnectivity", false);
+			Log.Write(lost ? "Network connection lost" : "Network connection available", Log.LogType.Info);
+			if (!lost)
+				ExchangeIntentService.Retry();
+		}
 	}
 }

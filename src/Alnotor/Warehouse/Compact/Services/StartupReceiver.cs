@@ -1,10 +1,18 @@
-using System;
-using System.Collections.Generic;
+using Android.Content;
 
 namespace Alnotor.Warehouse.Compact.Services
 {
-	public static class StartupReceiver
+	/// <summary>Boot receiver: starts the app after the device boots when auto-run is set (BaseForm's "SetAutoRun" intent).</summary>
+	public class StartupReceiver : BroadcastReceiver
 	{
-		public static bool AutoRunSet { get; }
+		public static bool AutoRunSet => Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(Android.App.Application.Context).GetBoolean("autoRun", false);
+
+		public override void OnReceive(Context context, Intent intent)
+		{
+			if (intent.Action != "android.intent.action.BOOT_COMPLETED" || !AutoRunSet)
+				return;
+			Log.Write("Auto-run after boot", Log.LogType.Info);
+			context.StartActivity(new Intent(context, typeof(BaseForm)).AddFlags(ActivityFlags.NewTask));
+		}
 	}
 }
