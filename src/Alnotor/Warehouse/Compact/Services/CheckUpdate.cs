@@ -78,8 +78,6 @@ namespace Alnotor.Warehouse.Compact.Services
 			{
 				registration.Dispose();
 				client.Dispose();
-				if (e.Error != null && !e.Cancelled)
-					Log.Write("Download of " + url + " failed", e.Error);
 				DownloadComplete?.Invoke(null, e);
 			};
 			try
