@@ -3,6 +3,7 @@ using Android.Content;
 namespace Alnotor.Warehouse.Compact.Services
 {
 	/// <summary>Boot receiver: starts the app after the device boots when auto-run is set (BaseForm's "SetAutoRun" intent).</summary>
+	[Android.App.IntentFilter(new[] { "android.intent.action.BOOT_COMPLETED" })]
 	public class StartupReceiver : BroadcastReceiver
 	{
 		public static bool AutoRunSet => Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(Android.App.Application.Context).GetBoolean("autoRun", false);
