@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-
 namespace Alnotor.CompactForms
 {
 	public enum DialogResult
@@ -8,5 +5,6 @@ namespace Alnotor.CompactForms
 		Neutral,
 		Ok,
 		Yes,
+		No,
 	}
 }

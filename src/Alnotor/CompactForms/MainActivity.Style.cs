@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Alnotor.CompactForms
 {
-	public partial class MainActivity : AndroidX.AppCompat.App.AppCompatActivity
+	public abstract partial class MainActivity : AndroidX.AppCompat.App.AppCompatActivity
 	{
 		public bool IsTablet { get; }
 		public double GetScreenSize() { throw new System.NotImplementedException(); }

@@ -1,9 +1,15 @@
-using System;
 using System.Collections.Generic;
+using System.Linq;
+using Android.App;
+using Android.Content.PM;
+using Android.Views;
 
 namespace Alnotor.CompactForms
 {
-	public partial class MainActivity : AndroidX.AppCompat.App.AppCompatActivity
+	/// <summary>
+	/// The activity that hosts the forms: FormStack shows them in _layout, keys go to the top form.
+	/// </summary>
+	public abstract partial class MainActivity : AndroidX.AppCompat.App.AppCompatActivity
 	{
 		protected Alnotor.CompactForms.ActionBar.ActionBarManager _actionBarManager;
 		protected Android.Widget.RelativeLayout _layout;
@@ -29,41 +35,92 @@ namespace Alnotor.CompactForms
 		protected Android.Views.View contentLayout;
 		protected Android.Views.IMenu menu;
 		protected bool showQuickActionsMenu;
-		public virtual bool? ActionBarHidingConfigured { get; }
-		public virtual bool ActionBarHidingHardwareForced { get; }
-		public Alnotor.CompactForms.ActionBar.ActionBarManager ActionBarManager { get; }
-		public virtual bool ActionBarShowDefault { get; }
-		public virtual Alnotor.Barcoding.IBarcodeSender BarcodeSender { get; }
-		public virtual bool? BottomBarHidingConfigured { get; }
-		public virtual Android.Views.ViewStates BottomBarVisibility { get; }
-		public virtual string CurrentAppId { get; }
+		readonly Dictionary<int, (System.Action Granted, System.Action Denied)> permissionRequests = new Dictionary<int, (System.Action, System.Action)>();
+		int lastPermissionRequest = 1000;
+		public abstract bool? ActionBarHidingConfigured { get; }
+		public abstract bool ActionBarHidingHardwareForced { get; }
+		public Alnotor.CompactForms.ActionBar.ActionBarManager ActionBarManager => _actionBarManager;
+		public abstract bool ActionBarShowDefault { get; }
+		public abstract Alnotor.Barcoding.IBarcodeSender BarcodeSender { get; }
+		public abstract bool? BottomBarHidingConfigured { get; }
+		public abstract Android.Views.ViewStates BottomBarVisibility { get; }
+		public abstract string CurrentAppId { get; }
 		public int DemoTextShape { get; set; }
-		public virtual Android.Graphics.Drawables.Drawable FloatingButtonDrawable { get; set; }
-		public virtual bool HasCamera { get; }
-		public virtual bool IsBluetoothScannerEnabled { get; }
-		public virtual bool IsDebugging { get; }
-		public virtual bool IsHardScannerPresent { get; }
-		public virtual bool IsTurnedOnScanner { get; }
-		public virtual bool LeftMenuLandscapeShowDefault { get; }
-		public virtual Android.Content.PM.ScreenOrientation ScreenOrientationDefault { get; }
+		public abstract Android.Graphics.Drawables.Drawable FloatingButtonDrawable { get; set; }
+		public abstract bool HasCamera { get; }
+		public abstract bool IsBluetoothScannerEnabled { get; }
+		public abstract bool IsDebugging { get; }
+		public abstract bool IsHardScannerPresent { get; }
+		public abstract bool IsTurnedOnScanner { get; }
+		public abstract bool LeftMenuLandscapeShowDefault { get; }
+		public abstract Android.Content.PM.ScreenOrientation ScreenOrientationDefault { get; }
+		internal Android.Widget.RelativeLayout FormArea => _layout;
 		public event ActivityResultEventHandler OnActivityResultEvent;
-		public void CheckAndRequestPermissions(string[] permissions, System.Action onGranted, System.Action onDenied, bool first) { throw new System.NotImplementedException(); }
-		public bool CheckHavePermission(string permission) { throw new System.NotImplementedException(); }
-		public virtual void DumpLogcat() { throw new System.NotImplementedException(); }
-		public virtual void FinishApplication(int errorCode = 0) { throw new System.NotImplementedException(); }
-		public virtual (string intentName, string downloadUrl) GetMobileComputerPluginInfoIfAvailable() { throw new System.NotImplementedException(); }
-		public virtual void GlobalCameraClick() { throw new System.NotImplementedException(); }
-		public virtual void HideFloatingButton() { throw new System.NotImplementedException(); }
-		public virtual void InitGlobalCameraScannerIfNeed() { throw new System.NotImplementedException(); }
-		public virtual void ProcessLogin() { throw new System.NotImplementedException(); }
-		protected virtual void RaiseFloatingButtonClickEvent() { throw new System.NotImplementedException(); }
-		public virtual bool RaiseFloatingButtonClickIfScannerActive() { throw new System.NotImplementedException(); }
-		public virtual void RestartApplication(int errorCode = 0, bool crash = false) { throw new System.NotImplementedException(); }
-		public virtual void ShowFloatingButton() { throw new System.NotImplementedException(); }
-		public static void ShowMessagePermission(Android.Content.Context context, string message, System.Action onOk) { throw new System.NotImplementedException(); }
-		public virtual void TurnOffScanner() { throw new System.NotImplementedException(); }
-		public virtual void TurnOnScanner() { throw new System.NotImplementedException(); }
-		public virtual void UpdateLeftMenuConfig() { throw new System.NotImplementedException(); }
-		public virtual void UpdateScreenOrientation() { throw new System.NotImplementedException(); }
+
+		protected override void OnActivityResult(int requestCode, Result resultCode, Android.Content.Intent data)
+		{
+			base.OnActivityResult(requestCode, resultCode, data);
+			OnActivityResultEvent?.Invoke(this, new ActivityResultEventArgs(requestCode, resultCode));
+		}
+
+		/// <summary>Asks the system for the permissions not granted yet; onGranted runs when all are granted, onDenied otherwise.</summary>
+		public void CheckAndRequestPermissions(string[] permissions, System.Action onGranted, System.Action onDenied, bool first)
+		{
+			var missing = permissions.Where(p => !CheckHavePermission(p)).ToArray();
+			if (missing.Length == 0)
+			{
+				onGranted?.Invoke();
+				return;
+			}
+			int requestCode = ++lastPermissionRequest;
+			permissionRequests[requestCode] = (onGranted, onDenied);
+			RequestPermissions(missing, requestCode);
+		}
+
+		public override void OnRequestPermissionsResult(int requestCode, string[] permissions, Permission[] grantResults)
+		{
+			if (permissionRequests.Remove(requestCode, out var callbacks))
+				(grantResults.All(r => r == Permission.Granted) ? callbacks.Granted : callbacks.Denied)?.Invoke();
+		}
+
+		public bool CheckHavePermission(string permission) => AndroidX.Core.Content.ContextCompat.CheckSelfPermission(this, permission) == Permission.Granted;
+
+		/// <summary>Explains why a permission is needed; OK runs onOk (which usually requests it).</summary>
+		public static void ShowMessagePermission(Android.Content.Context context, string message, System.Action onOk)
+		{
+			new AlertDialog.Builder(context)
+				.SetTitle(LR.Get("Permissions"))
+				.SetMessage(message)
+				.SetCancelable(false)
+				.SetPositiveButton(LR.Get("OK"), (s, e) => onOk?.Invoke())
+				.Show();
+		}
+
+		/// <summary>Keys go to the top form; Back and Escape close it unless its OnKey handled them.</summary>
+		public override bool DispatchKeyEvent(KeyEvent e)
+		{
+			var form = FormStack.Top;
+			if (form == null)
+				return base.DispatchKeyEvent(e);
+			if (e.Action == KeyEventActions.Down && !form.OnKey(e.KeyCode) && (e.KeyCode == Keycode.Back || e.KeyCode == Keycode.Escape))
+				form.Close();
+			return true;
+		}
+
+		public abstract void DumpLogcat();
+		public abstract void FinishApplication(int errorCode = 0);
+		public abstract (string intentName, string downloadUrl) GetMobileComputerPluginInfoIfAvailable();
+		public abstract void GlobalCameraClick();
+		public abstract void HideFloatingButton();
+		public abstract void InitGlobalCameraScannerIfNeed();
+		public abstract void ProcessLogin();
+		protected abstract void RaiseFloatingButtonClickEvent();
+		public abstract bool RaiseFloatingButtonClickIfScannerActive();
+		public abstract void RestartApplication(int errorCode = 0, bool crash = false);
+		public abstract void ShowFloatingButton();
+		public abstract void TurnOffScanner();
+		public abstract void TurnOnScanner();
+		public abstract void UpdateLeftMenuConfig();
+		public abstract void UpdateScreenOrientation();
 	}
 }

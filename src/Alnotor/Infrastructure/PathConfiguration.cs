@@ -1,10 +1,10 @@
-using System;
-using System.Collections.Generic;
+using System.IO;
 
 namespace Alnotor.Infrastructure
 {
 	public static class PathConfiguration
 	{
-		public static string MainPath { get; }
+		/// <summary>The app's folder on the device's external storage.</summary>
+		public static string MainPath => Path.Combine(Android.OS.Environment.ExternalStorageDirectory.AbsolutePath, "MobileSMARTS");
 	}
 }

@@ -1,13 +1,42 @@
-using System;
-using System.Collections.Generic;
+using System.Xml.Linq;
 
 namespace Alnotor.Warehouse.Compact
 {
+	/// <summary>
+	/// The app's settings file: &lt;configuration&gt; with sections (style, android, appSettings, ...).
+	/// </summary>
 	public class AppConfiguration
 	{
-		public ConfigurationSection AppSettings { get; }
+		readonly XDocument document;
+
+		public AppConfiguration(string fileName)
+		{
+			FileName = fileName;
+			document = XDocument.Load(fileName);
+		}
+
+		public ConfigurationSection AppSettings => this["appSettings"];
 		public string FileName { get; }
-		public ConfigurationSection this[string section] => default;
-		public void SaveDocument() { throw new System.NotImplementedException(); }
+
+		/// <summary>The section; one missing from the file is added empty.</summary>
+		public ConfigurationSection this[string section]
+		{
+			get
+			{
+				lock (document)
+				{
+					var element = document.Root.Element(section);
+					if (element == null)
+						document.Root.Add(element = new XElement(section));
+					return new ConfigurationSection(element);
+				}
+			}
+		}
+
+		public void SaveDocument()
+		{
+			lock (document)
+				document.Save(FileName);
+		}
 	}
 }

@@ -1,32 +1,93 @@
-// Stand-in for the Android platform (host), not Android itself.
+// Android stand-in. The device (Host) runs its lifecycle on the main looper.
 using System;
-using System.Collections.Generic;
+using Android.Content;
+using Android.OS;
+using Android.Views;
 
 namespace Android.App
 {
 	public class Activity : Android.Views.ContextThemeWrapper
 	{
-		public Application Application { get; }
-		public virtual Android.Content.Intent Intent { get; set; }
-		public virtual bool IsFinishing { get; }
+		internal Activity Caller;
+		internal int RequestCode = -1;
+		internal Result ResultCode = Result.Canceled;
+		internal Intent ResultData;
+		internal View Content;
+		bool resumed;
+		public Application Application => Host.App;
+		public virtual Intent Intent { get; set; }
+		public virtual bool IsFinishing { get; private set; }
 		public virtual Android.Content.PM.ScreenOrientation RequestedOrientation { get; set; }
 		public Android.Media.Stream VolumeControlStream { get; set; }
-		public virtual Android.Views.IWindowManager WindowManager { get; }
-		public virtual bool DispatchKeyEvent(Android.Views.KeyEvent e) { throw new System.NotImplementedException(); }
-		public virtual bool DispatchTouchEvent(Android.Views.MotionEvent ev) { throw new System.NotImplementedException(); }
-		public virtual void Finish() { throw new System.NotImplementedException(); }
-		public virtual void OnConfigurationChanged(Android.Content.Res.Configuration newConfig) { throw new System.NotImplementedException(); }
-		protected virtual void OnCreate(Android.OS.Bundle savedInstanceState) { throw new System.NotImplementedException(); }
-		public virtual bool OnCreateOptionsMenu(Android.Views.IMenu menu) { throw new System.NotImplementedException(); }
-		protected virtual void OnDestroy() { throw new System.NotImplementedException(); }
-		protected virtual void OnPause() { throw new System.NotImplementedException(); }
-		protected virtual void OnPostCreate(Android.OS.Bundle savedInstanceState) { throw new System.NotImplementedException(); }
-		protected virtual void OnRestoreInstanceState(Android.OS.Bundle savedInstanceState) { throw new System.NotImplementedException(); }
-		public virtual void OnRestoreInstanceState(Android.OS.Bundle savedInstanceState, Android.OS.PersistableBundle persistentState) { throw new System.NotImplementedException(); }
-		protected virtual void OnResume() { throw new System.NotImplementedException(); }
-		protected virtual void OnSaveInstanceState(Android.OS.Bundle outState) { throw new System.NotImplementedException(); }
-		public void RunOnUiThread(System.Action action) { throw new System.NotImplementedException(); }
-		public virtual void SetContentView(Android.Views.View view) { throw new System.NotImplementedException(); }
-		public virtual void StartActivityForResult(Android.Content.Intent intent, int requestCode) { throw new System.NotImplementedException(); }
+		public virtual IWindowManager WindowManager { get; } = new DeviceWindowManager();
+		public virtual bool DispatchKeyEvent(KeyEvent e)
+		{
+			if (e.KeyCode == Keycode.Back && e.Action == KeyEventActions.Up)
+				OnBackPressed();
+			return true;
+		}
+		public virtual void OnBackPressed() => Finish();
+		public virtual bool DispatchTouchEvent(MotionEvent ev) => false;
+		public virtual void Finish()
+		{
+			IsFinishing = true;
+			Host.Finish(this);
+		}
+		public void SetResult(Result resultCode) => SetResult(resultCode, null);
+		public void SetResult(Result resultCode, Intent data)
+		{
+			ResultCode = resultCode;
+			ResultData = data;
+		}
+		public virtual void OnConfigurationChanged(Android.Content.Res.Configuration newConfig) { }
+		protected virtual void OnCreate(Bundle savedInstanceState) { }
+		protected virtual void OnStart() { }
+		public virtual bool OnCreateOptionsMenu(IMenu menu) => true;
+		public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
+		protected virtual void OnDestroy() { }
+		protected virtual void OnPause() { }
+		protected virtual void OnPostCreate(Bundle savedInstanceState) { }
+		protected virtual void OnRestoreInstanceState(Bundle savedInstanceState) { }
+		public virtual void OnRestoreInstanceState(Bundle savedInstanceState, PersistableBundle persistentState) { }
+		protected virtual void OnResume() { }
+		protected virtual void OnSaveInstanceState(Bundle outState) { }
+		protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data) { }
+		public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Android.Content.PM.Permission[] grantResults) { }
+		public void RequestPermissions(string[] permissions, int requestCode) => Host.RequestPermissions(this, permissions, requestCode);
+		public void RunOnUiThread(Action action)
+		{
+			if (Looper.MainLooper.IsCurrent)
+				action();
+			else
+				Host.Post(action);
+		}
+		public virtual void SetContentView(View view) => Content = view;
+		public virtual void StartActivityForResult(Intent intent, int requestCode) => Host.StartActivity(intent, this, requestCode);
+		public override void StartActivity(Intent intent) => Host.StartActivity(intent, this, -1);
+
+		internal void Create(Bundle saved)
+		{
+			OnCreate(saved);
+			OnStart();
+			if (saved != null)
+				OnRestoreInstanceState(saved);
+			OnPostCreate(saved);
+			Resume();
+		}
+		internal void Resume()
+		{
+			if (!resumed)
+				OnResume();
+			resumed = true;
+		}
+		internal void Pause()
+		{
+			if (resumed)
+				OnPause();
+			resumed = false;
+		}
+		internal void Destroy() => OnDestroy();
+		internal void Save(Bundle bundle) => OnSaveInstanceState(bundle);
+		internal void DeliverResult(int requestCode, Result resultCode, Intent data) => OnActivityResult(requestCode, resultCode, data);
 	}
 }

@@ -1,6 +1,4 @@
-// Stand-in for the Android platform (host), not Android itself.
-using System;
-using System.Collections.Generic;
+// Android stand-in.
 
 namespace Android.App
 {

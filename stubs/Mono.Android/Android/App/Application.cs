@@ -1,11 +1,8 @@
-// Stand-in for the Android platform (host), not Android itself.
-using System;
-using System.Collections.Generic;
-
+// Android stand-in.
 namespace Android.App
 {
 	public class Application : Android.Content.ContextWrapper
 	{
-		public static Android.Content.Context Context { get; }
+		public static Android.Content.Context Context => Host.App;
 	}
 }

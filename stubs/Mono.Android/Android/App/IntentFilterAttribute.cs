@@ -1,13 +1,12 @@
-// Stand-in for the Android platform (host), not Android itself.
-using System;
-using System.Collections.Generic;
+// Android stand-in.
 
 namespace Android.App
 {
 	[System.AttributeUsage(System.AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class IntentFilterAttribute : System.Attribute
 	{
-		public IntentFilterAttribute(string[] actions) { }
+		public IntentFilterAttribute(string[] actions) { Actions = actions; }
+		public string[] Actions { get; }
 		public string[] Categories { get; set; }
 		public string DataScheme { get; set; }
 	}

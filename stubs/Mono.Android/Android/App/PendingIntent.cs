@@ -1,11 +1,10 @@
-// Stand-in for the Android platform (host), not Android itself.
-using System;
-using System.Collections.Generic;
-
+// Android stand-in.
 namespace Android.App
 {
 	public sealed class PendingIntent : Java.Lang.Object
 	{
-		public static PendingIntent GetActivity(Android.Content.Context context, int requestCode, Android.Content.Intent intent, PendingIntentFlags flags) { throw new System.NotImplementedException(); }
+		Android.Content.Intent intent;
+		public static PendingIntent GetActivity(Android.Content.Context context, int requestCode, Android.Content.Intent intent, PendingIntentFlags flags) => new PendingIntent { intent = intent };
+		public override string ToString() => "activity " + intent;
 	}
 }

@@ -1,6 +1,6 @@
-// Stand-in for the Android platform (host), not Android itself.
-using System;
-using System.Collections.Generic;
+// Android stand-in.
+using System.IO;
+using Android.App;
 
 namespace Android.Content
 {
@@ -13,6 +13,11 @@ namespace Android.Content
 		public abstract string PackageName { get; }
 		public abstract Android.Content.Res.Resources Resources { get; }
 		public abstract Android.Content.Res.Resources.Theme Theme { get; }
+		public Android.Content.Res.AssetManager Assets { get; } = new Android.Content.Res.AssetManager();
+		public ContentResolver ContentResolver { get; } = new ContentResolver();
+		public Java.IO.File FilesDir => Dir(Path.Combine(Host.Data, "files"));
+		public Java.IO.File GetExternalFilesDir(string type) => Dir(Path.Combine(Host.Storage, "Android", "data", PackageName, "files", type ?? ""));
+		static Java.IO.File Dir(string path) => new Java.IO.File(Directory.CreateDirectory(path).FullName);
 		public abstract ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode);
 		public abstract Java.Lang.Object GetSystemService(string name);
 		public abstract void SetTheme(int resid);
@@ -20,5 +25,12 @@ namespace Android.Content
 		public abstract ComponentName StartForegroundService(Intent service);
 		public abstract ComponentName StartService(Intent service);
 		public abstract bool StopService(Intent service);
+		public Intent RegisterReceiver(BroadcastReceiver receiver, IntentFilter filter)
+		{
+			Host.Register(receiver, filter);
+			return null;
+		}
+		public void UnregisterReceiver(BroadcastReceiver receiver) => Host.Unregister(receiver);
+		public void SendBroadcast(Intent intent) => Host.SendBroadcast(intent);
 	}
 }

@@ -1,7 +1,4 @@
-// Stand-in for the Android platform (host), not Android itself.
-using System;
-using System.Collections.Generic;
-
+// Android stand-in.
 namespace Android.Content
 {
 	public interface ISharedPreferences : Android.Runtime.IJavaObject
@@ -10,7 +7,9 @@ namespace Android.Content
 		ISharedPreferencesEditor Edit();
 		bool GetBoolean(string key, bool defValue);
 		int GetInt(string key, int defValue);
+		long GetLong(string key, long defValue);
 		string GetString(string key, string defValue);
 		void RegisterOnSharedPreferenceChangeListener(ISharedPreferencesOnSharedPreferenceChangeListener listener);
+		void UnregisterOnSharedPreferenceChangeListener(ISharedPreferencesOnSharedPreferenceChangeListener listener);
 	}
 }

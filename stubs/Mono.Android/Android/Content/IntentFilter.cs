@@ -1,13 +1,14 @@
-// Stand-in for the Android platform (host), not Android itself.
-using System;
+// Android stand-in.
 using System.Collections.Generic;
 
 namespace Android.Content
 {
 	public class IntentFilter : Java.Lang.Object
 	{
+		readonly List<string> actions = new List<string>();
 		public IntentFilter() { }
-		public IntentFilter(string action) { }
-		public void AddAction(string action) { throw new System.NotImplementedException(); }
+		public IntentFilter(string action) { actions.Add(action); }
+		public void AddAction(string action) => actions.Add(action);
+		public bool HasAction(string action) => actions.Contains(action);
 	}
 }

@@ -1,11 +1,10 @@
-// Stand-in for the Android platform (host), not Android itself.
-using System;
-using System.Collections.Generic;
-
+// Android stand-in. A bitmap keeps its size only.
 namespace Android.Graphics
 {
 	public sealed class Bitmap : Java.Lang.Object
 	{
-		public static Bitmap CreateScaledBitmap(Bitmap src, int dstWidth, int dstHeight, bool filter) { throw new System.NotImplementedException(); }
+		public int Width { get; private set; }
+		public int Height { get; private set; }
+		public static Bitmap CreateScaledBitmap(Bitmap src, int dstWidth, int dstHeight, bool filter) => new Bitmap { Width = dstWidth, Height = dstHeight };
 	}
 }

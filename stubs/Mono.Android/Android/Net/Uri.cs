@@ -1,12 +1,13 @@
-// Stand-in for the Android platform (host), not Android itself.
-using System;
-using System.Collections.Generic;
-
+// Android stand-in. A URI is its text.
 namespace Android.Net
 {
 	public abstract class Uri : Java.Lang.Object
 	{
-		public static Uri FromFile(Java.IO.File file) { throw new System.NotImplementedException(); }
-		public static Uri Parse(string uriString) { throw new System.NotImplementedException(); }
+		string text;
+		public static Uri FromFile(Java.IO.File file) => Parse("file://" + file.AbsolutePath);
+		public static Uri Parse(string uriString) => new Text { text = uriString };
+		public string Scheme => text.Contains(':') ? text.Substring(0, text.IndexOf(':')) : null;
+		public override string ToString() => text;
+		sealed class Text : Uri { }
 	}
 }

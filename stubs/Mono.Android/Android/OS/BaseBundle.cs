@@ -1,17 +1,24 @@
-// Stand-in for the Android platform (host), not Android itself.
-using System;
+// Android stand-in. A bundle is a map of values.
 using System.Collections.Generic;
 
 namespace Android.OS
 {
 	public abstract class BaseBundle : Java.Lang.Object
 	{
-		public bool ContainsKey(string key) { throw new System.NotImplementedException(); }
-		public bool GetBoolean(string key, bool defaultValue) { throw new System.NotImplementedException(); }
-		public long GetLong(string key) { throw new System.NotImplementedException(); }
-		public string GetString(string key) { throw new System.NotImplementedException(); }
-		public string GetString(string key, string defaultValue) { throw new System.NotImplementedException(); }
-		public void PutLong(string key, long value) { throw new System.NotImplementedException(); }
-		public void PutString(string key, string value) { throw new System.NotImplementedException(); }
+		internal readonly Dictionary<string, object> Map = new Dictionary<string, object>();
+		public bool ContainsKey(string key) => Map.ContainsKey(key);
+		public ICollection<string> KeySet() => Map.Keys;
+		public object Get(string key) => Map.GetValueOrDefault(key);
+		public bool GetBoolean(string key, bool defaultValue = false) => Map.GetValueOrDefault(key) is bool b ? b : defaultValue;
+		public int GetInt(string key, int defaultValue = 0) => Map.GetValueOrDefault(key) is int i ? i : defaultValue;
+		public long GetLong(string key) => Map.GetValueOrDefault(key) is long l ? l : 0;
+		public string GetString(string key) => Map.GetValueOrDefault(key) as string;
+		public string GetString(string key, string defaultValue) => GetString(key) ?? defaultValue;
+		public void PutBoolean(string key, bool value) => Map[key] = value;
+		public void PutInt(string key, int value) => Map[key] = value;
+		public void PutLong(string key, long value) => Map[key] = value;
+		public void PutString(string key, string value) => Map[key] = value;
+		public void Remove(string key) => Map.Remove(key);
+		public override string ToString() => string.Join(", ", System.Linq.Enumerable.Select(Map, p => p.Key + "=" + p.Value));
 	}
 }

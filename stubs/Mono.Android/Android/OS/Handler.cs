@@ -1,12 +1,18 @@
-// Stand-in for the Android platform (host), not Android itself.
+// Android stand-in.
 using System;
-using System.Collections.Generic;
 
 namespace Android.OS
 {
 	public class Handler : Java.Lang.Object
 	{
-		public Handler() { }
-		public bool PostDelayed(System.Action action, long delayMillis) { throw new System.NotImplementedException(); }
+		readonly Looper looper;
+		public Handler() : this(Looper.MyLooper() ?? Looper.MainLooper) { }
+		public Handler(Looper looper) { this.looper = looper; }
+		public bool Post(Action action) => PostDelayed(action, 0);
+		public bool PostDelayed(Action action, long delayMillis)
+		{
+			looper.Post(action, delayMillis);
+			return true;
+		}
 	}
 }

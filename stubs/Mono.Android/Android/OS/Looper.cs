@@ -1,12 +1,122 @@
-// Stand-in for the Android platform (host), not Android itself.
+// Android stand-in. A message queue on a thread; the main one runs the app's UI.
 using System;
 using System.Collections.Generic;
+using System.Threading;
 
 namespace Android.OS
 {
 	public sealed class Looper : Java.Lang.Object
 	{
-		public static Looper MainLooper { get; }
-		public Java.Lang.Thread Thread { get; }
+		[ThreadStatic] static Looper current;
+		readonly List<(long At, long Seq, Action Run)> queue = new List<(long, long, Action)>();
+		long seq;
+		int loops, running;
+		bool quit;
+		public static Looper MainLooper => Main.Looper;
+		public Java.Lang.Thread Thread { get; private set; }
+
+		static class Main
+		{
+			internal static readonly Looper Looper = Start();
+		}
+
+		static Looper Start()
+		{
+			Looper looper = null;
+			using (var ready = new ManualResetEventSlim())
+			{
+				new System.Threading.Thread(() => { Prepare(); looper = current; ready.Set(); Loop(); }) { IsBackground = true, Name = "main" }.Start();
+				ready.Wait();
+			}
+			return looper;
+		}
+
+		public static void Prepare()
+		{
+			current = new Looper { Thread = Java.Lang.Thread.CurrentThread() };
+			SynchronizationContext.SetSynchronizationContext(new LooperContext(current));
+		}
+
+		public static Looper MyLooper() => current;
+		public static void Loop() => current.Run(() => current.quit);
+		public void Quit() { lock (queue) { quit = true; Monitor.PulseAll(queue); } }
+		internal bool IsCurrent => current == this;
+		static long Now => System.Environment.TickCount64;
+
+		internal void Post(Action action, long delay)
+		{
+			lock (queue)
+			{
+				queue.Add((Now + Math.Max(0, delay), seq++, action));
+				Monitor.PulseAll(queue);
+			}
+		}
+
+		internal void Send(Action action, int timeout = 10000)
+		{
+			if (IsCurrent)
+			{
+				action();
+				return;
+			}
+			Exception error = null;
+			using (var done = new ManualResetEventSlim())
+			{
+				Post(() => { try { action(); } catch (Exception e) { error = e; } finally { done.Set(); } }, 0);
+				done.Wait(timeout);
+			}
+			if (error != null)
+				throw error;
+		}
+
+		/// <summary>Runs messages until done() holds; also used for a nested (modal) loop on this thread.</summary>
+		internal void Run(Func<bool> done)
+		{
+			lock (queue) loops++;
+			while (!done())
+			{
+				Action action = null;
+				lock (queue)
+				{
+					int next = -1;
+					for (int i = 0; i < queue.Count; i++)
+						if (next < 0 || queue[i].At < queue[next].At || queue[i].At == queue[next].At && queue[i].Seq < queue[next].Seq)
+							next = i;
+					long wait = next < 0 ? 50 : queue[next].At - Now;
+					if (wait > 0)
+						Monitor.Wait(queue, (int)Math.Min(wait, 50));
+					else
+					{
+						action = queue[next].Run;
+						queue.RemoveAt(next);
+						running++;
+					}
+				}
+				if (action == null)
+					continue;
+				try { action(); }
+				catch (Exception e) { Android.App.Host.Crash(e); }
+				finally { lock (queue) running--; }
+			}
+			lock (queue) loops--;
+		}
+
+		internal bool Idle
+		{
+			get
+			{
+				lock (queue)
+					return running == loops - 1 && !queue.Exists(m => m.At <= Now);
+			}
+		}
+
+		sealed class LooperContext : SynchronizationContext
+		{
+			readonly Looper looper;
+			public LooperContext(Looper looper) { this.looper = looper; }
+			public override void Post(SendOrPostCallback d, object state) => looper.Post(() => d(state), 0);
+			public override void Send(SendOrPostCallback d, object state) => looper.Send(() => d(state));
+			public override SynchronizationContext CreateCopy() => this;
+		}
 	}
 }

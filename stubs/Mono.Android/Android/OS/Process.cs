@@ -1,12 +1,9 @@
-// Stand-in for the Android platform (host), not Android itself.
-using System;
-using System.Collections.Generic;
-
+// Android stand-in.
 namespace Android.OS
 {
 	public class Process : Java.Lang.Object
 	{
-		public static void KillProcess(int pid) { throw new System.NotImplementedException(); }
-		public static int MyPid() { throw new System.NotImplementedException(); }
+		public static void KillProcess(int pid) => Android.App.Host.Exit(0);
+		public static int MyPid() => System.Environment.ProcessId;
 	}
 }

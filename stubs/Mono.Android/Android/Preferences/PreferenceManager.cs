@@ -1,11 +1,8 @@
-// Stand-in for the Android platform (host), not Android itself.
-using System;
-using System.Collections.Generic;
-
+// Android stand-in.
 namespace Android.Preferences
 {
 	public class PreferenceManager : Java.Lang.Object
 	{
-		public static Android.Content.ISharedPreferences GetDefaultSharedPreferences(Android.Content.Context context) { throw new System.NotImplementedException(); }
+		public static Android.Content.ISharedPreferences GetDefaultSharedPreferences(Android.Content.Context context) => context.GetSharedPreferences(context.PackageName + "_preferences", Android.Content.FileCreationMode.Private);
 	}
 }

@@ -1,6 +1,5 @@
-// Stand-in for the Android platform (host), not Android itself.
+// Android stand-in.
 using System;
-using System.Collections.Generic;
 
 namespace Android.Runtime
 {

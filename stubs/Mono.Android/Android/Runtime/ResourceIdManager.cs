@@ -1,11 +1,9 @@
-// Stand-in for the Android platform (host), not Android itself.
-using System;
-using System.Collections.Generic;
+// Android stand-in.
 
 namespace Android.Runtime
 {
 	public static class ResourceIdManager
 	{
-		public static void UpdateIdValues() { throw new System.NotImplementedException(); }
+		public static void UpdateIdValues() { }
 	}
 }

@@ -1,11 +1,9 @@
-// Stand-in for the Android platform (host), not Android itself.
-using System;
-using System.Collections.Generic;
-
+// Android stand-in.
 namespace Android.Util
 {
 	public enum DisplayMetricsDensity
 	{
 		Low = 120,
+		Medium = 160,
 	}
 }

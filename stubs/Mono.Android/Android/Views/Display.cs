@@ -1,11 +1,13 @@
-// Stand-in for the Android platform (host), not Android itself.
-using System;
-using System.Collections.Generic;
-
+// Android stand-in. The screen size comes from the launcher's --screen.
 namespace Android.Views
 {
 	public class Display : Java.Lang.Object
 	{
-		public void GetMetrics(Android.Util.DisplayMetrics outMetrics) { throw new System.NotImplementedException(); }
+		public void GetMetrics(Android.Util.DisplayMetrics outMetrics)
+		{
+			outMetrics.WidthPixels = Android.App.Host.Width;
+			outMetrics.HeightPixels = Android.App.Host.Height;
+			outMetrics.DensityDpi = Android.Util.DisplayMetricsDensity.Medium;
+		}
 	}
 }

@@ -1,7 +1,4 @@
-// Stand-in for the Android platform (host), not Android itself.
-using System;
-using System.Collections.Generic;
-
+// Android stand-in.
 namespace Android.Views
 {
 	public interface IMenuItem : Android.Runtime.IJavaObject
@@ -15,6 +12,7 @@ namespace Android.Views
 		Java.Lang.ICharSequence TitleFormatted { get; }
 		IMenuItem SetIcon(Android.Graphics.Drawables.Drawable icon);
 		void SetShowAsAction(ShowAsAction actionEnum);
+		IMenuItem SetTitle(string title);
 		IMenuItem SetVisible(bool visible);
 	}
 }

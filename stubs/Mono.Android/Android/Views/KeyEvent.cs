@@ -1,11 +1,9 @@
-// Stand-in for the Android platform (host), not Android itself.
-using System;
-using System.Collections.Generic;
-
+// Android stand-in.
 namespace Android.Views
 {
 	public class KeyEvent : InputEvent
 	{
+		public KeyEvent(KeyEventActions action, Keycode code) { Action = action; KeyCode = code; EventTime = System.Environment.TickCount64; }
 		public KeyEventActions Action { get; }
 		public long EventTime { get; }
 		public Keycode KeyCode { get; }

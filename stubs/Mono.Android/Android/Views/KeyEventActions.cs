@@ -1,10 +1,9 @@
-// Stand-in for the Android platform (host), not Android itself.
-using System;
-using System.Collections.Generic;
-
+// Android stand-in.
 namespace Android.Views
 {
 	public enum KeyEventActions
 	{
+		Down = 0,
+		Up = 1,
 	}
 }

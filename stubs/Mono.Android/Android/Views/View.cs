@@ -1,5 +1,7 @@
-// Stand-in for the Android platform (host), not Android itself: a view keeps its id, text, visibility and click listeners.
+// Android stand-in. A view keeps its id, text, visibility and click listeners.
 using System;
+using System.Collections.Generic;
+using System.Linq;
 
 namespace Android.Views
 {
@@ -13,8 +15,11 @@ namespace Android.Views
 		public IViewParent Parent { get; internal set; }
 		public virtual ViewStates Visibility { get; set; }
 		public bool Enabled { get; set; } = true;
+		public object Tag { get; set; }
 		public event EventHandler Click;
 		public bool Clickable => Click != null;
+		internal virtual DeviceMenu OwnMenu => null;
+		internal IEnumerable<View> Children() => this is ViewGroup group ? group.Snapshot() : Enumerable.Empty<View>();
 		public virtual bool PerformClick()
 		{
 			if (Click == null || !Enabled)
@@ -26,15 +31,15 @@ namespace Android.Views
 		{
 			if (Id == id)
 				return this;
-			if (this is ViewGroup group)
-				foreach (var child in group.Children)
-				{
-					var found = child.FindViewById(id);
-					if (found != null)
-						return found;
-				}
+			foreach (var child in Children())
+			{
+				var found = child.FindViewById(id);
+				if (found != null)
+					return found;
+			}
 			return null;
 		}
 		public virtual void SetFitsSystemWindows(bool fitSystemWindows) { }
+		public void Invalidate() { }
 	}
 }

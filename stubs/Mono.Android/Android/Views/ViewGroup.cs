@@ -1,5 +1,6 @@
-// Stand-in for the Android platform (host), not Android itself.
+// Android stand-in.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Android.Views
 {
@@ -8,6 +9,7 @@ namespace Android.Views
 		internal readonly List<View> Children = new List<View>();
 		protected ViewGroup() { }
 		protected ViewGroup(Android.Content.Context context) : base(context) { }
+		internal List<View> Snapshot() { lock (Children) return Children.ToList(); }
 		public int ChildCount { get { lock (Children) return Children.Count; } }
 		public View GetChildAt(int index) { lock (Children) return index < Children.Count ? Children[index] : null; }
 		public void AddView(View child) => AddView(child, -1, null);

@@ -1,6 +1,4 @@
-// Stand-in for the Android platform (host), not Android itself.
-using System;
-using System.Collections.Generic;
+// Android stand-in.
 
 namespace Android.Views
 {
@@ -8,5 +6,6 @@ namespace Android.Views
 	{
 		Gone = 8,
 		Visible = 0,
+		Invisible = 4,
 	}
 }

@@ -1,10 +1,9 @@
-// Stand-in for the Android platform (host), not Android itself.
-using System;
-using System.Collections.Generic;
-
+// Android stand-in.
 namespace Android.Widget
 {
 	public class ImageView : Android.Views.View
 	{
+		public ImageView() { }
+		public ImageView(Android.Content.Context context) : base(context) { }
 	}
 }

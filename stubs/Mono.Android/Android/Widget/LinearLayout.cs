@@ -1,4 +1,4 @@
-// Stand-in for the Android platform (host), not Android itself.
+// Android stand-in.
 namespace Android.Widget
 {
 	public class LinearLayout : Android.Views.ViewGroup

@@ -1,12 +1,10 @@
-// Stand-in for the Android platform (host), not Android itself.
-using System;
-using System.Collections.Generic;
-
+// Android stand-in. A shown toast is on the next screen dump as "[toast] TEXT".
 namespace Android.Widget
 {
 	public class Toast : Java.Lang.Object
 	{
-		public static Toast MakeText(Android.Content.Context context, string text, ToastLength duration) { throw new System.NotImplementedException(); }
-		public virtual void Show() { throw new System.NotImplementedException(); }
+		string text;
+		public static Toast MakeText(Android.Content.Context context, string text, ToastLength duration) => new Toast { text = text };
+		public virtual void Show() => Android.App.Host.Toast(text);
 	}
 }

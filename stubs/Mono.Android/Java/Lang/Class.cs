@@ -1,13 +1,11 @@
-// Stand-in for the Android platform (host), not Android itself.
-using System;
-using System.Collections.Generic;
-
+// Android stand-in.
 namespace Java.Lang
 {
 	public sealed class Class : Java.Lang.Object
 	{
-		public static Java.Lang.Class FromType(System.Type type) { throw new System.NotImplementedException(); }
-		public Java.Lang.Reflect.Method[] GetDeclaredMethods() { throw new System.NotImplementedException(); }
-		public Java.Lang.Reflect.Method[] GetMethods() { throw new System.NotImplementedException(); }
+		internal System.Type Type;
+		public static Java.Lang.Class FromType(System.Type type) => new Class { Type = type };
+		public Java.Lang.Reflect.Method[] GetDeclaredMethods() => new Java.Lang.Reflect.Method[0];
+		public Java.Lang.Reflect.Method[] GetMethods() => new Java.Lang.Reflect.Method[0];
 	}
 }

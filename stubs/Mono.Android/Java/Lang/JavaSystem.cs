@@ -1,12 +1,9 @@
-// Stand-in for the Android platform (host), not Android itself.
-using System;
-using System.Collections.Generic;
-
+// Android stand-in.
 namespace Java.Lang
 {
 	public sealed class JavaSystem : Java.Lang.Object
 	{
-		public static long CurrentTimeMillis() { throw new System.NotImplementedException(); }
-		public static void Exit(int status) { throw new System.NotImplementedException(); }
+		public static long CurrentTimeMillis() => System.DateTimeOffset.Now.ToUnixTimeMilliseconds();
+		public static void Exit(int status) => Android.App.Host.Exit(status);
 	}
 }

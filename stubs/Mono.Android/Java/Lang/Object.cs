@@ -1,13 +1,12 @@
-// Stand-in for the Android platform (host), not Android itself.
+// Android stand-in.
 using System;
-using System.Collections.Generic;
 
 namespace Java.Lang
 {
-	public class Object : Android.Runtime.IJavaObject, System.IDisposable
+	public class Object : Android.Runtime.IJavaObject, IDisposable
 	{
-		public Java.Lang.Class Class { get; }
-		public IntPtr Handle { get; }
-		public void Dispose() { throw new System.NotImplementedException(); }
+		public Java.Lang.Class Class => Java.Lang.Class.FromType(GetType());
+		public IntPtr Handle => IntPtr.Zero;
+		public void Dispose() { }
 	}
 }

@@ -1,15 +1,15 @@
-// Stand-in for the Android platform (host), not Android itself.
-using System;
-using System.Collections.Generic;
-
+// Android stand-in.
 namespace Java.Lang
 {
 	public class Thread : Java.Lang.Object
 	{
-		public static Java.Lang.Thread.IUncaughtExceptionHandler DefaultUncaughtExceptionHandler { get; set; }
-		public string Name { get; set; }
-		public virtual Java.Lang.Thread.IUncaughtExceptionHandler UncaughtExceptionHandler { get; set; }
-		public static Java.Lang.Thread CurrentThread() { throw new System.NotImplementedException(); }
+		[System.ThreadStatic] static Thread current;
+		readonly System.Threading.Thread thread = System.Threading.Thread.CurrentThread;
+		string name;
+		public static IUncaughtExceptionHandler DefaultUncaughtExceptionHandler { get; set; }
+		public string Name { get => name ?? thread.Name; set => name = value; }
+		public virtual IUncaughtExceptionHandler UncaughtExceptionHandler { get; set; }
+		public static Thread CurrentThread() => current ??= new Thread();
 		public interface IUncaughtExceptionHandler : Android.Runtime.IJavaObject
 		{
 			void UncaughtException(Java.Lang.Thread t, Java.Lang.Throwable e);

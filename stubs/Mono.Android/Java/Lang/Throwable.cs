@@ -1,10 +1,9 @@
-// Stand-in for the Android platform (host), not Android itself.
-using System;
-using System.Collections.Generic;
-
+// Android stand-in.
 namespace Java.Lang
 {
 	public class Throwable : System.Exception
 	{
+		public Throwable() { }
+		public Throwable(string message, System.Exception cause = null) : base(message, cause) { }
 	}
 }

@@ -1,12 +1,10 @@
-// Stand-in for the Android platform (host), not Android itself.
-using System;
-using System.Collections.Generic;
-
+// Android stand-in.
 namespace Java.Util
 {
 	public sealed class Locale : Java.Lang.Object
 	{
-		public Locale(string language) { }
-		public static Locale Default { get; set; }
+		public Locale(string language) { Language = language; }
+		public string Language { get; }
+		public static Locale Default { get; set; } = new Locale("en");
 	}
 }

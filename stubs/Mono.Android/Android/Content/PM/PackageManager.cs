@@ -1,5 +1,4 @@
-// Stand-in for the Android platform (host), not Android itself.
-using System;
+// Android stand-in.
 using System.Collections.Generic;
 
 namespace Android.Content.PM
@@ -9,5 +8,9 @@ namespace Android.Content.PM
 		public abstract IList<PackageInfo> GetInstalledPackages(PackageInfoFlags flags);
 		public abstract PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags);
 		public abstract IList<ResolveInfo> QueryIntentServices(Android.Content.Intent intent, PackageInfoFlags flags);
+		public class NameNotFoundException : Android.Util.AndroidException
+		{
+			public NameNotFoundException(string name) : base(name) { }
+		}
 	}
 }

@@ -1,12 +1,10 @@
-// Stand-in for the Android platform (host), not Android itself.
-using System;
-using System.Collections.Generic;
-
+// Android stand-in.
 namespace Android.Content.Res
 {
 	public sealed class Configuration : Java.Lang.Object
 	{
 		public Orientation Orientation { get; set; }
-		public void SetLocale(Java.Util.Locale loc) { throw new System.NotImplementedException(); }
+		public Java.Util.Locale Locale { get; private set; }
+		public void SetLocale(Java.Util.Locale loc) => Locale = loc;
 	}
 }

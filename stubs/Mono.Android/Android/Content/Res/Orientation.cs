@@ -1,11 +1,9 @@
-// Stand-in for the Android platform (host), not Android itself.
-using System;
-using System.Collections.Generic;
-
+// Android stand-in.
 namespace Android.Content.Res
 {
 	public enum Orientation
 	{
+		Portrait = 1,
 		Landscape = 2,
 	}
 }

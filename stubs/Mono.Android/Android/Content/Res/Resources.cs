@@ -1,18 +1,23 @@
-// Stand-in for the Android platform (host), not Android itself.
-using System;
-using System.Collections.Generic;
-
+// Android stand-in.
 namespace Android.Content.Res
 {
 	public class Resources : Java.Lang.Object
 	{
-		public virtual Configuration Configuration { get; }
-		public virtual Android.Util.DisplayMetrics DisplayMetrics { get; }
-		public virtual int GetDimensionPixelSize(int id) { throw new System.NotImplementedException(); }
-		public virtual void UpdateConfiguration(Configuration config, Android.Util.DisplayMetrics metrics) { throw new System.NotImplementedException(); }
+		public virtual Configuration Configuration { get; } = new Configuration { Orientation = Orientation.Portrait };
+		public virtual Android.Util.DisplayMetrics DisplayMetrics
+		{
+			get
+			{
+				var metrics = new Android.Util.DisplayMetrics();
+				new Android.Views.Display().GetMetrics(metrics);
+				return metrics;
+			}
+		}
+		public virtual int GetDimensionPixelSize(int id) => 48;
+		public virtual void UpdateConfiguration(Configuration config, Android.Util.DisplayMetrics metrics) { }
 		public sealed class Theme : Java.Lang.Object
 		{
-			public bool ResolveAttribute(int resid, Android.Util.TypedValue outValue, bool resolveRefs) { throw new System.NotImplementedException(); }
+			public bool ResolveAttribute(int resid, Android.Util.TypedValue outValue, bool resolveRefs) => false;
 		}
 	}
 }

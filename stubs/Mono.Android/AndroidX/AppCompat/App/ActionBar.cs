@@ -1,11 +1,11 @@
-// Stand-in for the Android platform (host), not Android itself.
-using System;
-using System.Collections.Generic;
-
+// Android stand-in.
 namespace AndroidX.AppCompat.App
 {
 	public abstract class ActionBar : Java.Lang.Object
 	{
 		public abstract bool IsShowing { get; }
+		public abstract string Title { get; set; }
+		public abstract void Show();
+		public abstract void Hide();
 	}
 }

@@ -1,12 +1,14 @@
-// Stand-in for the Android platform (host), not Android itself.
-using System;
-using System.Collections.Generic;
-
+// Android stand-in.
 namespace AndroidX.AppCompat.App
 {
 	public class AppCompatActivity : AndroidX.Fragment.App.FragmentActivity
 	{
-		public virtual ActionBar SupportActionBar { get; }
-		public virtual void SetSupportActionBar(AndroidX.AppCompat.Widget.Toolbar toolbar) { throw new System.NotImplementedException(); }
+		public virtual ActionBar SupportActionBar { get; private set; }
+		public virtual void SetSupportActionBar(AndroidX.AppCompat.Widget.Toolbar toolbar)
+		{
+			toolbar.Context = this;
+			SupportActionBar = new ToolbarActionBar(toolbar);
+			OnCreateOptionsMenu(toolbar.Menu);
+		}
 	}
 }

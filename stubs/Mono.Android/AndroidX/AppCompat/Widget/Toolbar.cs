@@ -1,11 +1,27 @@
-// Stand-in for the Android platform (host), not Android itself.
+// Android stand-in. Its title and menu items show on the screen dump; a tapped item raises MenuItemClick and the activity's OnOptionsItemSelected.
 using System;
-using System.Collections.Generic;
+using Android.Views;
 
 namespace AndroidX.AppCompat.Widget
 {
-	public class Toolbar : Android.Views.ViewGroup
+	public class Toolbar : ViewGroup
 	{
-		public virtual Android.Views.IMenu Menu { get; }
+		readonly DeviceMenu menu;
+		public Toolbar() { menu = new DeviceMenu(Select); }
+		public Toolbar(Android.Content.Context context) : this() { Context = context; }
+		public virtual IMenu Menu => menu;
+		internal override DeviceMenu OwnMenu => menu;
+		public string Title { get; set; }
+		public event EventHandler<MenuItemClickEventArgs> MenuItemClick;
+		void Select(IMenuItem item)
+		{
+			MenuItemClick?.Invoke(this, new MenuItemClickEventArgs(item));
+			(Context as Android.App.Activity)?.OnOptionsItemSelected(item);
+		}
+		public class MenuItemClickEventArgs : EventArgs
+		{
+			public MenuItemClickEventArgs(IMenuItem item) { Item = item; }
+			public IMenuItem Item { get; }
+		}
 	}
 }

@@ -1,11 +1,8 @@
-// Stand-in for the Android platform (host), not Android itself.
-using System;
-using System.Collections.Generic;
-
+// Android stand-in. A content URI naming the file's path.
 namespace AndroidX.Core.Content
 {
 	public class FileProvider : Android.Content.ContentProvider
 	{
-		public static Android.Net.Uri GetUriForFile(Android.Content.Context context, string authority, Java.IO.File file) { throw new System.NotImplementedException(); }
+		public static Android.Net.Uri GetUriForFile(Android.Content.Context context, string authority, Java.IO.File file) => Android.Net.Uri.Parse("content://" + authority + file.AbsolutePath);
 	}
 }

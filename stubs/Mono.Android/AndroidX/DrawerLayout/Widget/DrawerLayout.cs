@@ -1,11 +1,10 @@
-// Stand-in for the Android platform (host), not Android itself.
-using System;
-using System.Collections.Generic;
-
+// Android stand-in.
 namespace AndroidX.DrawerLayout.Widget
 {
 	public class DrawerLayout : Android.Views.ViewGroup
 	{
+		public DrawerLayout() { }
+		public DrawerLayout(Android.Content.Context context) : base(context) { }
 		public class LayoutParams : Android.Views.ViewGroup.MarginLayoutParams
 		{
 			public LayoutParams(int width, int height, int gravity) { }

@@ -1,10 +1,9 @@
-// Stand-in for the Android platform (host), not Android itself.
-using System;
-using System.Collections.Generic;
-
+// Android stand-in.
 namespace Google.Android.Material.AppBar
 {
 	public class MaterialToolbar : AndroidX.AppCompat.Widget.Toolbar
 	{
+		public MaterialToolbar() { }
+		public MaterialToolbar(global::Android.Content.Context context) : base(context) { }
 	}
 }

@@ -1,10 +1,9 @@
-// Stand-in for the Android platform (host), not Android itself.
-using System;
-using System.Collections.Generic;
-
+// Android stand-in.
 namespace Google.Android.Material.Internal
 {
 	public class ScrimInsetsFrameLayout : global::Android.Widget.FrameLayout
 	{
+		public ScrimInsetsFrameLayout() { }
+		public ScrimInsetsFrameLayout(global::Android.Content.Context context) : base(context) { }
 	}
 }

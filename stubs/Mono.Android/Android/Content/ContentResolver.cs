@@ -1,0 +1,7 @@
+// Android stand-in.
+namespace Android.Content
+{
+	public class ContentResolver : Java.Lang.Object
+	{
+	}
+}

@@ -1,0 +1,8 @@
+// Android stand-in.
+namespace Android.Util
+{
+	public class AndroidException : Java.Lang.Throwable
+	{
+		public AndroidException(string message) : base(message) { }
+	}
+}
