@@ -1,0 +1,31 @@
+using System.IO;
+using Xunit;
+
+namespace MobileSMARTS.Tests
+{
+	/// <summary>The first screens, driven through the launcher as a user does.</summary>
+	public class LaunchTests
+	{
+		[Fact]
+		public void DeclinedPolicyShowsToastAndEndsTheApp()
+		{
+			using var device = new Device();
+			var (code, output) = device.Run("expect Privacy policy\ntap Decline\nexpect [exit 5000");
+			Assert.Contains("[toast] You cannot continue without accepting privacy policy!", output);
+			Assert.Contains("[exit 0]", output);
+			Assert.Equal(0, code);
+		}
+
+		[Fact]
+		public void AcceptedPolicyAsksForStorageThenShowsSplashAndIsNotAskedAgain()
+		{
+			using var device = new Device();
+			var (_, output) = device.Run("tap Accept\nexpect permission to access files\ntap OK\nexpect WRITE_EXTERNAL_STORAGE\ntap Allow\nexpect # Splash", "--sdk", "28");
+			Assert.DoesNotContain("[expect failed]", output);
+			Assert.Contains("privacyPolicyAccepted\" value=\"true\"", File.ReadAllText(Path.Combine(device.Data, "shared_prefs", "com.alnotor.android.MobileSMARTS.v3_preferences.xml")));
+			(_, output) = device.Run("expect # Splash", "--sdk", "28");
+			Assert.DoesNotContain("Privacy policy", output);
+			Assert.DoesNotContain("[expect failed]", output);
+		}
+	}
+}
