@@ -1,5 +1,4 @@
 // Android stand-in.
-
 namespace Android
 {
 	public sealed class Manifest : Java.Lang.Object

@@ -1,5 +1,4 @@
 // Android stand-in.
-
 namespace Android.App
 {
 	public sealed class ActivityAttribute : System.Attribute

@@ -20,7 +20,7 @@ namespace Android.App
 		}
 		public bool Cancelable { get; set; } = true;
 		public bool IsShowing { get; private set; }
-		public event EventHandler CancelEvent, DismissEvent;
+		public event EventHandler CancelEvent;
 		public void SetTitle(string text) => title.Text = text;
 		public void SetMessage(string text) => message.Text = text;
 		public void SetView(View view) => Content.AddView(view, 2, null);
@@ -45,8 +45,6 @@ namespace Android.App
 		{
 			lock (Host.Dialogs)
 				Host.Dialogs.Remove(this);
-			if (IsShowing)
-				DismissEvent?.Invoke(this, EventArgs.Empty);
 			IsShowing = false;
 		}
 		public void Cancel()

@@ -33,10 +33,10 @@ namespace Android.App
 		public static string Storage => Path.Combine(Data, "storage");
 		public static int Width { get; private set; } = 720;
 		public static int Height { get; private set; } = 1280;
-		internal static string Package => (string)manifest?.Attribute("package") ?? "com.standin.app";
-		internal static string VersionName => (string)manifest?.Attribute(A + "versionName") ?? "1.0";
-		internal static string Label => (string)manifest?.Element("application")?.Attribute(A + "label") ?? Package;
-		internal static IEnumerable<string> Declared => manifest?.Elements("uses-permission").Select(e => (string)e.Attribute(A + "name")) ?? Enumerable.Empty<string>();
+		internal static string Package => (string)manifest.Attribute("package");
+		internal static string VersionName => (string)manifest.Attribute(A + "versionName");
+		static string Label => (string)manifest.Element("application").Attribute(A + "label");
+		static IEnumerable<string> Declared => manifest.Elements("uses-permission").Select(e => (string)e.Attribute(A + "name"));
 		internal static string[] Packages => Option("package", "").Split(',', StringSplitOptions.RemoveEmptyEntries);
 		internal static Activity Top { get { lock (Activities) return Activities.LastOrDefault(); } }
 		static string StateFile => Path.Combine(Data, "state.xml");
@@ -47,8 +47,7 @@ namespace Android.App
 			Data = Path.GetFullPath(data);
 			options = deviceOptions;
 			Directory.CreateDirectory(Storage);
-			var manifestFile = Path.Combine(AppContext.BaseDirectory, "Properties", "AndroidManifest.xml");
-			manifest = File.Exists(manifestFile) ? XElement.Load(manifestFile) : null;
+			manifest = XElement.Load(Path.Combine(AppContext.BaseDirectory, "Properties", "AndroidManifest.xml"));
 			var size = Option("screen", "720x1280").Split('x');
 			Width = int.Parse(size[0]);
 			Height = int.Parse(size[1]);
@@ -57,7 +56,7 @@ namespace Android.App
 				granted.UnionWith(File.ReadAllLines(grants));
 			foreach (var p in Declared)
 				if (Option("grant", "") == "all" || (int)Build.VERSION.SdkInt < 23 || !dangerous.Contains(p.Substring(p.LastIndexOf('.') + 1)))
-					Grant(p, true);
+					Grant(p);
 			AppDomain.CurrentDomain.UnhandledException += (s, e) => Crash(e.ExceptionObject as Exception);
 		}
 
@@ -111,12 +110,11 @@ namespace Android.App
 
 		internal static bool IsGranted(string permission) { lock (granted) return granted.Contains(permission); }
 
-		static void Grant(string permission, bool allow)
+		static void Grant(string permission)
 		{
 			lock (granted)
 			{
-				if (allow)
-					granted.Add(permission);
+				granted.Add(permission);
 				File.WriteAllLines(Path.Combine(Data, "granted.txt"), granted);
 			}
 		}
@@ -134,7 +132,7 @@ namespace Android.App
 			new AlertDialog.Builder(activity).SetTitle("Permission request").SetMessage($"Allow {Label} to use {p.Substring(p.LastIndexOf('.') + 1)}?")
 				.SetCancelable(false)
 				.SetNegativeButton("Deny", (s, e) => RequestPermissions(activity, permissions, requestCode, index + 1))
-				.SetPositiveButton("Allow", (s, e) => { Grant(p, true); RequestPermissions(activity, permissions, requestCode, index + 1); })
+				.SetPositiveButton("Allow", (s, e) => { Grant(p); RequestPermissions(activity, permissions, requestCode, index + 1); })
 				.Show();
 		}
 

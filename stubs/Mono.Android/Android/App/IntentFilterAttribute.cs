@@ -1,5 +1,4 @@
 // Android stand-in.
-
 namespace Android.App
 {
 	[System.AttributeUsage(System.AttributeTargets.Class, AllowMultiple = true)]

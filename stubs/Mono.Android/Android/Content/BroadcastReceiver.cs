@@ -1,5 +1,4 @@
 // Android stand-in.
-
 namespace Android.Content
 {
 	public abstract class BroadcastReceiver : Java.Lang.Object

@@ -15,9 +15,7 @@ namespace Android.Content
 		public abstract Android.Content.Res.Resources.Theme Theme { get; }
 		public Android.Content.Res.AssetManager Assets { get; } = new Android.Content.Res.AssetManager();
 		public ContentResolver ContentResolver { get; } = new ContentResolver();
-		public Java.IO.File FilesDir => Dir(Path.Combine(Host.Data, "files"));
-		public Java.IO.File GetExternalFilesDir(string type) => Dir(Path.Combine(Host.Storage, "Android", "data", PackageName, "files", type ?? ""));
-		static Java.IO.File Dir(string path) => new Java.IO.File(Directory.CreateDirectory(path).FullName);
+		public Java.IO.File FilesDir => new Java.IO.File(Directory.CreateDirectory(Path.Combine(Host.Data, "files")).FullName);
 		public abstract ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode);
 		public abstract Java.Lang.Object GetSystemService(string name);
 		public abstract void SetTheme(int resid);

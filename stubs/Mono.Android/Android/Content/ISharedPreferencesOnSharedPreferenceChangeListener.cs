@@ -1,5 +1,4 @@
 // Android stand-in.
-
 namespace Android.Content
 {
 	public interface ISharedPreferencesOnSharedPreferenceChangeListener : Android.Runtime.IJavaObject

@@ -1,5 +1,4 @@
 // Android stand-in. Shared preferences: one XML file per name under DIR/shared_prefs, in Android's format.
-using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -8,12 +7,13 @@ using System.Xml.Linq;
 
 namespace Android.Content
 {
-	sealed class SharedPreferencesFile : Java.Lang.Object, ISharedPreferences
+	sealed class SharedPreferencesFile : Java.Lang.Object, ISharedPreferences, ISharedPreferencesEditor
 	{
 		static readonly Dictionary<string, SharedPreferencesFile> open = new Dictionary<string, SharedPreferencesFile>();
-		readonly Dictionary<string, object> values = new Dictionary<string, object>();
+		readonly Dictionary<string, object> values = new Dictionary<string, object>(), changes = new Dictionary<string, object>();
 		readonly List<ISharedPreferencesOnSharedPreferenceChangeListener> listeners = new List<ISharedPreferencesOnSharedPreferenceChangeListener>();
 		readonly string file;
+		bool clear;
 
 		internal static SharedPreferencesFile Get(string name)
 		{
@@ -26,13 +26,7 @@ namespace Android.Content
 			this.file = file;
 			if (File.Exists(file))
 				foreach (var e in XElement.Load(file).Elements())
-					values[(string)e.Attribute("name")] = e.Name.LocalName switch
-					{
-						"string" => e.Value,
-						"boolean" => (bool)e.Attribute("value"),
-						"int" => (int)e.Attribute("value"),
-						_ => (object)(long)e.Attribute("value"),
-					};
+					values[(string)e.Attribute("name")] = e.Name.LocalName switch { "string" => e.Value, "boolean" => (bool)e.Attribute("value"), "int" => (int)e.Attribute("value"), _ => (object)(long)e.Attribute("value") };
 		}
 
 		T Value<T>(string key, T def) { lock (values) return values.TryGetValue(key, out var v) && v is T t ? t : def; }
@@ -41,12 +35,21 @@ namespace Android.Content
 		public int GetInt(string key, int defValue) => Value(key, defValue);
 		public long GetLong(string key, long defValue) => Value(key, defValue);
 		public string GetString(string key, string defValue) => Value(key, defValue);
-		public ISharedPreferencesEditor Edit() => new Editor(this);
+		public ISharedPreferencesEditor Edit() => this;
 		public void RegisterOnSharedPreferenceChangeListener(ISharedPreferencesOnSharedPreferenceChangeListener listener) { lock (listeners) listeners.Add(listener); }
 		public void UnregisterOnSharedPreferenceChangeListener(ISharedPreferencesOnSharedPreferenceChangeListener listener) { lock (listeners) listeners.Remove(listener); }
+		ISharedPreferencesEditor Put(string key, object value) { lock (values) changes[key] = value; return this; }
+		public ISharedPreferencesEditor PutBoolean(string key, bool value) => Put(key, value);
+		public ISharedPreferencesEditor PutInt(string key, int value) => Put(key, value);
+		public ISharedPreferencesEditor PutLong(string key, long value) => Put(key, value);
+		public ISharedPreferencesEditor PutString(string key, string value) => Put(key, value);
+		public ISharedPreferencesEditor Remove(string key) => Put(key, null);
+		public ISharedPreferencesEditor Clear() { lock (values) clear = true; return this; }
+		public void Apply() => Commit();
 
-		void Commit(Dictionary<string, object> changes, bool clear)
+		public bool Commit()
 		{
+			List<string> keys;
 			lock (values)
 			{
 				if (clear)
@@ -56,34 +59,22 @@ namespace Android.Content
 						values.Remove(c.Key);
 					else
 						values[c.Key] = c.Value;
+				keys = changes.Keys.ToList();
+				changes.Clear();
+				clear = false;
 				Directory.CreateDirectory(Path.GetDirectoryName(file));
-				new XElement("map", values.Select(v => v.Value is string s
-					? new XElement("string", new XAttribute("name", v.Key), s)
-					: new XElement(v.Value switch { bool => "boolean", int => "int", _ => "long" }, new XAttribute("name", v.Key), new XAttribute("value", Convert.ToString(v.Value, CultureInfo.InvariantCulture).ToLowerInvariant())))).Save(file);
+				new XElement("map", values.Select(v => v.Value is string s ? new XElement("string", new XAttribute("name", v.Key), s)
+					: new XElement(v.Value switch { bool => "boolean", int => "int", _ => "long" }, new XAttribute("name", v.Key), new XAttribute("value", Convert(v.Value))))).Save(file);
 			}
 			List<ISharedPreferencesOnSharedPreferenceChangeListener> targets;
 			lock (listeners)
 				targets = listeners.ToList();
-			foreach (var key in changes.Keys)
+			foreach (var key in keys)
 				foreach (var l in targets)
 					l.OnSharedPreferenceChanged(this, key);
+			return true;
 		}
 
-		sealed class Editor : Java.Lang.Object, ISharedPreferencesEditor
-		{
-			readonly SharedPreferencesFile prefs;
-			readonly Dictionary<string, object> changes = new Dictionary<string, object>();
-			bool clear;
-			public Editor(SharedPreferencesFile prefs) { this.prefs = prefs; }
-			ISharedPreferencesEditor Put(string key, object value) { changes[key] = value; return this; }
-			public ISharedPreferencesEditor PutBoolean(string key, bool value) => Put(key, value);
-			public ISharedPreferencesEditor PutInt(string key, int value) => Put(key, value);
-			public ISharedPreferencesEditor PutLong(string key, long value) => Put(key, value);
-			public ISharedPreferencesEditor PutString(string key, string value) => Put(key, value);
-			public ISharedPreferencesEditor Remove(string key) => Put(key, null);
-			public ISharedPreferencesEditor Clear() { clear = true; return this; }
-			public bool Commit() { prefs.Commit(changes, clear); return true; }
-			public void Apply() => Commit();
-		}
+		static string Convert(object value) => System.Convert.ToString(value, CultureInfo.InvariantCulture).ToLowerInvariant();
 	}
 }

@@ -1,5 +1,4 @@
 // Android stand-in.
-
 namespace Android.Graphics
 {
 	public class BitmapFactory : Java.Lang.Object

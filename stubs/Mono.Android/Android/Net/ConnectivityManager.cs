@@ -1,5 +1,4 @@
 // Android stand-in.
-
 namespace Android.Net
 {
 	public class ConnectivityManager : Java.Lang.Object

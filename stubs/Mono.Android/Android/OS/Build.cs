@@ -7,7 +7,6 @@ namespace Android.OS
 		public static string Display => "standin-" + VERSION.Release;
 		public static string Manufacturer => Android.App.Host.Option("manufacturer", "Standin");
 		public static string Model => Android.App.Host.Option("model", "Standin Device");
-		public static string Serial => "unknown";
 		public class VERSION : Java.Lang.Object
 		{
 			public static string Release => ((int)SdkInt >= 29 ? (int)SdkInt - 19 : 9).ToString();

@@ -10,7 +10,7 @@ namespace Android.OS
 		[ThreadStatic] static Looper current;
 		readonly List<(long At, long Seq, Action Run)> queue = new List<(long, long, Action)>();
 		long seq;
-		int loops, running;
+		int running;
 		bool quit;
 		public static Looper MainLooper => Main.Looper;
 		public Java.Lang.Thread Thread { get; private set; }
@@ -38,7 +38,7 @@ namespace Android.OS
 		}
 
 		public static Looper MyLooper() => current;
-		public static void Loop() => current.Run(() => current.quit);
+		public static void Loop() => current.Run();
 		public void Quit() { lock (queue) { quit = true; Monitor.PulseAll(queue); } }
 		internal bool IsCurrent => current == this;
 		static long Now => System.Environment.TickCount64;
@@ -52,28 +52,23 @@ namespace Android.OS
 			}
 		}
 
-		internal void Send(Action action, int timeout = 10000)
+		internal void Send(Action action)
 		{
 			if (IsCurrent)
 			{
 				action();
 				return;
 			}
-			Exception error = null;
 			using (var done = new ManualResetEventSlim())
 			{
-				Post(() => { try { action(); } catch (Exception e) { error = e; } finally { done.Set(); } }, 0);
-				done.Wait(timeout);
+				Post(() => { try { action(); } finally { done.Set(); } }, 0);
+				done.Wait(10000);
 			}
-			if (error != null)
-				throw error;
 		}
 
-		/// <summary>Runs messages until done() holds; also used for a nested (modal) loop on this thread.</summary>
-		internal void Run(Func<bool> done)
+		void Run()
 		{
-			lock (queue) loops++;
-			while (!done())
+			while (!quit)
 			{
 				Action action = null;
 				lock (queue)
@@ -98,7 +93,6 @@ namespace Android.OS
 				catch (Exception e) { Android.App.Host.Crash(e); }
 				finally { lock (queue) running--; }
 			}
-			lock (queue) loops--;
 		}
 
 		internal bool Idle
@@ -106,7 +100,7 @@ namespace Android.OS
 			get
 			{
 				lock (queue)
-					return running == loops - 1 && !queue.Exists(m => m.At <= Now);
+					return running == 0 && !queue.Exists(m => m.At <= Now);
 			}
 		}
 

@@ -1,5 +1,4 @@
 // Android stand-in.
-
 namespace Android.OS
 {
 	public sealed class PersistableBundle : BaseBundle

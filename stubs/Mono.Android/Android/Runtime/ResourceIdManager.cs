@@ -1,5 +1,4 @@
 // Android stand-in.
-
 namespace Android.Runtime
 {
 	public static class ResourceIdManager

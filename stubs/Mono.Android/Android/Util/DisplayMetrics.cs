@@ -1,5 +1,4 @@
 // Android stand-in.
-
 namespace Android.Util
 {
 	public class DisplayMetrics : Java.Lang.Object

@@ -22,7 +22,6 @@ namespace Android.Views
 		public IMenuItem FindItem(int id) { lock (Items) return Items.FirstOrDefault(i => i.ItemId == id); }
 		public IMenuItem GetItem(int index) { lock (Items) return Items[index]; }
 		public void Clear() { lock (Items) Items.Clear(); }
-		public void RemoveItem(int id) { lock (Items) Items.RemoveAll(i => i.ItemId == id); }
 		public int Size() { lock (Items) return Items.Count; }
 		internal List<Item> Visible() { lock (Items) return Items.Where(i => i.IsVisible).ToList(); }
 

@@ -9,7 +9,6 @@ namespace Android.Views
 		IMenuItem FindItem(int id);
 		IMenuItem GetItem(int index);
 		void Clear();
-		void RemoveItem(int id);
 		int Size();
 	}
 }

@@ -1,5 +1,4 @@
 // Android stand-in.
-
 namespace Android.Views
 {
 	[System.Flags]

@@ -1,5 +1,4 @@
 // Android stand-in.
-
 namespace Java.Lang
 {
 	public sealed class Boolean : Java.Lang.Object

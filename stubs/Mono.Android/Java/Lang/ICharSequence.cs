@@ -1,5 +1,4 @@
 // Android stand-in.
-
 namespace Java.Lang
 {
 	public interface ICharSequence : Android.Runtime.IJavaObject

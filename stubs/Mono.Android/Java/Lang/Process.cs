@@ -1,5 +1,4 @@
 // Android stand-in.
-
 namespace Java.Lang
 {
 	public abstract class Process : Java.Lang.Object

@@ -1,5 +1,4 @@
 // Android stand-in.
-
 namespace Android.Content.PM
 {
 	public class PackageInfo : Java.Lang.Object

@@ -1,5 +1,4 @@
 // Android stand-in.
-
 namespace Android.Content.Res
 {
 	public class ColorStateList : Java.Lang.Object

@@ -1,5 +1,4 @@
 // Android stand-in.
-
 namespace AndroidX.AppCompat.App
 {
 	public class ActionBarDrawerToggle : Java.Lang.Object

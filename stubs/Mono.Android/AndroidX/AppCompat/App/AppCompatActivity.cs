@@ -8,7 +8,7 @@ namespace AndroidX.AppCompat.App
 		{
 			toolbar.Context = this;
 			SupportActionBar = new ToolbarActionBar(toolbar);
-			OnCreateOptionsMenu(toolbar.Menu);
+			Android.App.Host.Post(() => OnCreateOptionsMenu(toolbar.Menu));
 		}
 	}
 }

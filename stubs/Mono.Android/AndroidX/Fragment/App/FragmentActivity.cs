@@ -1,5 +1,4 @@
 // Android stand-in.
-
 namespace AndroidX.Fragment.App
 {
 	public class FragmentActivity : AndroidX.Activity.ComponentActivity

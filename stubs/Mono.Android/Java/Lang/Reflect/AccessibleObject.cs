@@ -1,5 +1,4 @@
 // Android stand-in.
-
 namespace Java.Lang.Reflect
 {
 	public class AccessibleObject : Java.Lang.Object

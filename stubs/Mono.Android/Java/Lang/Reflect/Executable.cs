@@ -1,5 +1,4 @@
 // Android stand-in.
-
 namespace Java.Lang.Reflect
 {
 	public abstract class Executable : AccessibleObject

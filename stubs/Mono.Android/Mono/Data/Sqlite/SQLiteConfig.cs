@@ -1,5 +1,4 @@
 // Android stand-in.
-
 namespace Mono.Data.Sqlite
 {
 	public enum SQLiteConfig
