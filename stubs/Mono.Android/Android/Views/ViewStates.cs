@@ -1,12 +1,10 @@
-// Stand-in for the Android platform (host), not Android itself.
-using System;
-using System.Collections.Generic;
-
+// Android stand-in.
 namespace Android.Views
 {
 	public enum ViewStates
 	{
 		Gone = 8,
 		Visible = 0,
+		Invisible = 4,
 	}
 }
