@@ -12,7 +12,7 @@ namespace Alnotor.Warehouse.Compact
 		/// <summary>Tells the media scanner that the file changed, so that it shows over USB.</summary>
 		public static void NotifyFileChanged(string fileName)
 		{
-			throw new System.NotImplementedException(); // pending the stand-in's SendBroadcast
+			Android.App.Application.Context.SendBroadcast(new Intent(Intent.ActionMediaScannerScanFile, Android.Net.Uri.FromFile(new Java.IO.File(fileName))));
 		}
 
 		public static void Pause()

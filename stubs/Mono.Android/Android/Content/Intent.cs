@@ -7,7 +7,9 @@ namespace Android.Content
 {
 	public class Intent : Java.Lang.Object
 	{
+		public const string ActionBootCompleted = "android.intent.action.BOOT_COMPLETED";
 		public const string ActionMain = "android.intent.action.MAIN";
+		public const string ActionMediaScannerScanFile = "android.intent.action.MEDIA_SCANNER_SCAN_FILE";
 		public const string ActionScreenOff = "android.intent.action.SCREEN_OFF";
 		public const string ActionScreenOn = "android.intent.action.SCREEN_ON";
 		public const string ActionView = "android.intent.action.VIEW";

@@ -9,7 +9,7 @@ namespace Alnotor.Compact.API23Plus.Utils
 		/// <summary>Whether the app's manifest requests the permission.</summary>
 		public static bool ManifestHasPermission(this Context context, string permission)
 		{
-			throw new System.NotImplementedException(); // pending the stand-in's PackageInfo.RequestedPermissions
+			return context.PackageManager.GetPackageInfo(context.PackageName, PackageInfoFlags.Permissions).RequestedPermissions?.Contains(permission) == true;
 		}
 	}
 }

@@ -3,14 +3,14 @@ using Android.Content;
 namespace Alnotor.Warehouse.Compact.Services
 {
 	/// <summary>Boot receiver: starts the app after the device boots when auto-run is set (BaseForm's "SetAutoRun" intent).</summary>
-	[Android.App.IntentFilter(new[] { "android.intent.action.BOOT_COMPLETED" })]
+	[Android.App.IntentFilter(new[] { Intent.ActionBootCompleted })]
 	public class StartupReceiver : BroadcastReceiver
 	{
 		public static bool AutoRunSet => Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(Android.App.Application.Context).GetBoolean("autoRun", false);
 
 		public override void OnReceive(Context context, Intent intent)
 		{
-			if (intent.Action != "android.intent.action.BOOT_COMPLETED" || !AutoRunSet)
+			if (intent.Action != Intent.ActionBootCompleted || !AutoRunSet)
 				return;
 			Log.Write("Auto-run after boot", Log.LogType.Info);
 			context.StartActivity(new Intent(context, typeof(BaseForm)).AddFlags(ActivityFlags.NewTask));

@@ -4,6 +4,7 @@ namespace Android.Content.PM
 	public class PackageInfo : Java.Lang.Object
 	{
 		public string PackageName { get; set; }
+		public System.Collections.Generic.IList<string> RequestedPermissions { get; set; }
 		public ServiceInfo[] Services { get; set; }
 		public string VersionName { get; set; }
 	}

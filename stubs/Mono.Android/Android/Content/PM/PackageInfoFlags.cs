@@ -5,6 +5,7 @@ namespace Android.Content.PM
 	public enum PackageInfoFlags
 	{
 		MatchAll = 131072,
+		Permissions = 4096,
 		Services = 4,
 	}
 }
