@@ -3964,7 +3964,7 @@ namespace Alnotor.Warehouse.Compact
 			}
 			else
 			{
-				var prefs = Android.App.Application.Context.GetSharedPreferences("fontSizes", FileCreationMode.Private);
+				var prefs = Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(Android.App.Application.Context);
 				Android.Content.ISharedPreferencesEditor edit = prefs.Edit();
 				edit.PutInt("normalSmall", (int)defaultNormalFont);
 				edit.PutInt("normal", (int)defaultBiggerFont);

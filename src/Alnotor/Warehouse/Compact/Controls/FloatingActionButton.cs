@@ -1,20 +1,91 @@
 using System;
-using System.Collections.Generic;
+using Android.Views;
+using Android.Widget;
+using Alnotor.Compact.Hardware;
 
 namespace Alnotor.Warehouse.Compact.Controls
 {
+	/// <summary>A round button floating over the forms: Default scans, NewOp starts a new operation.</summary>
 	public class FloatingActionButton
 	{
-		public Android.Graphics.Color CustomBackgroundColor { get; set; }
+		private Button _button;
+		private int _imageResId;
+		private Android.Graphics.Drawables.Drawable _drawable;
+		private bool _shown;
+
+		private FloatingActionButton(string text, bool shown)
+		{
+			Text = text;
+			_shown = shown;
+		}
+
+		public static FloatingActionButton Default { get; } = new FloatingActionButton("Scan", true);
+		public static FloatingActionButton NewOp { get; } = new FloatingActionButton("New", false);
+
+		/// <summary>The app's folder on the device, set at start-up.</summary>
 		public static string DbDirectory { get; set; }
-		public static FloatingActionButton Default { get; }
-		public Android.Graphics.Drawables.Drawable FloatingButtonDrawable { get; }
-		public static FloatingActionButton NewOp { get; }
-		public void Create(Android.Content.Context context, Android.Views.ViewGroup parent, int anchorViewId, int soundResId, int index) { throw new System.NotImplementedException(); }
-		public void Hide() { throw new System.NotImplementedException(); }
-		public void RaiseFloatingButtonClickEvent() { throw new System.NotImplementedException(); }
-		public void SetFloatingButtonDrawable(Android.Graphics.Drawables.Drawable drawable) { throw new System.NotImplementedException(); }
-		public void SetFloatingButtonResorceImage(int resId) { throw new System.NotImplementedException(); }
-		public void Show() { throw new System.NotImplementedException(); }
+
+		/// <summary>Raised (off the UI thread) when the button is tapped; forms subscribe while they use it.</summary>
+		public event EventHandler Click;
+
+		public string Text { get; }
+		public Android.Graphics.Color CustomBackgroundColor { get; set; }
+		public Android.Graphics.Drawables.Drawable FloatingButtonDrawable => _drawable;
+		public int ImageResId => _imageResId;
+
+		/// <summary>Adds the button to the parent above the anchor view; index orders the buttons from the right edge.</summary>
+		public void Create(Android.Content.Context context, ViewGroup parent, int anchorViewId, int soundResId, int index)
+		{
+			var layoutParams = new RelativeLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
+			layoutParams.AddRule(LayoutRules.Above, anchorViewId);
+			_button = new Button(context) { Text = LR.Get(Text), ContentDescription = "Floating button " + index, Id = Alnotor.CompactForms.Common.GetNextId() };
+			_button.Click += (s, e) => System.Threading.ThreadPool.QueueUserWorkItem(x => RaiseFloatingButtonClickEvent());
+			parent.AddView(_button, layoutParams);
+			Update();
+		}
+
+		/// <summary>Shown unless hidden; the scan button not on a device with a hardware scanner.</summary>
+		private void Update()
+		{
+			if (_button == null)
+				return;
+			bool visible = _shown && !(this == Default && CommonDevice.Current != null && CommonDevice.Current.IsHardwareScanner);
+			Alnotor.CompactForms.FormStack.InvokeIfNeeded(() => _button.Visibility = visible ? ViewStates.Visible : ViewStates.Gone, false);
+		}
+
+		public void Show()
+		{
+			_shown = true;
+			Update();
+		}
+
+		public void Hide()
+		{
+			_shown = false;
+			Update();
+		}
+
+		public void RaiseFloatingButtonClickEvent()
+		{
+			try
+			{
+				Click?.Invoke(this, EventArgs.Empty);
+			}
+			catch (Exception e)
+			{
+				Log.Write("Floating button", e);
+			}
+		}
+
+		public void SetFloatingButtonDrawable(Android.Graphics.Drawables.Drawable drawable)
+		{
+			_drawable = drawable;
+		}
+
+		public void SetFloatingButtonResorceImage(int resId)
+		{
+			_imageResId = resId;
+			_drawable = null;
+		}
 	}
 }
