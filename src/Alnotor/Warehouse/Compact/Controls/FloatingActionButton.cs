@@ -8,37 +8,36 @@ namespace Alnotor.Warehouse.Compact.Controls
 	/// <summary>A round button floating over the forms: Default scans, NewOp starts a new operation.</summary>
 	public class FloatingActionButton
 	{
-		private Button _button;
-		private int _imageResId;
+		private readonly string _name;
+		private ImageView _button;
 		private Android.Graphics.Drawables.Drawable _drawable;
 		private bool _shown;
 
-		private FloatingActionButton(string text, bool shown)
+		private FloatingActionButton(string name, bool shown)
 		{
-			Text = text;
+			_name = name;
 			_shown = shown;
 		}
 
 		public static FloatingActionButton Default { get; } = new FloatingActionButton("Scan", true);
-		public static FloatingActionButton NewOp { get; } = new FloatingActionButton("New", false);
+		public static FloatingActionButton NewOp { get; } = new FloatingActionButton("New operation", false);
 
 		/// <summary>The app's folder on the device, set at start-up.</summary>
 		public static string DbDirectory { get; set; }
 
-		/// <summary>Raised (off the UI thread) when the button is tapped; forms subscribe while they use it.</summary>
+		/// <summary>Raised (off the UI thread) when the button is tapped; forms subscribe while they use it. Without one, the scan button scans with the camera.</summary>
 		public event EventHandler Click;
 
-		public string Text { get; }
 		public Android.Graphics.Color CustomBackgroundColor { get; set; }
 		public Android.Graphics.Drawables.Drawable FloatingButtonDrawable => _drawable;
-		public int ImageResId => _imageResId;
+		public int ImageResId { get; private set; }
 
-		/// <summary>Adds the button to the parent above the anchor view; index orders the buttons from the right edge.</summary>
+		/// <summary>Adds the button to the parent, above the anchor view.</summary>
 		public void Create(Android.Content.Context context, ViewGroup parent, int anchorViewId, int soundResId, int index)
 		{
 			var layoutParams = new RelativeLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
 			layoutParams.AddRule(LayoutRules.Above, anchorViewId);
-			_button = new Button(context) { Text = LR.Get(Text), ContentDescription = "Floating button " + index, Id = Alnotor.CompactForms.Common.GetNextId() };
+			_button = new ImageView { Context = context, ContentDescription = LR.Get(_name), Id = Alnotor.CompactForms.Common.GetNextId() };
 			_button.Click += (s, e) => System.Threading.ThreadPool.QueueUserWorkItem(x => RaiseFloatingButtonClickEvent());
 			parent.AddView(_button, layoutParams);
 			Update();
@@ -69,7 +68,11 @@ namespace Alnotor.Warehouse.Compact.Controls
 		{
 			try
 			{
-				Click?.Invoke(this, EventArgs.Empty);
+				var click = Click;
+				if (click != null)
+					click(this, EventArgs.Empty);
+				else if (this == Default)
+					Alnotor.CompactForms.FormStack.OwnerForm?.GlobalCameraClick();
 			}
 			catch (Exception e)
 			{
@@ -84,7 +87,7 @@ namespace Alnotor.Warehouse.Compact.Controls
 
 		public void SetFloatingButtonResorceImage(int resId)
 		{
-			_imageResId = resId;
+			ImageResId = resId;
 			_drawable = null;
 		}
 	}
