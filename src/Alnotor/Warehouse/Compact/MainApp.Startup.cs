@@ -60,7 +60,6 @@ namespace Alnotor.Warehouse.Compact
 				LoadDefaultConfiguration(context);
 				InitLogger(context);
 				InitSerializer();
-				Log.Write("Starting version " + ProgramVersion, Log.LogType.Info);
 			});
 		}
 
@@ -73,8 +72,7 @@ namespace Alnotor.Warehouse.Compact
 				string probe = Path.Combine(LaunchDirectory, ".probe");
 				File.WriteAllText(probe, "");
 				File.Delete(probe);
-				using (var prefs = Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(Context ?? Common.Context))
-					prefs.Edit().PutString("last_Version", ProgramVersionOnly).Commit();
+				Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(Context ?? Common.Context).Edit().PutString("last_Version", ProgramVersionOnly).Commit();
 				if (!_updateCheckStarted)
 				{
 					_updateCheckStarted = true;
