@@ -1,10 +1,11 @@
-using System;
-using System.Collections.Generic;
-
 namespace Alnotor.Diagnostics
 {
 	public static class DiagnosticsHelper
 	{
-		public static void SetNewLog() { throw new System.NotImplementedException(); }
+		/// <summary>Marks in the log where a new base selection begins.</summary>
+		public static void SetNewLog()
+		{
+			Log.Write("---------- " + System.DateTime.Now.ToString("u") + " new base selection ----------", Log.LogType.Info);
+		}
 	}
 }

@@ -1,10 +1,39 @@
 using System;
-using System.Collections.Generic;
+using System.Net;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Text;
+using Alnotor.Infrastructure.Data;
+using Alnotor.Warehouse.Compact.Infrastructure.AppSelection;
 
 namespace Alnotor.Warehouse.Compact
 {
+	/// <summary>Calls to the data server of a base (its DataServerUrl).</summary>
 	public class DataStorageService
 	{
-		public void ResetDataService() { throw new System.NotImplementedException(); }
+		HttpClient _client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+
+		public void ResetDataService()
+		{
+			var old = _client;
+			_client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+			old.Dispose();
+		}
+
+		/// <summary>Gets DataServerUrl/path; a 401 answer throws UnauthorizedAccessException.</summary>
+		public byte[] Get(AppInstanceInfo info, string path)
+		{
+			return DataStorage.Invoke("Get " + path, () =>
+			{
+				var request = new HttpRequestMessage(HttpMethod.Get, info.DataServerUrl.TrimEnd('/') + "/" + path);
+				if (info.Credentials != null)
+					request.Headers.Authorization = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(Encoding.UTF8.GetBytes(info.Credentials)));
+				using var response = _client.Send(request);
+				if (response.StatusCode == HttpStatusCode.Unauthorized)
+					throw new UnauthorizedAccessException(LR.Get("The data server asks for authorization."));
+				response.EnsureSuccessStatusCode();
+				return response.Content.ReadAsByteArrayAsync().GetAwaiter().GetResult();
+			});
+		}
 	}
 }

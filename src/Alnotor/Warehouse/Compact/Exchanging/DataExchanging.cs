@@ -1,10 +1,7 @@
-using System;
-using System.Collections.Generic;
-
 namespace Alnotor.Warehouse.Compact.Exchanging
 {
 	public static class DataExchanging
 	{
-		public static ExchangeSerializer Serializer { get; }
+		public static ExchangeSerializer Serializer { get; internal set; }
 	}
 }

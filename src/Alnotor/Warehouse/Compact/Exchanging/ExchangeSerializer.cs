@@ -1,10 +1,30 @@
 using System;
-using System.Collections.Generic;
+using System.IO;
+using System.Xml;
+using System.Xml.Serialization;
+using Alnotor.Warehouse.Compact.Infrastructure.AppSelection;
 
 namespace Alnotor.Warehouse.Compact.Exchanging
 {
+	/// <summary>Text of the objects exchanged with the servers and kept on the device (XML).</summary>
 	public class ExchangeSerializer
 	{
-		public object Deserialize(string data) { throw new System.NotImplementedException(); }
+		readonly XmlSerializer _appInstance = new XmlSerializer(typeof(AppInstanceInfo));
+
+		public object Deserialize(string data)
+		{
+			using var reader = XmlReader.Create(new StringReader(data));
+			reader.MoveToContent();
+			if (reader.LocalName != "AppInstance")
+				throw new FormatException("Unknown object: " + reader.LocalName);
+			return _appInstance.Deserialize(reader);
+		}
+
+		public string Serialize(AppInstanceInfo info)
+		{
+			using var writer = new StringWriter();
+			_appInstance.Serialize(writer, info, new XmlSerializerNamespaces(new[] { XmlQualifiedName.Empty }));
+			return writer.ToString();
+		}
 	}
 }

@@ -1,9 +1,17 @@
-using System;
-using System.Collections.Generic;
+using Alnotor.CompactForms;
 
 namespace Alnotor.Warehouse.Compact.Forms
 {
-	public class ShowErrorForm
+	/// <summary>A base whose configuration cannot be read.</summary>
+	public class ShowErrorForm : Form
 	{
+		protected override void OnLoad()
+		{
+			var info = CDController.Instance.Info;
+			Text = LR.Get("Error");
+			AddLabel(info?.Name ?? info?.Id);
+			AddLabel(MainApp.ConfigurationError);
+			AddButton(LR.Get("Close"), Close);
+		}
 	}
 }

@@ -1,10 +1,9 @@
-using System;
 using System.Collections.Generic;
 
 namespace Alnotor.Warehouse.Compact.Infrastructure.AppSelection
 {
 	public class AppInstanceInfoList : List<AppInstanceInfo>
 	{
-		public AppInstanceInfo FindById(string id) { throw new System.NotImplementedException(); }
+		public AppInstanceInfo FindById(string id) => Find(x => x.Id == id);
 	}
 }

@@ -1,9 +1,23 @@
-using System;
-using System.Collections.Generic;
+using Alnotor.CompactForms;
 
 namespace Alnotor.Warehouse.Compact.Infrastructure.AppSelection
 {
-	public class AppSelectionForm
+	/// <summary>Lists Session["avaibleApps"]; a tapped base goes to Session["selectedApp"].</summary>
+	public class AppSelectionForm : Form
 	{
+		protected override void OnLoad()
+		{
+			Text = LR.Get("Select a base");
+			var list = FormStack.Session["avaibleApps"] as AppInstanceInfoList;
+			if (list == null || list.Count == 0)
+				AddLabel(LR.Get("No base is registered on this device."));
+			else
+				foreach (var info in list.FindAll(x => !Config.Config.Instance.IsAppFiltered(x)))
+					AddButton(info.Name ?? info.Id, () =>
+					{
+						FormStack.Session["selectedApp"] = info;
+						Close();
+					});
+		}
 	}
 }

@@ -1,11 +1,17 @@
-using System;
-using System.Collections.Generic;
+using Alnotor.CompactForms;
 
 namespace Alnotor.Warehouse.Compact.Infrastructure.AppSelection
 {
 	public class AppsOps
 	{
-		public static AppsOps GetAppOps() { throw new System.NotImplementedException(); }
-		public void OpenConnectionToBaseForm() { throw new System.NotImplementedException(); }
+		static readonly AppsOps _instance = new AppsOps();
+
+		public static AppsOps GetAppOps() => _instance;
+
+		public void OpenConnectionToBaseForm()
+		{
+			FormStack.Session["selectedApp"] = null;
+			FormStack.Show(typeof(AppSelectionForm));
+		}
 	}
 }
