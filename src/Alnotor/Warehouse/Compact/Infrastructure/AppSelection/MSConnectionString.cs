@@ -24,8 +24,7 @@ namespace Alnotor.Warehouse.Compact.Infrastructure.AppSelection
 				var id = url.Substring(slash + 1).TrimEnd('/');
 				foreach (var host in hosts)
 				{
-					var parts = host.Split(':');
-					if (Uri.CheckHostName(parts[0]) == UriHostNameType.Unknown || parts.Length > 2 || parts.Length == 2 && !ushort.TryParse(parts[1], out _))
+					if (!Uri.TryCreate("http://" + host, UriKind.Absolute, out var uri) || uri.PathAndQuery != "/" || uri.UserInfo != "")
 						throw new FormatException("Bad host: " + host);
 				}
 				if (id.Length == 0 || id.Contains('/'))
