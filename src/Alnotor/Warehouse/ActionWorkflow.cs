@@ -1,12 +1,64 @@
 using System;
 using System.Collections.Generic;
+using System.Threading;
 
 namespace Alnotor.Warehouse
 {
+	/// <summary>
+	/// Runs an operation's actions in order, going into groups and nested operations; ends Completed, or Cancelled
+	/// when the user cancels an interactive action.
+	/// </summary>
 	public class ActionWorkflow
 	{
+		readonly Stack<IEnumerator<Action>> _steps = new Stack<IEnumerator<Action>>();
+
 		public event EventHandler<WorkflowEventArgs> Ended;
-		public static ActionWorkflow Create(Operation operation, object arg2) { throw new System.NotImplementedException(); }
-		public void Start() { throw new System.NotImplementedException(); }
+
+		/// <summary>Shows an interactive action, then answers true (OK) or false (Cancel).</summary>
+		public System.Action<Action, System.Action<bool>> Ask { get; set; } = ActionsApplication.Run;
+
+		public static ActionWorkflow Create(Operation operation, object parent)
+		{
+			var workflow = new ActionWorkflow();
+			workflow._steps.Push(operation.Actions.GetEnumerator());
+			return workflow;
+		}
+
+		public void Start()
+		{
+			Next(true);
+		}
+
+		void Next(bool ok)
+		{
+			while (ok && _steps.Count > 0)
+			{
+				var step = _steps.Peek();
+				if (!step.MoveNext())
+				{
+					_steps.Pop();
+					continue;
+				}
+				switch (step.Current)
+				{
+					case GroupAction group:
+						_steps.Push(group.Actions.GetEnumerator());
+						break;
+					case OperationAction { IsAsync: true } run:
+						var other = Create(run.Operation, null);
+						other.Ask = Ask;
+						ThreadPool.QueueUserWorkItem(t => other.Start());
+						break;
+					case OperationAction run:
+						_steps.Push(run.Operation.Actions.GetEnumerator());
+						break;
+					default:
+						Ask(step.Current, Next);
+						return;
+				}
+			}
+			_steps.Clear();
+			Ended?.Invoke(this, new WorkflowEventArgs(ok ? ApplicationState.Completed : ApplicationState.Cancelled));
+		}
 	}
 }

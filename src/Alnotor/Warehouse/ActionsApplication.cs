@@ -1,11 +1,34 @@
-using System;
-using System.Collections.Generic;
+using Alnotor.CompactForms;
+using Alnotor.Warehouse.Compact.Forms;
 
 namespace Alnotor.Warehouse
 {
+	/// <summary>The interactive action on screen (in ActionForm) and the answer its workflow waits for.</summary>
 	public class ActionsApplication
 	{
-		public static ActionsApplication Current { get; }
-		public static Action GlobalCurrentAction { get; }
+		readonly System.Action<bool> _answer;
+
+		ActionsApplication(Action action, System.Action<bool> answer)
+		{
+			Action = action;
+			_answer = answer;
+		}
+
+		public static ActionsApplication Current { get; private set; }
+		public static Action GlobalCurrentAction => Current?.Action;
+		public Action Action { get; }
+
+		internal static void Run(Action action, System.Action<bool> answer)
+		{
+			Current = new ActionsApplication(action, answer);
+			FormStack.Show(typeof(ActionForm));
+		}
+
+		internal void Answer(bool ok)
+		{
+			if (Current == this)
+				Current = null;
+			_answer(ok);
+		}
 	}
 }

@@ -1,8 +1,6 @@
-using System;
-using System.Collections.Generic;
-
 namespace Alnotor.Warehouse
 {
+	/// <summary>A document of the open base; issue 7 opens and stores them.</summary>
 	public class Document
 	{
 		public DocumentType DocumentType { get; }

@@ -1,12 +1,16 @@
-using System;
-using System.Collections.Generic;
-
 namespace Alnotor.Warehouse
 {
 	public class Operation
 	{
-		public ActionCollection Actions { get; }
+		public Operation(string name)
+		{
+			Name = name;
+		}
+
+		public string Name { get; }
+		public ActionCollection Actions { get; } = new ActionCollection();
 		public object ParentActivity { get; set; }
-		public bool ServerHosted { get; }
+		/// <summary>Operations of this configuration format all run on the device.</summary>
+		public bool ServerHosted => false;
 	}
 }

@@ -1,10 +1,9 @@
-using System;
 using System.Collections.Generic;
 
 namespace Alnotor.Warehouse
 {
 	public class OperationCollection : List<Operation>
 	{
-		public Operation FindByName(string name) { throw new System.NotImplementedException(); }
+		public Operation FindByName(string name) => Find(o => o.Name == name);
 	}
 }

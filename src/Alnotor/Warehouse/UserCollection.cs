@@ -1,10 +1,9 @@
-using System;
 using System.Collections.Generic;
 
 namespace Alnotor.Warehouse
 {
 	public class UserCollection : List<User>
 	{
-		public User FindById(string id) { throw new System.NotImplementedException(); }
+		public User FindById(string id) => Find(u => u.Id == id);
 	}
 }

@@ -1,10 +1,9 @@
-using System;
 using System.Collections.Generic;
 
 namespace Alnotor.Warehouse
 {
 	public class WarehouseCollection : List<WarehouseInfo>
 	{
-		public WarehouseInfo FindById(string id) { throw new System.NotImplementedException(); }
+		public WarehouseInfo FindById(string id) => Find(w => w.Id == id);
 	}
 }

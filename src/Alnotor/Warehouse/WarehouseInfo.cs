@@ -1,9 +1,8 @@
-using System;
-using System.Collections.Generic;
-
 namespace Alnotor.Warehouse
 {
 	public class WarehouseInfo
 	{
+		public string Id { get; init; }
+		public string Name { get; init; }
 	}
 }

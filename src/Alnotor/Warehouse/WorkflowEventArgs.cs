@@ -1,10 +1,14 @@
 using System;
-using System.Collections.Generic;
 
 namespace Alnotor.Warehouse
 {
 	public class WorkflowEventArgs : EventArgs
 	{
+		public WorkflowEventArgs(ApplicationState state)
+		{
+			State = state;
+		}
+
 		public ApplicationState State { get; }
 	}
 }
