@@ -1,12 +1,28 @@
-using System;
-using System.Collections.Generic;
+using Android.Views;
 
 namespace Alnotor.CompactForms
 {
 	public abstract partial class MainActivity : AndroidX.AppCompat.App.AppCompatActivity
 	{
-		protected bool NeedIgnoreCancelledKey(Android.Views.KeyEvent e) { throw new System.NotImplementedException(); }
-		protected Android.Views.KeyEvent RemapKey(Android.Views.KeyEvent e) { throw new System.NotImplementedException(); }
-		protected bool keyEventInternal(Android.Views.KeyEvent e) { throw new System.NotImplementedException(); }
+		/// <summary>A cancelled event: the normal dispatch drops it; a device keypad may send its keys so.</summary>
+		protected bool NeedIgnoreCancelledKey(KeyEvent e) => e.IsCanceled;
+
+		/// <summary>The device's own Enter and Escape keys become Enter and Escape.</summary>
+		protected KeyEvent RemapKey(KeyEvent e)
+		{
+			var code = e.KeyCode == FormOptions.EnterKey ? Keycode.Enter : e.KeyCode == FormOptions.EscapeKey ? Keycode.Escape : e.KeyCode;
+			return code == e.KeyCode ? e : new KeyEvent(e.Action, code);
+		}
+
+		/// <summary>Keys go to the top form; Back and Escape close it unless its OnKey handled them.</summary>
+		protected bool keyEventInternal(KeyEvent e)
+		{
+			var form = FormStack.Top;
+			if (form == null)
+				return base.DispatchKeyEvent(e);
+			if (e.Action == KeyEventActions.Down && !form.OnKey(e.KeyCode) && (e.KeyCode == Keycode.Back || e.KeyCode == Keycode.Escape))
+				form.Close();
+			return true;
+		}
 	}
 }

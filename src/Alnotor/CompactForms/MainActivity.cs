@@ -96,16 +96,7 @@ namespace Alnotor.CompactForms
 				.Show();
 		}
 
-		/// <summary>Keys go to the top form; Back and Escape close it unless its OnKey handled them.</summary>
-		public override bool DispatchKeyEvent(KeyEvent e)
-		{
-			var form = FormStack.Top;
-			if (form == null)
-				return base.DispatchKeyEvent(e);
-			if (e.Action == KeyEventActions.Down && !form.OnKey(e.KeyCode) && (e.KeyCode == Keycode.Back || e.KeyCode == Keycode.Escape))
-				form.Close();
-			return true;
-		}
+		public override bool DispatchKeyEvent(KeyEvent e) => keyEventInternal(e);
 
 		public abstract void DumpLogcat();
 		public abstract void FinishApplication(int errorCode = 0);

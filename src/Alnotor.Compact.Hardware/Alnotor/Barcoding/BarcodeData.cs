@@ -1,9 +1,14 @@
-using System;
-using System.Collections.Generic;
-
 namespace Alnotor.Barcoding
 {
 	public class BarcodeData
 	{
+		public BarcodeData(string text)
+		{
+			Text = text;
+		}
+
+		public string Text { get; }
+
+		public override string ToString() => Text;
 	}
 }

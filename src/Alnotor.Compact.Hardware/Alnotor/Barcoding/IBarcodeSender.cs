@@ -1,9 +1,9 @@
 using System;
-using System.Collections.Generic;
 
 namespace Alnotor.Barcoding
 {
 	public interface IBarcodeSender
 	{
+		event EventHandler<ScanEventArgs> Scan;
 	}
 }

@@ -1,10 +1,21 @@
-using System;
-using System.Collections.Generic;
+using Android.App;
+using Android.Content.PM;
 
 namespace Alnotor.Compact.Common
 {
 	public static class AndroidHelper
 	{
-		public static Android.Content.PM.PackageInfo FindPackage(string packageName) { throw new System.NotImplementedException(); }
+		/// <summary>The installed package of that name, or null.</summary>
+		public static PackageInfo FindPackage(string packageName)
+		{
+			try
+			{
+				return Application.Context.PackageManager.GetPackageInfo(packageName, 0);
+			}
+			catch (PackageManager.NameNotFoundException)
+			{
+				return null;
+			}
+		}
 	}
 }

@@ -28,6 +28,8 @@ namespace Android.App
 		}
 		public virtual void OnBackPressed() => Finish();
 		public virtual bool DispatchTouchEvent(MotionEvent ev) => false;
+		public void StartLockTask() => Host.Print("[lock task] on");
+		public void StopLockTask() => Host.Print("[lock task] off");
 		public virtual void Finish()
 		{
 			IsFinishing = true;

@@ -297,8 +297,8 @@ namespace Android.App
 				dialog = Dialogs.LastOrDefault();
 			if (dialog != null && code == Keycode.Back)
 				dialog.Cancel();
-			else if (Top != null && Top.DispatchKeyEvent(new KeyEvent(KeyEventActions.Down, code)))
-				Top?.DispatchKeyEvent(new KeyEvent(KeyEventActions.Up, code));
+			else if (Top != null && Top.DispatchKeyEvent(KeypadEvent(KeyEventActions.Down, code)))
+				Top?.DispatchKeyEvent(KeypadEvent(KeyEventActions.Up, code));
 		});
 
 		public static void Scan(string text)
@@ -309,6 +309,8 @@ namespace Android.App
 			else
 				SendBroadcast(new Intent("com.standin.scanner.ACTION_DECODE").PutExtra("barcode_string", text));
 		}
+
+		static KeyEvent KeypadEvent(KeyEventActions action, Keycode code) => new KeyEvent(action, code) { Flags = Option("keypad", "") == "cancelled" ? KeyEventFlags.Canceled : 0 };
 
 		public static void Rotate() => Post(() =>
 		{

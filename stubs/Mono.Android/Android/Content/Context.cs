@@ -7,6 +7,7 @@ namespace Android.Content
 	public abstract class Context : Java.Lang.Object
 	{
 		public const string AlarmService = "alarm";
+		public const string WifiService = "wifi";
 		public abstract Context ApplicationContext { get; }
 		public abstract Android.OS.Looper MainLooper { get; }
 		public abstract Android.Content.PM.PackageManager PackageManager { get; }
@@ -32,5 +33,7 @@ namespace Android.Content
 		}
 		public void UnregisterReceiver(BroadcastReceiver receiver) => Host.Unregister(receiver);
 		public void SendBroadcast(Intent intent) => Host.SendBroadcast(intent);
+		public bool BindService(Intent service, IServiceConnection conn, Bind flags) => Com.Standin.Plugin.ScannerService.Bind(service, conn);
+		public void UnbindService(IServiceConnection conn) => Com.Standin.Plugin.ScannerService.Unbind(conn);
 	}
 }

@@ -11,6 +11,8 @@ namespace Android.Content
 		public const string ActionScreenOff = "android.intent.action.SCREEN_OFF";
 		public const string ActionScreenOn = "android.intent.action.SCREEN_ON";
 		public const string ActionView = "android.intent.action.VIEW";
+		public const string ActionUserPresent = "android.intent.action.USER_PRESENT";
+		public const string CategoryHome = "android.intent.category.HOME";
 		public const string CategoryBrowsable = "android.intent.category.BROWSABLE";
 		public const string CategoryDefault = "android.intent.category.DEFAULT";
 		public const string CategoryLauncher = "android.intent.category.LAUNCHER";
@@ -27,6 +29,7 @@ namespace Android.Content
 		public ActivityFlags Flags { get; private set; }
 		public virtual string DataString => Data?.ToString();
 		public virtual Bundle Extras { get; private set; }
+		public Intent AddCategory(string category) => this;
 		public virtual Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
 		public virtual bool GetBooleanExtra(string name, bool defaultValue) => Extras?.GetBoolean(name, defaultValue) ?? defaultValue;
 		public string GetStringExtra(string name) => Extras?.GetString(name);

@@ -8,5 +8,7 @@ namespace Android.Views
 		public long EventTime { get; }
 		public Keycode KeyCode { get; }
 		public int RepeatCount { get; }
+		public KeyEventFlags Flags { get; set; }
+		public bool IsCanceled => (Flags & KeyEventFlags.Canceled) != 0;
 	}
 }

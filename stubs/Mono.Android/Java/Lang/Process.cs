@@ -5,5 +5,6 @@ namespace Java.Lang
 	public abstract class Process : Java.Lang.Object
 	{
 		public abstract int WaitFor();
+		public virtual System.IO.Stream InputStream => System.IO.Stream.Null;
 	}
 }

@@ -1,10 +1,7 @@
-using System;
-using System.Collections.Generic;
-
 namespace Alnotor.Barcoding.Hardware
 {
 	public class BarcodeScanner
 	{
-		public bool IsTurnedOn { get; }
+		public bool IsTurnedOn { get; internal set; }
 	}
 }

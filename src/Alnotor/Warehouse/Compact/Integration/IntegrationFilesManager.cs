@@ -1,19 +1,156 @@
 using System;
-using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using System.Reflection;
+using System.Threading.Tasks;
+using System.Xml.Linq;
+using Alnotor.Infrastructure;
+using Alnotor.Infrastructure.Data;
 
 namespace Alnotor.Warehouse.Compact.Integration
 {
+	/// <summary>DeviceIntegrations.xml and the integration DLLs: shipped in the app's resources, downloaded from the
+	/// integrations server into the app folder (DLLs into Download/, moved in place at the next start).</summary>
 	public static class IntegrationFilesManager
 	{
-		public static void DownloadIntegrationsDLL(string fileName) { throw new System.NotImplementedException(); }
-		public static void ExportIntegrationsDLLFromResources(string fileName) { throw new System.NotImplementedException(); }
-		public static Version GetDLLVersion(string fileName) { throw new System.NotImplementedException(); }
-		public static DeviceIntegration[] GetIntegrationsFileFromDownload(bool arg) { throw new System.NotImplementedException(); }
-		public static DeviceIntegration[] GetIntegrationsFromResources() { throw new System.NotImplementedException(); }
-		public static void StartDownloadIntegrationsFile() { throw new System.NotImplementedException(); }
-		public static System.Reflection.Assembly TryLoadAssembly(string fileName) { throw new System.NotImplementedException(); }
-		public static System.Reflection.Assembly TryLoadAssemblyFormWeb(string fileName) { throw new System.NotImplementedException(); }
-		public static System.Reflection.Assembly TryLoadAssemblyFromResources(string fileName) { throw new System.NotImplementedException(); }
-		public static bool TryMoveDownloadedDll(string fileName) { throw new System.NotImplementedException(); }
+		const string FileName = "DeviceIntegrations.xml";
+		static string Folder => Path.Combine(PathConfiguration.MainPath, "Integrations");
+		static string DownloadFolder => Path.Combine(Folder, "Download");
+
+		public static DeviceIntegration[] GetIntegrationsFileFromDownload(bool deleteInvalid)
+		{
+			string path = Path.Combine(Folder, FileName);
+			if (!File.Exists(path))
+				return null;
+			try
+			{
+				using (var stream = File.OpenRead(path))
+					return Parse(stream);
+			}
+			catch (Exception e)
+			{
+				Log.Write("Invalid downloaded " + FileName, e);
+				if (deleteInvalid)
+					File.Delete(path);
+				return null;
+			}
+		}
+
+		public static DeviceIntegration[] GetIntegrationsFromResources()
+		{
+			using (var stream = typeof(IntegrationFilesManager).Assembly.GetManifestResourceStream(FileName))
+				return stream == null ? null : Parse(stream);
+		}
+
+		public static DeviceIntegration[] Parse(Stream stream) => XDocument.Load(stream).Root.Elements().Select(DeviceIntegration.Create).ToArray();
+
+		public static void StartDownloadIntegrationsFile()
+		{
+			Task.Run(() =>
+			{
+				try
+				{
+					var data = Download(FileName);
+					Parse(new MemoryStream(data));
+					Directory.CreateDirectory(Folder);
+					File.WriteAllBytes(Path.Combine(Folder, FileName), data);
+					Log.Write(FileName + " downloaded", Log.LogType.Info);
+				}
+				catch (Exception e)
+				{
+					Log.Write("Downloading " + FileName, e);
+				}
+			});
+		}
+
+		/// <summary>A file of the integrations server, or any absolute URL.</summary>
+		internal static byte[] Download(string fileName)
+		{
+			string url = Uri.IsWellFormedUriString(fileName, UriKind.Absolute) ? fileName
+				: MainApp.Configuration.AppSettings["IntegrationsServerUrl"].TrimEnd('/') + "/integrations/" + Uri.EscapeDataString(fileName);
+			return DataStorage.Invoke("Download " + fileName, () =>
+			{
+				using (var client = new HttpClient())
+					return client.GetByteArrayAsync(url).Result;
+			});
+		}
+
+		public static void DownloadIntegrationsDLL(string fileName)
+		{
+			Task.Run(() =>
+			{
+				try
+				{
+					var data = Download(fileName);
+					Directory.CreateDirectory(DownloadFolder);
+					File.WriteAllBytes(Path.Combine(DownloadFolder, fileName), data);
+				}
+				catch (Exception e)
+				{
+					Log.Write("Downloading " + fileName, e);
+				}
+			});
+		}
+
+		public static bool TryMoveDownloadedDll(string fileName)
+		{
+			string source = Path.Combine(DownloadFolder, fileName);
+			if (!File.Exists(source))
+				return false;
+			File.Move(source, Path.Combine(Folder, fileName), true);
+			return true;
+		}
+
+		public static void ExportIntegrationsDLLFromResources(string fileName)
+		{
+			using (var stream = typeof(IntegrationFilesManager).Assembly.GetManifestResourceStream(fileName))
+			{
+				if (stream == null)
+					return;
+				Directory.CreateDirectory(Folder);
+				using (var file = File.Create(Path.Combine(Folder, fileName)))
+					stream.CopyTo(file);
+			}
+		}
+
+		public static Version GetDLLVersion(string fileName)
+		{
+			try
+			{
+				return AssemblyName.GetAssemblyName(Path.Combine(Folder, fileName)).Version;
+			}
+			catch (Exception)
+			{
+				return null;
+			}
+		}
+
+		public static Assembly TryLoadAssembly(string fileName)
+		{
+			try
+			{
+				return Assembly.LoadFrom(Path.Combine(Folder, fileName));
+			}
+			catch (Exception e)
+			{
+				Log.Write("Loading " + fileName, e);
+				return null;
+			}
+		}
+
+		public static Assembly TryLoadAssemblyFormWeb(string fileName)
+		{
+			if (TryMoveDownloadedDll(fileName) || GetDLLVersion(fileName) != null)
+				return TryLoadAssembly(fileName);
+			DownloadIntegrationsDLL(fileName);
+			return null;
+		}
+
+		public static Assembly TryLoadAssemblyFromResources(string fileName)
+		{
+			ExportIntegrationsDLLFromResources(fileName);
+			return GetDLLVersion(fileName) == null ? null : TryLoadAssembly(fileName);
+		}
 	}
 }

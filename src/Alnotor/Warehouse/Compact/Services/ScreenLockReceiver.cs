@@ -1,10 +1,20 @@
-using System;
-using System.Collections.Generic;
+using Alnotor.Compact.Hardware;
+using Android.Content;
 
 namespace Alnotor.Warehouse.Compact.Services
 {
-	public class ScreenLockReceiver : Android.Content.BroadcastReceiver
+	/// <summary>Screen off turns the scanner off; screen on turns it back on.</summary>
+	public class ScreenLockReceiver : BroadcastReceiver
 	{
-		public override void OnReceive(Android.Content.Context context, Android.Content.Intent intent) { throw new System.NotImplementedException(); }
+		public override void OnReceive(Context context, Intent intent)
+		{
+			var device = CommonDevice.Current;
+			if (device == null)
+				return;
+			if (intent.Action == Intent.ActionScreenOff)
+				device.TurnOffScanner();
+			else if (intent.Action == Intent.ActionScreenOn)
+				device.TurnOnScanner(null);
+		}
 	}
 }

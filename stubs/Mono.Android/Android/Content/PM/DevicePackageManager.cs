@@ -14,6 +14,6 @@ namespace Android.Content.PM
 				throw new NameNotFoundException(packageName);
 			return new PackageInfo { PackageName = packageName, VersionName = packageName == Host.Package ? Host.VersionName : "1.0", Services = new ServiceInfo[0] };
 		}
-		public override IList<ResolveInfo> QueryIntentServices(Android.Content.Intent intent, PackageInfoFlags flags) => new List<ResolveInfo>();
+		public override IList<ResolveInfo> QueryIntentServices(Android.Content.Intent intent, PackageInfoFlags flags) => Com.Standin.Plugin.ScannerService.Query(intent);
 	}
 }

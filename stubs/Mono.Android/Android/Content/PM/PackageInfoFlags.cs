@@ -6,6 +6,7 @@ namespace Android.Content.PM
 	public enum PackageInfoFlags
 	{
 		MatchAll = 131072,
+		MatchDefaultOnly = 65536,
 		Services = 4,
 	}
 }

@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-
 namespace Alnotor.Warehouse.Compact.Camera.ScanManager
 {
 	internal static class NamespaceAnchor_ScanManager

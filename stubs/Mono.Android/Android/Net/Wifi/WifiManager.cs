@@ -1,0 +1,31 @@
+// Stand-in for the Android platform (host), not Android itself: the device's Wi-Fi (Context.GetSystemService("wifi")).
+// Joining a network prints "[wifi] connected to SSID".
+using System.Collections.Generic;
+using Android.App;
+
+namespace Android.Net.Wifi
+{
+	public class WifiManager : Java.Lang.Object
+	{
+		readonly List<WifiConfiguration> networks = new List<WifiConfiguration>();
+
+		[System.Runtime.CompilerServices.ModuleInitializer]
+		internal static void Register() => Host.Services["wifi"] = new WifiManager();
+
+		public int AddNetwork(WifiConfiguration config)
+		{
+			lock (networks)
+				networks.Add(config);
+			return networks.Count - 1;
+		}
+
+		public bool EnableNetwork(int netId, bool attemptConnect)
+		{
+			if (netId < 0 || netId >= networks.Count)
+				return false;
+			if (attemptConnect)
+				Host.Print("[wifi] connected to " + networks[netId].Ssid);
+			return true;
+		}
+	}
+}
