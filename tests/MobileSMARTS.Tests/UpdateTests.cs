@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -14,6 +15,40 @@ namespace MobileSMARTS.Tests
 {
 	public class UpdateTests
 	{
+		/// <summary>A device whose settings point at an AppServer serving dataDir; returns the server process.</summary>
+		internal static Process Serve(Device device, string dataDir)
+		{
+			var (process, url) = Device.StartServer(dataDir);
+			Directory.CreateDirectory(device.MainPath);
+			File.WriteAllText(Path.Combine(device.MainPath, "settings.xml"),
+				File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Assets", "settings.xml")).Replace("http://127.0.0.1:5080", url));
+			return process;
+		}
+
+		[Fact]
+		public void NewerAppIsOfferedDownloadedForInstallAndCanBeSkipped()
+		{
+			using var device = new Device();
+			var server = Directory.CreateTempSubdirectory("server").FullName;
+			Directory.CreateDirectory(Path.Combine(server, "updates"));
+			File.WriteAllBytes(Path.Combine(server, "updates", "com.alnotor.android.MobileSMARTS.v3_3.6.0.0.apk"), new byte[300000]);
+			using var process = Serve(device, server);
+			try
+			{
+				var (_, output) = device.Run("tap Accept\nexpect from version 3.5.0.0 to 3.6.0.0 is available\ntap Yes\nwait 2000", "--grant", "all");
+				Assert.Contains("[intent] android.intent.action.VIEW content://com.alnotor.android.MobileSMARTS.v3.provider/", output);
+				Assert.Equal(300000, new FileInfo(Path.Combine(device.MainPath, "Updates", "update.apk")).Length);
+				(_, output) = device.Run("expect is available\ntap Do not ask again\nwait 500", "--grant", "all");
+				(_, output) = device.Run("wait 5000", "--grant", "all");
+				Assert.DoesNotContain("is available", output);
+			}
+			finally
+			{
+				process.Kill();
+				Directory.Delete(server, true);
+			}
+		}
+
 		static CheckUpdate.SoftwareVersionDescription D(string product, string version, bool forced = false)
 			=> new CheckUpdate.SoftwareVersionDescription(product, Version.Parse(version), "u", forced, DateTime.Today);
 

@@ -23,8 +23,8 @@ namespace Alnotor.Licensing
 			string answer;
 			try
 			{
-				var response = DataStorage.Invoke("CheckLicense", () => DataStorage.Http.GetAsync(url).Result);
-				answer = response.Content.ReadAsStringAsync().Result;
+				var response = DataStorage.Invoke("CheckLicense", () => DataStorage.Http.GetAsync(url).GetAwaiter().GetResult());
+				answer = response.Content.ReadAsStringAsync().GetAwaiter().GetResult();
 				if (!response.IsSuccessStatusCode)
 					throw new LicensingException(answer);
 			}

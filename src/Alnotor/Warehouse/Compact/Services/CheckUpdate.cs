@@ -29,7 +29,7 @@ namespace Alnotor.Warehouse.Compact.Services
 				string url = MainApp.Configuration.AppSettings["UpdateServerUrl"].TrimEnd('/') + "/updates?"
 					+ string.Join("&", installed.Select(p => Uri.EscapeDataString(p.Key) + "=" + p.Value));
 				var offered = DataStorage.Invoke("CheckUpdates", () => JsonSerializer.Deserialize<SoftwareVersionDescription[]>(
-					DataStorage.Http.GetStringAsync(url).Result, new JsonSerializerOptions(JsonSerializerDefaults.Web)));
+					DataStorage.Http.GetStringAsync(url).GetAwaiter().GetResult(), new JsonSerializerOptions(JsonSerializerDefaults.Web)));
 				var newest = Newest(offered, installed);
 				var app = newest.FirstOrDefault(d => d.ProductName == context.PackageName);
 				string skipped = Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(context).GetString("LastCheckUpdateVersion", null);
