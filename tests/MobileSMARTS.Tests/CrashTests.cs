@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
 using System.Threading;
 using Alnotor.Infrastructure.Data;
 using Xunit;
@@ -8,6 +10,29 @@ namespace MobileSMARTS.Tests
 {
 	public class CrashTests
 	{
+		[Fact]
+		public void AfterAnUncleanEndTheAppAsksToSendLogsAndYesStoresThem()
+		{
+			using var device = new Device();
+			var server = Directory.CreateTempSubdirectory("server").FullName;
+			using var process = UpdateTests.Serve(device, server);
+			try
+			{
+				var (_, output) = device.Run("tap Accept\nexpect # BaseForm 20000", "--grant", "all");
+				Assert.DoesNotContain("Send the logs", output);
+				(_, output) = device.Run("expect Send the logs\ntap Yes\nexpect # Splash", "--grant", "all");
+				Assert.DoesNotContain("[expect failed]", output);
+				var zip = Assert.Single(Directory.GetFiles(Path.Combine(server, "crashes")));
+				using var archive = ZipFile.OpenRead(zip);
+				Assert.Contains(archive.Entries, e => e.Name == "log.txt");
+			}
+			finally
+			{
+				process.Kill();
+				Directory.Delete(server, true);
+			}
+		}
+
 		[Fact]
 		public void ServerCallOver6SecondsRaisesWaitingThenTheAnswer()
 		{

@@ -70,11 +70,12 @@ namespace Alnotor.Warehouse.Compact.CrashDetect
 		{
 			FormStack.OwnerForm?.DumpLogcat();
 			string root = PathConfiguration.MainPath;
-			var files = Directory.GetFiles(root, "*.log", SearchOption.AllDirectories).AsEnumerable();
+			var files = Directory.GetFiles(root, "*", SearchOption.AllDirectories).AsEnumerable();
 			if (Directory.Exists(appFolderPath))
-				files = files.Concat(Directory.GetFiles(appFolderPath, "*.log", SearchOption.AllDirectories));
-			if (File.Exists(appInfoPath))
-				files = files.Append(appInfoPath);
+				files = files.Concat(Directory.GetFiles(appFolderPath, "*", SearchOption.AllDirectories));
+			files = files.Where(f => f.EndsWith(".log") || Path.GetFileName(f).StartsWith("log"));
+			files = files.Concat(Directory.Exists(appInfoPath) ? Directory.GetFiles(appInfoPath, "AppInfo*", SearchOption.AllDirectories)
+				: File.Exists(appInfoPath) ? new[] { appInfoPath } : new string[0]);
 			var zip = new MemoryStream();
 			using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
 			{
