@@ -4,8 +4,8 @@ namespace Android.Content.PM
 	public class PackageInfo : Java.Lang.Object
 	{
 		public string PackageName { get; set; }
-		public System.Collections.Generic.IList<string> RequestedPermissions { get; set; }
 		public ServiceInfo[] Services { get; set; }
 		public string VersionName { get; set; }
+		public string[] RequestedPermissions { get; set; }
 	}
 }

@@ -6,7 +6,7 @@ namespace Android.Content.PM
 	{
 		MatchAll = 131072,
 		MatchDefaultOnly = 65536,
-		Permissions = 4096,
 		Services = 4,
+		Permissions = 4096,
 	}
 }
