@@ -1,11 +1,11 @@
 using System;
 using System.Threading;
-using Alnotor.Infrastructure.Data;
 using Alnotor.Warehouse.Compact.Services;
 
 namespace Alnotor.Warehouse.Compact.Exchanging
 {
-	/// <summary>Periodic exchange with the current base's server, every "exchangeInterval" seconds of the app settings (none when absent).</summary>
+	/// <summary>Periodic exchange with the current base's server (its version, kept in DataStorage.LastServerVersion),
+	/// every "exchangeInterval" seconds of the app settings (none when absent); receivers call Retry when the link comes back.</summary>
 	public static class ExchangeIntentService
 	{
 		static Timer _timer;
@@ -39,7 +39,7 @@ namespace Alnotor.Warehouse.Compact.Exchanging
 				return;
 			try
 			{
-				DataStorage.LastServerVersion = CheckUpdate.GetServerVersion(app);
+				CheckUpdate.GetServerVersion(app);
 			}
 			catch (Exception e)
 			{
