@@ -14,23 +14,13 @@ namespace MobileSMARTS.Tests
 		public void AfterAnUncleanEndTheAppAsksToSendLogsAndYesStoresThem()
 		{
 			using var device = new Device();
-			var server = Directory.CreateTempSubdirectory("server").FullName;
-			using var process = UpdateTests.Serve(device, server);
-			try
-			{
-				var (_, output) = device.Run("tap Accept\nexpect # BaseForm 20000", "--grant", "all");
-				Assert.DoesNotContain("Send the logs", output);
-				(_, output) = device.Run("expect Send the logs\ntap Yes\nexpect # Splash", "--grant", "all");
-				Assert.DoesNotContain("[expect failed]", output);
-				var zip = Assert.Single(Directory.GetFiles(Path.Combine(server, "crashes")));
-				using var archive = ZipFile.OpenRead(zip);
-				Assert.Contains(archive.Entries, e => e.Name == "log.txt");
-			}
-			finally
-			{
-				process.Kill();
-				Directory.Delete(server, true);
-			}
+			using var server = new UpdateTests.Server(device);
+			var (_, output) = device.Run("tap Accept\nexpect [☰] 20000", "--grant", "all");
+			Assert.DoesNotContain("Send the logs", output);
+			(_, output) = device.Run("expect Send the logs\ntap Yes\nexpect [☰]", "--grant", "all");
+			Assert.DoesNotContain("[expect failed]", output);
+			using var archive = ZipFile.OpenRead(Assert.Single(Directory.GetFiles(Path.Combine(server.Data, "crashes"))));
+			Assert.Contains(archive.Entries, e => e.Name == "log.txt");
 		}
 
 		[Fact]

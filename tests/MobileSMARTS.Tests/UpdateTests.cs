@@ -15,38 +15,56 @@ namespace MobileSMARTS.Tests
 {
 	public class UpdateTests
 	{
-		/// <summary>A device whose settings point at an AppServer serving dataDir; returns the server process.</summary>
-		internal static Process Serve(Device device, string dataDir)
+		/// <summary>The AppServer on a temp data folder holding these update files (300 000 bytes each); the device's settings point at it.</summary>
+		internal sealed class Server : IDisposable
 		{
-			var (process, url) = Device.StartServer(dataDir);
-			Directory.CreateDirectory(device.MainPath);
-			File.WriteAllText(Path.Combine(device.MainPath, "settings.xml"),
-				File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Assets", "settings.xml")).Replace("http://127.0.0.1:5080", url));
-			return process;
+			public readonly string Data = Directory.CreateTempSubdirectory("server").FullName;
+			readonly Process process;
+
+			public Server(Device device, params string[] updates)
+			{
+				Directory.CreateDirectory(Path.Combine(Data, "updates"));
+				foreach (var name in updates)
+					File.WriteAllBytes(Path.Combine(Data, "updates", name), new byte[300000]);
+				string url;
+				(process, url) = Device.StartServer(Data);
+				Directory.CreateDirectory(device.MainPath);
+				File.WriteAllText(Path.Combine(device.MainPath, "settings.xml"),
+					File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Assets", "settings.xml")).Replace("http://127.0.0.1:5080", url));
+			}
+
+			public void Dispose()
+			{
+				process.Kill();
+				process.Dispose();
+				Directory.Delete(Data, true);
+			}
 		}
 
 		[Fact]
 		public void NewerAppIsOfferedDownloadedForInstallAndCanBeSkipped()
 		{
 			using var device = new Device();
-			var server = Directory.CreateTempSubdirectory("server").FullName;
-			Directory.CreateDirectory(Path.Combine(server, "updates"));
-			File.WriteAllBytes(Path.Combine(server, "updates", "com.alnotor.android.MobileSMARTS.v3_3.6.0.0.apk"), new byte[300000]);
-			using var process = Serve(device, server);
-			try
-			{
-				var (_, output) = device.Run("tap Accept\nexpect from version 3.5.0.0 to 3.6.0.0 is available\ntap Yes\nwait 2000", "--grant", "all");
-				Assert.Contains("[intent] android.intent.action.VIEW content://com.alnotor.android.MobileSMARTS.v3.provider/", output);
-				Assert.Equal(300000, new FileInfo(Path.Combine(device.MainPath, "Updates", "update.apk")).Length);
-				(_, output) = device.Run("expect is available\ntap Do not ask again\nwait 500", "--grant", "all");
-				(_, output) = device.Run("wait 5000", "--grant", "all");
-				Assert.DoesNotContain("is available", output);
-			}
-			finally
-			{
-				process.Kill();
-				Directory.Delete(server, true);
-			}
+			using var server = new Server(device, "com.alnotor.android.MobileSMARTS.v3_3.6.0.0.apk");
+			var (_, output) = device.Run("tap Accept\nexpect from version 3.5.0.0 to 3.6.0.0 is available\ntap Yes\nwait 2000\npause", "--grant", "all");
+			Assert.Contains("[intent] android.intent.action.VIEW content://com.alnotor.android.MobileSMARTS.v3.provider/", output);
+			Assert.Equal(300000, new FileInfo(Path.Combine(device.MainPath, "Updates", "update.apk")).Length);
+			device.Run("expect is available\ntap Do not ask again\nwait 500\npause", "--grant", "all");
+			(_, output) = device.Run("wait 5000\npause", "--grant", "all");
+			Assert.DoesNotContain("is available", output);
+			File.WriteAllText(Path.Combine(server.Data, "updates", "com.alnotor.android.MobileSMARTS.v3_3.6.0.0.forced"), "");
+			(_, output) = device.Run("expect A forced update to version 3.6.0.0\ntap OK\nwait 2000", "--grant", "all");
+			Assert.Contains("update.apk application/vnd.android.package-archive", output);
+		}
+
+		[Fact]
+		public void CheckForUpdatesFindsNoNewerAppButANewerPlugin()
+		{
+			using var device = new Device();
+			using var server = new Server(device, "com.x.plugin_1.1.apk");
+			var (_, output) = device.Run("tap Accept\nexpect [☰] 20000\ntap ☰\ntap Check for updates\nexpect New app version not found.\nexpect version 1.1.", "--grant", "all", "--package", "com.x.plugin");
+			Assert.DoesNotContain("[expect failed]", output);
+			Assert.Contains("com.x.plugin", output);
 		}
 
 		static CheckUpdate.SoftwareVersionDescription D(string product, string version, bool forced = false)

@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Net.Http;
 using Alnotor.Infrastructure.Data;
 using Alnotor.Warehouse.Compact;
 using Alnotor.Warehouse.Compact.Infrastructure.AppSelection;
@@ -23,14 +24,11 @@ namespace Alnotor.Licensing
 			string answer;
 			try
 			{
-				var response = DataStorage.Invoke("CheckLicense", () => DataStorage.Http.GetAsync(url).GetAwaiter().GetResult());
-				answer = response.Content.ReadAsStringAsync().GetAwaiter().GetResult();
-				if (!response.IsSuccessStatusCode)
-					throw new LicensingException(answer);
+				answer = DataStorage.Invoke("CheckLicense", () => DataStorage.Send(HttpMethod.Get, url));
 			}
-			catch (Exception e) when (!(e is LicensingException))
+			catch (HttpRequestException e)
 			{
-				throw new LicensingException("The licence server is unreachable", e);
+				throw new LicensingException(e.StatusCode == null ? "The licence server is unreachable" : e.Message, e);
 			}
 			var until = DateTime.Parse(answer, CultureInfo.InvariantCulture);
 			if (until < releaseDate.Date)

@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Net.Http;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace Alnotor.Infrastructure.Data
@@ -9,7 +11,17 @@ namespace Alnotor.Infrastructure.Data
 	{
 		const int WaitInterval = 6000;
 
-		internal static readonly HttpClient Http = new HttpClient();
+		static readonly HttpClient Http = new HttpClient();
+
+		/// <summary>A synchronous request (no thread-pool thread needed); the answer's text, or an HttpRequestException unless it succeeded.</summary>
+		internal static string Send(HttpMethod method, string url, HttpContent content = null)
+		{
+			using var response = Http.Send(new HttpRequestMessage(method, url) { Content = content });
+			string text = new StreamReader(response.Content.ReadAsStream()).ReadToEnd();
+			if (!response.IsSuccessStatusCode)
+				throw new HttpRequestException(text, null, response.StatusCode);
+			return text;
+		}
 
 		public static Version LastServerVersion { get; set; }
 		public static event EventHandler<ExchangeEventArgs> Finished;
@@ -21,7 +33,19 @@ namespace Alnotor.Infrastructure.Data
 		{
 			Started?.Invoke(null, new ExchangeEventArgs(message, ExchangeMessageState.Start, 0));
 			var watch = Stopwatch.StartNew();
-			var task = Task.Run(call);
+			var answer = new TaskCompletionSource<T>();
+			new Thread(() =>
+			{
+				try
+				{
+					answer.SetResult(call());
+				}
+				catch (Exception e)
+				{
+					answer.SetException(e);
+				}
+			}) { IsBackground = true }.Start();
+			var task = answer.Task;
 			bool waited = false;
 			try
 			{

@@ -87,7 +87,7 @@ namespace Alnotor.Warehouse.Compact.CrashDetect
 				}
 			}
 			string url = MainApp.Configuration.AppSettings["CrashLogServerUrl"].TrimEnd('/') + "/crashes?device=" + Uri.EscapeDataString(CommonDevice.GetDeviceId() ?? "");
-			DataStorage.Invoke("SendCrashLogs", () => DataStorage.Http.PostAsync(url, new ByteArrayContent(zip.ToArray())).GetAwaiter().GetResult().EnsureSuccessStatusCode());
+			DataStorage.Invoke("SendCrashLogs", () => DataStorage.Send(HttpMethod.Post, url, new ByteArrayContent(zip.ToArray())));
 		}
 	}
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Net;
+using System.Net.Http;
 using System.Text.Json;
 using System.Threading;
 using Alnotor.Infrastructure.Data;
@@ -29,7 +30,7 @@ namespace Alnotor.Warehouse.Compact.Services
 				string url = MainApp.Configuration.AppSettings["UpdateServerUrl"].TrimEnd('/') + "/updates?"
 					+ string.Join("&", installed.Select(p => Uri.EscapeDataString(p.Key) + "=" + p.Value));
 				var offered = DataStorage.Invoke("CheckUpdates", () => JsonSerializer.Deserialize<SoftwareVersionDescription[]>(
-					DataStorage.Http.GetStringAsync(url).GetAwaiter().GetResult(), new JsonSerializerOptions(JsonSerializerDefaults.Web)));
+					DataStorage.Send(HttpMethod.Get, url), new JsonSerializerOptions(JsonSerializerDefaults.Web)));
 				var newest = Newest(offered, installed);
 				var app = newest.FirstOrDefault(d => d.ProductName == context.PackageName);
 				string skipped = Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(context).GetString("LastCheckUpdateVersion", null);
