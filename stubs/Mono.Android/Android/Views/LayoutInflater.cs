@@ -12,6 +12,7 @@ namespace Android.Views
 	public class LayoutInflater : Java.Lang.Object
 	{
 		static readonly XNamespace A = "http://schemas.android.com/apk/res/android";
+		static System.Collections.Generic.List<Type> views;
 		Android.Content.Context context;
 		public static LayoutInflater From(Android.Content.Context context) => new LayoutInflater { context = context };
 
@@ -19,7 +20,7 @@ namespace Android.Views
 
 		public virtual View Inflate(int resource, ViewGroup root)
 		{
-			var name = Resource("Layout").GetFields().First(f => f.IsLiteral && (int)f.GetRawConstantValue() == resource).Name;
+			var name = Resource("Layout").GetFields().First(f => (int)f.GetValue(null) == resource).Name;
 			var view = Build(XElement.Load(Path.Combine(AppContext.BaseDirectory, "MobileSMARTS", "Resources", "layout", name + ".xml")));
 			root?.AddView(view);
 			return view;
@@ -28,10 +29,10 @@ namespace Android.Views
 		View Build(XElement e)
 		{
 			if (e.Name.LocalName == "include")
-				return Inflate((int)Resource("Layout").GetField(((string)e.Attribute("layout")).Split('/')[1]).GetRawConstantValue(), null);
+				return Inflate((int)Resource("Layout").GetField(((string)e.Attribute("layout")).Split('/')[1]).GetValue(null), null);
 			var name = e.Name.LocalName.ToLowerInvariant();
-			var type = Host.AppTypes().Concat(typeof(View).Assembly.GetTypes()).Where(t => typeof(View).IsAssignableFrom(t))
-				.OrderBy(t => t.FullName.ToLowerInvariant() == name ? 0 : 1).First(t => t.FullName.ToLowerInvariant() == name || t.Name.ToLowerInvariant() == name.Split('.').Last());
+			views ??= Host.AppTypes().Concat(typeof(View).Assembly.GetTypes()).Where(t => typeof(View).IsAssignableFrom(t)).ToList();
+			var type = views.OrderBy(t => t.FullName.ToLowerInvariant() == name ? 0 : 1).First(t => t.FullName.ToLowerInvariant() == name || t.Name.ToLowerInvariant() == name.Split('.').Last());
 			var view = (View)(type.GetConstructor(new[] { typeof(Android.Content.Context) }) != null ? Activator.CreateInstance(type, context) : Activator.CreateInstance(type));
 			view.Context = context;
 			var id = (string)e.Attribute(A + "id");
