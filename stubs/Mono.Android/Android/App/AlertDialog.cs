@@ -20,7 +20,6 @@ namespace Android.App
 		}
 		public bool Cancelable { get; set; } = true;
 		public bool IsShowing { get; private set; }
-		public event EventHandler CancelEvent;
 		public void SetTitle(string text) => title.Text = text;
 		public void SetMessage(string text) => message.Text = text;
 		public void SetView(View view) => Content.AddView(view, 2, null);
@@ -49,10 +48,8 @@ namespace Android.App
 		}
 		public void Cancel()
 		{
-			if (!Cancelable)
-				return;
-			Dismiss();
-			CancelEvent?.Invoke(this, EventArgs.Empty);
+			if (Cancelable)
+				Dismiss();
 		}
 
 		public class Builder

@@ -36,7 +36,7 @@ namespace Android.App
 		internal static string Package => (string)manifest.Attribute("package");
 		internal static string VersionName => (string)manifest.Attribute(A + "versionName");
 		static string Label => (string)manifest.Element("application").Attribute(A + "label");
-		static IEnumerable<string> Declared => manifest.Elements("uses-permission").Select(e => (string)e.Attribute(A + "name"));
+		internal static IEnumerable<string> Declared => manifest.Elements("uses-permission").Select(e => (string)e.Attribute(A + "name"));
 		internal static string[] Packages => Option("package", "").Split(',', StringSplitOptions.RemoveEmptyEntries);
 		internal static Activity Top { get { lock (Activities) return Activities.LastOrDefault(); } }
 		static string StateFile => Path.Combine(Data, "state.xml");

@@ -7,9 +7,7 @@ namespace Android.Content
 		ISharedPreferencesEditor Edit();
 		bool GetBoolean(string key, bool defValue);
 		int GetInt(string key, int defValue);
-		long GetLong(string key, long defValue);
 		string GetString(string key, string defValue);
 		void RegisterOnSharedPreferenceChangeListener(ISharedPreferencesOnSharedPreferenceChangeListener listener);
-		void UnregisterOnSharedPreferenceChangeListener(ISharedPreferencesOnSharedPreferenceChangeListener listener);
 	}
 }

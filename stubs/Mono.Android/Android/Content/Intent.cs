@@ -11,6 +11,7 @@ namespace Android.Content
 		public const string ActionScreenOff = "android.intent.action.SCREEN_OFF";
 		public const string ActionScreenOn = "android.intent.action.SCREEN_ON";
 		public const string ActionView = "android.intent.action.VIEW";
+		public const string ActionMediaScannerScanFile = "android.intent.action.MEDIA_SCANNER_SCAN_FILE";
 		public const string ActionUserPresent = "android.intent.action.USER_PRESENT";
 		public const string CategoryHome = "android.intent.category.HOME";
 		public const string CategoryBrowsable = "android.intent.category.BROWSABLE";
@@ -35,7 +36,6 @@ namespace Android.Content
 		public string GetStringExtra(string name) => Extras?.GetString(name);
 		public virtual bool HasExtra(string name) => Extras?.ContainsKey(name) == true;
 		public virtual Intent PutExtra(string name, bool value) { (Extras ??= new Bundle()).PutBoolean(name, value); return this; }
-		public Intent PutExtra(string name, int value) { (Extras ??= new Bundle()).PutInt(name, value); return this; }
 		public Intent PutExtra(string name, string value) { (Extras ??= new Bundle()).PutString(name, value); return this; }
 		public virtual Intent SetComponent(ComponentName component) { Component = component; return this; }
 		public virtual Intent SetDataAndType(Android.Net.Uri data, string type) { Data = data; Type = type; return this; }

@@ -13,7 +13,6 @@ namespace Android.Content
 		readonly Dictionary<string, object> values = new Dictionary<string, object>(), changes = new Dictionary<string, object>();
 		readonly List<ISharedPreferencesOnSharedPreferenceChangeListener> listeners = new List<ISharedPreferencesOnSharedPreferenceChangeListener>();
 		readonly string file;
-		bool clear;
 
 		internal static SharedPreferencesFile Get(string name)
 		{
@@ -33,35 +32,23 @@ namespace Android.Content
 		public bool Contains(string key) { lock (values) return values.ContainsKey(key); }
 		public bool GetBoolean(string key, bool defValue) => Value(key, defValue);
 		public int GetInt(string key, int defValue) => Value(key, defValue);
-		public long GetLong(string key, long defValue) => Value(key, defValue);
 		public string GetString(string key, string defValue) => Value(key, defValue);
 		public ISharedPreferencesEditor Edit() => this;
 		public void RegisterOnSharedPreferenceChangeListener(ISharedPreferencesOnSharedPreferenceChangeListener listener) { lock (listeners) listeners.Add(listener); }
-		public void UnregisterOnSharedPreferenceChangeListener(ISharedPreferencesOnSharedPreferenceChangeListener listener) { lock (listeners) listeners.Remove(listener); }
 		ISharedPreferencesEditor Put(string key, object value) { lock (values) changes[key] = value; return this; }
 		public ISharedPreferencesEditor PutBoolean(string key, bool value) => Put(key, value);
 		public ISharedPreferencesEditor PutInt(string key, int value) => Put(key, value);
-		public ISharedPreferencesEditor PutLong(string key, long value) => Put(key, value);
 		public ISharedPreferencesEditor PutString(string key, string value) => Put(key, value);
-		public ISharedPreferencesEditor Remove(string key) => Put(key, null);
-		public ISharedPreferencesEditor Clear() { lock (values) clear = true; return this; }
-		public void Apply() => Commit();
 
 		public bool Commit()
 		{
 			List<string> keys;
 			lock (values)
 			{
-				if (clear)
-					values.Clear();
 				foreach (var c in changes)
-					if (c.Value == null)
-						values.Remove(c.Key);
-					else
-						values[c.Key] = c.Value;
+					values[c.Key] = c.Value;
 				keys = changes.Keys.ToList();
 				changes.Clear();
-				clear = false;
 				Directory.CreateDirectory(Path.GetDirectoryName(file));
 				new XElement("map", values.Select(v => v.Value is string s ? new XElement("string", new XAttribute("name", v.Key), s)
 					: new XElement(v.Value switch { bool => "boolean", int => "int", _ => "long" }, new XAttribute("name", v.Key), new XAttribute("value", Convert(v.Value))))).Save(file);

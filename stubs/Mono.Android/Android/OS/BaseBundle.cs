@@ -8,12 +8,10 @@ namespace Android.OS
 		internal readonly Dictionary<string, object> Map = new Dictionary<string, object>();
 		public bool ContainsKey(string key) => Map.ContainsKey(key);
 		public bool GetBoolean(string key, bool defaultValue = false) => Map.GetValueOrDefault(key) is bool b ? b : defaultValue;
-		public int GetInt(string key, int defaultValue = 0) => Map.GetValueOrDefault(key) is int i ? i : defaultValue;
 		public long GetLong(string key) => Map.GetValueOrDefault(key) is long l ? l : 0;
 		public string GetString(string key) => Map.GetValueOrDefault(key) as string;
 		public string GetString(string key, string defaultValue) => GetString(key) ?? defaultValue;
 		public void PutBoolean(string key, bool value) => Map[key] = value;
-		public void PutInt(string key, int value) => Map[key] = value;
 		public void PutLong(string key, long value) => Map[key] = value;
 		public void PutString(string key, string value) => Map[key] = value;
 		public override string ToString() => string.Join(", ", System.Linq.Enumerable.Select(Map, p => p.Key + "=" + p.Value));

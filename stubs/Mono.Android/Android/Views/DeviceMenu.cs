@@ -10,18 +10,14 @@ namespace Android.Views
 		internal readonly List<Item> Items = new List<Item>();
 		readonly Action<IMenuItem> selected;
 		public DeviceMenu(Action<IMenuItem> selected) { this.selected = selected; }
-		public IMenuItem Add(int groupId, int itemId, int order, Java.Lang.ICharSequence title) => Add(groupId, itemId, order, title?.ToString());
-		public IMenuItem Add(string title) => Add(0, 0, 0, title);
-		public IMenuItem Add(int groupId, int itemId, int order, string title)
+		public IMenuItem Add(int groupId, int itemId, int order, Java.Lang.ICharSequence title)
 		{
-			var item = new Item { GroupId = groupId, ItemId = itemId, Order = order, Title = title, Menu = this };
+			var item = new Item { GroupId = groupId, ItemId = itemId, Order = order, Title = title?.ToString(), Menu = this };
 			lock (Items)
 				Items.Add(item);
 			return item;
 		}
-		public IMenuItem FindItem(int id) { lock (Items) return Items.FirstOrDefault(i => i.ItemId == id); }
 		public IMenuItem GetItem(int index) { lock (Items) return Items[index]; }
-		public void Clear() { lock (Items) Items.Clear(); }
 		public int Size() { lock (Items) return Items.Count; }
 		internal List<Item> Visible() { lock (Items) return Items.Where(i => i.IsVisible).ToList(); }
 
@@ -38,7 +34,6 @@ namespace Android.Views
 			public Java.Lang.ICharSequence TitleFormatted => new Java.Lang.String(Title);
 			public IMenuItem SetIcon(Android.Graphics.Drawables.Drawable icon) { Icon = icon; return this; }
 			public void SetShowAsAction(ShowAsAction actionEnum) { }
-			public IMenuItem SetTitle(string title) { Title = title; return this; }
 			public IMenuItem SetVisible(bool visible) { IsVisible = visible; return this; }
 			internal void Click() => Menu.selected(this);
 		}

@@ -12,7 +12,6 @@ namespace Android.Views
 		Java.Lang.ICharSequence TitleFormatted { get; }
 		IMenuItem SetIcon(Android.Graphics.Drawables.Drawable icon);
 		void SetShowAsAction(ShowAsAction actionEnum);
-		IMenuItem SetTitle(string title);
 		IMenuItem SetVisible(bool visible);
 	}
 }

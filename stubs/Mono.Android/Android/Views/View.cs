@@ -15,7 +15,6 @@ namespace Android.Views
 		public IViewParent Parent { get; internal set; }
 		public virtual ViewStates Visibility { get; set; }
 		public bool Enabled { get; set; } = true;
-		public object Tag { get; set; }
 		public event EventHandler Click;
 		public bool Clickable => Click != null;
 		internal virtual DeviceMenu OwnMenu => null;

@@ -12,7 +12,7 @@ namespace Android.Content.PM
 		{
 			if (packageName != Host.Package && !Host.Packages.Contains(packageName))
 				throw new NameNotFoundException(packageName);
-			return new PackageInfo { PackageName = packageName, VersionName = packageName == Host.Package ? Host.VersionName : "1.0", Services = new ServiceInfo[0] };
+			return new PackageInfo { PackageName = packageName, VersionName = packageName == Host.Package ? Host.VersionName : "1.0", Services = new ServiceInfo[0], RequestedPermissions = packageName == Host.Package ? Host.Declared.ToArray() : new string[0] };
 		}
 		public override IList<ResolveInfo> QueryIntentServices(Android.Content.Intent intent, PackageInfoFlags flags) => Com.Standin.Plugin.ScannerService.Query(intent);
 	}

@@ -6,5 +6,6 @@ namespace Android.Content.PM
 		public string PackageName { get; set; }
 		public ServiceInfo[] Services { get; set; }
 		public string VersionName { get; set; }
+		public string[] RequestedPermissions { get; set; }
 	}
 }

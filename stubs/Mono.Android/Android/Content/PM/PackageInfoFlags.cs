@@ -7,5 +7,6 @@ namespace Android.Content.PM
 		MatchAll = 131072,
 		MatchDefaultOnly = 65536,
 		Services = 4,
+		Permissions = 4096,
 	}
 }

@@ -4,8 +4,5 @@ namespace AndroidX.AppCompat.App
 	public abstract class ActionBar : Java.Lang.Object
 	{
 		public abstract bool IsShowing { get; }
-		public abstract string Title { get; set; }
-		public abstract void Show();
-		public abstract void Hide();
 	}
 }

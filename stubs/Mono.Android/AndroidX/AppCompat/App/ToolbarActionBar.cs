@@ -1,4 +1,4 @@
-// Android stand-in. The action bar is the activity's toolbar: hiding it hides the toolbar.
+// Android stand-in. The action bar is the activity's toolbar.
 using Android.Views;
 
 namespace AndroidX.AppCompat.App
@@ -8,8 +8,5 @@ namespace AndroidX.AppCompat.App
 		readonly AndroidX.AppCompat.Widget.Toolbar toolbar;
 		public ToolbarActionBar(AndroidX.AppCompat.Widget.Toolbar toolbar) { this.toolbar = toolbar; }
 		public override bool IsShowing => toolbar.Visibility == ViewStates.Visible;
-		public override string Title { get => toolbar.Title; set => toolbar.Title = value; }
-		public override void Show() => toolbar.Visibility = ViewStates.Visible;
-		public override void Hide() => toolbar.Visibility = ViewStates.Gone;
 	}
 }
