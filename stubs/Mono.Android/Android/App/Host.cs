@@ -265,7 +265,7 @@ namespace Android.App
 						done = true;
 						return;
 					}
-					for (var v = views.FirstOrDefault(v => (v as TextView)?.Text == text || v.ContentDescription == text && v.Clickable); v != null && !done; v = v.Parent as View)
+					for (var v = views.Where(v => (v as TextView)?.Text == text || v.ContentDescription == text && v.Clickable).OrderBy(v => v.Clickable ? 0 : 1).FirstOrDefault(); v != null && !done; v = v.Parent as View)
 						done = v.PerformClick();
 					if (done)
 						return;
