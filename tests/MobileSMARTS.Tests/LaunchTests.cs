@@ -27,5 +27,18 @@ namespace MobileSMARTS.Tests
 			Assert.DoesNotContain("Privacy policy", output);
 			Assert.DoesNotContain("[expect failed]", output);
 		}
+
+		[Fact]
+		public void ShippedSettingsAreCopiedOnlyWhenAbsent()
+		{
+			using var fresh = new Device();
+			fresh.Run("tap Accept\nexpect # Splash");
+			Assert.Contains("ManagerServerUrl", File.ReadAllText(Path.Combine(fresh.MainPath, "settings.xml")));
+			using var own = new Device();
+			Directory.CreateDirectory(own.MainPath);
+			File.WriteAllText(Path.Combine(own.MainPath, "settings.xml"), "<configuration><appSettings><add key=\"kiosk\" value=\"false\"/></appSettings></configuration>");
+			own.Run("tap Accept\nexpect # Splash");
+			Assert.DoesNotContain("ManagerServerUrl", File.ReadAllText(Path.Combine(own.MainPath, "settings.xml")));
+		}
 	}
 }
