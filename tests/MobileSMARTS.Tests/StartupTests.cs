@@ -11,24 +11,30 @@ namespace MobileSMARTS.Tests
 {
 	public class StartupTests
 	{
-		const string Start = "expect Accept\ntap Accept\nexpect Allow\ntap Allow\nexpect [Scan] 20000\n";
+		const string Start = "expect Accept\ntap Accept\nexpect [Scan] 30000\n";
 
-		static void WriteStyle(Device device, string key, string value)
+		static void WriteStyle(Device device, params string[] keyValues)
 		{
 			var settings = XDocument.Load(Path.Combine(AppContext.BaseDirectory, "Assets", "settings.xml"));
-			settings.Root.Element("style").Add(new XElement("add", new XAttribute("key", key), new XAttribute("value", value)));
+			for (int i = 0; i < keyValues.Length; i += 2)
+				settings.Root.Element("style").Elements().Single(e => (string)e.Attribute("key") == keyValues[i]).SetAttributeValue("value", keyValues[i + 1]);
 			Directory.CreateDirectory(device.MainPath);
 			settings.Save(Path.Combine(device.MainPath, "settings.xml"));
 		}
+
+		static string Screen(string output) => output.Substring(output.LastIndexOf("> screen"));
 
 		[Fact]
 		public void FirstStartShowsMainLayoutWithDrawer()
 		{
 			using var device = new Device();
-			var (_, output) = device.Run(Start + "screen\ntap Menu\nexpect Check for updates\n");
-			Assert.Contains("[Scan]", output);
-			Assert.Contains("[Menu]", output);
-			Assert.Contains("* Check for updates", output);
+			var output = device.Run(Start + "screen\ntap Menu\nscreen\n").Output;
+			int first = output.IndexOf("> screen");
+			var closed = output.Substring(first, output.IndexOf("> tap Menu") - first);
+			Assert.Contains("[Menu]", closed);
+			Assert.Contains("[Scan]", closed);
+			Assert.DoesNotContain("Check for updates", closed);
+			Assert.Contains("* Check for updates", Screen(output));
 			Assert.True(File.Exists(Path.Combine(device.MainPath, "DeviceId.txt")));
 		}
 
@@ -37,25 +43,28 @@ namespace MobileSMARTS.Tests
 		{
 			using var device = new Device();
 			WriteStyle(device, "ScreenOrientation", "Landscape");
-			var (_, output) = device.Run(Start + "expect Check for updates\nscreen\n", "--screen", "1280x720");
-			Assert.DoesNotContain("[Menu]", output.Substring(output.LastIndexOf("[Scan]")));
+			var screen = Screen(device.Run(Start + "screen\n", "--screen", "1280x720").Output);
+			Assert.Contains("* Check for updates", screen);
+			Assert.DoesNotContain("[Menu]", screen);
 		}
 
 		[Fact]
 		public void RotateRebuildsLayout()
 		{
 			using var device = new Device();
-			var (_, output) = device.Run(Start + "rotate\nexpect Check for updates\n");
-			Assert.Contains("* Check for updates", output);
+			var screen = Screen(device.Run(Start + "rotate\nscreen\n").Output);
+			Assert.Contains("* Check for updates", screen);
+			Assert.DoesNotContain("[Menu]", screen);
 		}
 
 		[Fact]
-		public void HiddenActionBarSettingHidesToolbar()
+		public void StyleSettingsHideActionBarAndShowBottomBar()
 		{
 			using var device = new Device();
-			WriteStyle(device, "ForceHideActionBar", "true");
-			var (_, output) = device.Run(Start + "wait 500\nscreen\n");
-			Assert.DoesNotContain("[Menu]", output.Substring(output.LastIndexOf("[Scan]")));
+			WriteStyle(device, "ForceHideActionBar", "true", "HideBottomBar", "false");
+			var screen = Screen(device.Run(Start + "screen\n").Output);
+			Assert.DoesNotContain("[Menu]", screen);
+			Assert.Contains("[Enter]", screen);
 		}
 
 		[Theory]

@@ -1,6 +1,6 @@
 using System;
+using System.Collections.Generic;
 using Android.Views;
-using Android.Widget;
 using AndroidX.DrawerLayout.Widget;
 using Google.Android.Material.Navigation;
 
@@ -9,39 +9,41 @@ namespace Alnotor.CompactForms
 	/// <summary>The main menu: the navigation view shown as a drawer or as the left panel, with its items.</summary>
 	public class NavigationMenuManager
 	{
-		private readonly LinearLayout _items;
+		private readonly Dictionary<IMenuItem, Action> _actions = new Dictionary<IMenuItem, Action>();
 
 		public NavigationMenuManager(Android.Content.Context context, NavigationView navigationView, int resId)
 		{
 			NavigationView = navigationView;
-			_items = new LinearLayout(context) { Id = resId, ContentDescription = "Menu" };
-			navigationView.AddView(_items);
+			navigationView.Id = resId;
+			navigationView.NavigationItemSelected += (s, e) => Select(e.MenuItem);
 			AddItem(LR.Get("Check for updates"), () => Alnotor.Warehouse.Compact.Services.CheckUpdate.CheckForUpdates(true));
 		}
 
 		public DrawerLayout Drawer { get; set; }
 		public NavigationView NavigationView { get; }
 
-		/// <summary>Adds a menu item; choosing it closes the drawer and runs the action off the UI thread.</summary>
 		public void AddItem(string text, Action action)
 		{
-			var item = new TextView(_items.Context) { Text = text };
-			item.Click += (s, e) =>
+			_actions[NavigationView.Menu.Add(text)] = action;
+		}
+
+		/// <summary>A chosen item closes the drawer; its action runs off the UI thread.</summary>
+		private void Select(IMenuItem item)
+		{
+			FormStack.OwnerForm?.ActionBarManager?.CloseDrawer();
+			if (!_actions.TryGetValue(item, out var action))
+				return;
+			System.Threading.Tasks.Task.Run(() =>
 			{
-				FormStack.OwnerForm?.ActionBarManager?.CloseDrawer();
-				System.Threading.Tasks.Task.Run(() =>
+				try
 				{
-					try
-					{
-						action();
-					}
-					catch (Exception ex)
-					{
-						Log.Write(text, ex);
-					}
-				});
-			};
-			_items.AddView(item);
+					action();
+				}
+				catch (Exception e)
+				{
+					Log.Write("Menu: " + item.TitleFormatted, e);
+				}
+			});
 		}
 	}
 }

@@ -14,7 +14,6 @@ namespace Alnotor.CompactForms.ActionBar
 		private DrawerLayout _drawer;
 		private ActionBarDrawerToggle _toggle;
 		private ImageView _logoView;
-		private TextView _titleView;
 		private TextView _busyView;
 		private Android.Graphics.Drawables.Drawable _logo;
 		private string _title;
@@ -49,18 +48,16 @@ namespace Alnotor.CompactForms.ActionBar
 			if (!landscapeMode)
 			{
 				_toggle = new ActionBarDrawerToggle();
-				var menuButton = new Button(_activity) { Text = "☰", ContentDescription = LR.Get("Menu") };
+				var menuButton = new ImageView(_activity) { ContentDescription = LR.Get("Menu") };
 				menuButton.Click += (s, e) => ToggleDrawer();
 				toolbar.AddView(menuButton);
 				var navigation = FindNavigationView();
 				if (navigation != null)
 					navigation.Visibility = ViewStates.Gone;
 			}
-			_logoView = new ImageView { Visibility = ViewStates.Gone };
-			_titleView = new TextView(_activity) { ContentDescription = "Title" };
+			_logoView = new ImageView(_activity) { ContentDescription = "Logo", Visibility = ViewStates.Gone };
 			_busyView = new TextView(_activity) { Text = LR.Get("Exchanging data..."), Visibility = ViewStates.Gone };
 			toolbar.AddView(_logoView);
-			toolbar.AddView(_titleView);
 			toolbar.AddView(_busyView);
 			Apply();
 		}
@@ -92,7 +89,11 @@ namespace Alnotor.CompactForms.ActionBar
 		{
 			if (_toolbar == null)
 				return;
-			_toolbar.Visibility = _visible && _activity.ActionBarShowDefault ? ViewStates.Visible : ViewStates.Gone;
+			var bar = _activity.SupportActionBar;
+			if (bar != null && _visible && _activity.ActionBarShowDefault)
+				bar.Show();
+			else
+				bar?.Hide();
 			_logoView.Visibility = _logo != null ? ViewStates.Visible : ViewStates.Gone;
 			_busyView.Visibility = _busy > 0 ? ViewStates.Visible : ViewStates.Gone;
 			RefreshTitle();
@@ -100,8 +101,8 @@ namespace Alnotor.CompactForms.ActionBar
 
 		public void RefreshTitle()
 		{
-			if (_titleView != null)
-				_titleView.Text = _title ?? "";
+			if (_toolbar != null && _title != null)
+				_toolbar.Title = _title;
 		}
 
 		public void SetTitle(string title)

@@ -1,7 +1,6 @@
 using System;
 using Android.Views;
 using Android.Widget;
-using Alnotor.Compact.Hardware;
 
 namespace Alnotor.Warehouse.Compact.Controls
 {
@@ -43,12 +42,11 @@ namespace Alnotor.Warehouse.Compact.Controls
 			Update();
 		}
 
-		/// <summary>Shown unless hidden; the scan button not on a device with a hardware scanner.</summary>
 		private void Update()
 		{
 			if (_button == null)
 				return;
-			bool visible = _shown && !(this == Default && CommonDevice.Current != null && CommonDevice.Current.IsHardwareScanner);
+			bool visible = _shown;
 			Alnotor.CompactForms.FormStack.InvokeIfNeeded(() => _button.Visibility = visible ? ViewStates.Visible : ViewStates.Gone, false);
 		}
 
