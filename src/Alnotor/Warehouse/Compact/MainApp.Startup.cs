@@ -76,17 +76,7 @@ namespace Alnotor.Warehouse.Compact
 				if (!_updateCheckStarted)
 				{
 					_updateCheckStarted = true;
-					Task.Run(() =>
-					{
-						try
-						{
-							CheckUpdate.CheckForUpdates(false);
-						}
-						catch (Exception e)
-						{
-							Log.Write("Update check", e, Log.LogType.Warning);
-						}
-					});
+					Task.Run(() => CheckUpdate.CheckForUpdates(false));
 				}
 				return true;
 			}
