@@ -1,12 +1,43 @@
-using System;
-using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 
 namespace Alnotor
 {
+	/// <summary>A base may ship its translations: Localization/LANG.xml in its folder, in the format of the app's ones.</summary>
 	public static partial class LR
 	{
-		public static LocalizationAssets CurrentLocalizationAssets { get; }
-		public static void Initialize(string documentsPath) { throw new System.NotImplementedException(); }
-		public static void InitializeBaseOnly(string documentsPath) { throw new System.NotImplementedException(); }
+		/// <summary>The language of the open base's translations; null when it ships none.</summary>
+		public static LocalizationAssets CurrentLocalizationAssets { get; private set; }
+
+		/// <summary>Takes the open base's language (its translation for the device language, else its first one) and loads its texts.</summary>
+		public static void Initialize(string documentsPath)
+		{
+			var file = BaseTranslation(documentsPath);
+			CurrentLocalizationAssets = file == null ? null : new LocalizationAssets { LanguageCode = Path.GetFileNameWithoutExtension(file) };
+			if (file != null && CurrentLocalizationAssets.LanguageCode != Language)
+			{
+				Java.Util.Locale.Default = new Java.Util.Locale(CurrentLocalizationAssets.LanguageCode);
+				InitializeAssets();
+			}
+			InitializeBaseOnly(documentsPath);
+		}
+
+		/// <summary>Loads the open base's texts again (after its configuration was downloaded).</summary>
+		public static void InitializeBaseOnly(string documentsPath)
+		{
+			var file = BaseTranslation(documentsPath);
+			if (file != null)
+				using (var stream = File.OpenRead(file))
+					Load(stream);
+		}
+
+		static string BaseTranslation(string documentsPath)
+		{
+			var folder = Path.Combine(documentsPath, "Localization");
+			if (!Directory.Exists(folder))
+				return null;
+			var own = Path.Combine(folder, Language + ".xml");
+			return File.Exists(own) ? own : Directory.GetFiles(folder, "*.xml").OrderBy(f => f).FirstOrDefault();
+		}
 	}
 }

@@ -9,6 +9,84 @@ namespace MobileSMARTS.Tests
 {
 	public class BaseTests
 	{
+		const string Config = "<environment id='acme'><warehouse id='1' name='Acme depot'/><documentType name='Acme receipt'/><group name='G'/><user id='1' name='Ann' group='G' warehouses='1'/></environment>";
+
+		static string Run(Device device, string script)
+		{
+			var output = device.Run("tap Accept\n" + script, "--grant", "all").Output;
+			Assert.DoesNotContain("[expect failed]", output);
+			return output;
+		}
+
+		static string Serve(Device device, string version, Func<string, string> run)
+		{
+			var data = Path.Combine(device.Data, "server");
+			var folder = Directory.CreateDirectory(Path.Combine(data, "bases", "b1", "Configuration")).FullName;
+			File.WriteAllText(Path.Combine(data, "bases", "b1", "AppInfo.xml"), "<AppInstance Id='b1' Name='Base b1'/>");
+			File.WriteAllText(Path.Combine(folder, "Configuration.xml"), Config);
+			File.WriteAllText(Path.Combine(folder, "BrandName.txt"), "Brand b1");
+			if (version != null)
+				File.WriteAllText(Path.Combine(data, "version.txt"), version);
+			var (server, url) = Device.StartServer(data);
+			try
+			{
+				return run(url);
+			}
+			finally
+			{
+				server.Kill();
+			}
+		}
+
+		static void Register(Device device, string id, string url, bool withCopy = false)
+		{
+			var folder = Directory.CreateDirectory(Path.Combine(device.MainPath, "Documents", id)).FullName;
+			File.WriteAllText(Path.Combine(folder, "AppInfo.xml"), $"<AppInstance Id='{id}' Name='Base {id}' MSServerAddress='{new Uri(url).Authority}' DataServerUrl='{url}/data/{id}'/>");
+			if (withCopy)
+				File.WriteAllText(Path.Combine(folder, "Configuration.xml"), Config);
+		}
+
+		[Fact]
+		public void DemoBaseIsExtractedAndOpensAlone()
+		{
+			using var device = new Device();
+			Run(device, "expect Scan your barcode");
+			Assert.True(File.Exists(Path.Combine(device.MainPath, "Documents", "Demo", "AppInfo.xml")));
+		}
+
+		[Fact]
+		public void TwoBasesAreListedAndTheTappedOneOpensFromTheServer()
+		{
+			using var device = new Device();
+			var output = Serve(device, null, url =>
+			{
+				Register(device, "b1", url);
+				Register(device, "b2", url);
+				return Run(device, "expect Base b2\ntap Base b1\nexpect Acme receipt\nscreen");
+			});
+			Assert.Contains("Brand b1", output);
+		}
+
+		[Fact]
+		public void StoppedServerOpensTheLastCopy()
+		{
+			using var device = new Device();
+			var url = Serve(device, null, url => url);
+			Register(device, "b1", url, true);
+			Run(device, "expect Acme receipt");
+		}
+
+		[Fact]
+		public void ServerOfAnotherMajorVersionShowsDiagnostics()
+		{
+			using var device = new Device();
+			Serve(device, "99.0", url =>
+			{
+				Register(device, "b1", url);
+				return Run(device, "expect The App Server (99.0) and the App");
+			});
+		}
+
 		[Theory]
 		[InlineData(CheckEntry.ServerToPCVersions, "3.1", "3.9", false)]
 		[InlineData(CheckEntry.ServerToPCVersions, "3.1", "4.0", true)]

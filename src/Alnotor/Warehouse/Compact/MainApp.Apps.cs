@@ -86,8 +86,8 @@ namespace Alnotor.Warehouse.Compact
 			var file = Path.Combine(info.ConfigurationPath, ConfigurationFileName);
 			if (!string.IsNullOrEmpty(info.DataServerUrl) && !(quick && File.Exists(file)))
 			{
-				if (AuthorizationService.IsForceAuth && FormStack.Session["currentUser"] is User user)
-					info.Credentials = user.Id + ":" + AuthorizationService.ForceAuthPwd;
+				if (AuthorizationService.IsForceAuth)
+					info.Credentials = AuthorizationService.ForceAuthLogin + ":" + AuthorizationService.ForceAuthPwd;
 				try
 				{
 					using var zip = new ZipArchive(new MemoryStream(DataStorageService.Get(info, "configuration")));

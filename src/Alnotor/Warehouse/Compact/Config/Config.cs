@@ -33,7 +33,7 @@ namespace Alnotor.Warehouse.Compact.Config
 
 		static Config Load()
 		{
-			using var asset = OpenAsset("Config.xml");
+			using var asset = Android.App.Application.Context.Assets.Open("Config.xml");
 			var config = new Config(asset);
 			var file = Path.Combine(PathConfiguration.MainPath, "Config.xml");
 			if (File.Exists(file))
@@ -47,15 +47,13 @@ namespace Alnotor.Warehouse.Compact.Config
 		{
 			var folder = Path.Combine(AppInstanceInfo.GetAppInfoPath(), "Demo");
 			Directory.CreateDirectory(folder);
-			foreach (var name in ListAssets("DemoBase"))
+			var assets = Android.App.Application.Context.Assets;
+			foreach (var name in assets.List("DemoBase"))
 			{
-				using var asset = OpenAsset("DemoBase/" + name);
+				using var asset = assets.Open("DemoBase/" + name);
 				using var file = File.Create(Path.Combine(folder, name));
 				asset.CopyTo(file);
 			}
 		}
-
-		static Stream OpenAsset(string name) => File.OpenRead(Path.Combine(System.AppContext.BaseDirectory, "Assets", name));
-		static string[] ListAssets(string path) => System.Array.ConvertAll(Directory.GetFiles(Path.Combine(System.AppContext.BaseDirectory, "Assets", path)), Path.GetFileName);
 	}
 }

@@ -22,9 +22,10 @@ namespace Alnotor.Warehouse.Compact.Exchanging
 
 		public string Serialize(AppInstanceInfo info)
 		{
-			using var writer = new StringWriter();
-			_appInstance.Serialize(writer, info, new XmlSerializerNamespaces(new[] { XmlQualifiedName.Empty }));
-			return writer.ToString();
+			var text = new StringWriter();
+			using (var writer = XmlWriter.Create(text, new XmlWriterSettings { OmitXmlDeclaration = true }))
+				_appInstance.Serialize(writer, info, new XmlSerializerNamespaces(new[] { XmlQualifiedName.Empty }));
+			return text.ToString();
 		}
 	}
 }

@@ -19,14 +19,14 @@ namespace Alnotor.Warehouse.Compact.Forms.CDCommon.CDCommonModel.CDCommonView
 			AddButton(LR.Get("Close"), Close);
 			Task.Run(() =>
 			{
-				var text = Check(LR.Get("Manager server"), c.ServerAddress, () =>
+				var managerText = Check(LR.Get("Manager server"), c.ServerAddress, () =>
 				{
 					ManagerService.GetService("http://" + c.ServerAddress).GetServerAppInstanceById(c.Info.Id);
 					return "";
 				});
-				FormStack.InvokeIfNeeded(() => manager.Text = text, false);
-				text = Check(LR.Get("Data server"), c.DataServerUrl, () => LR.Get("version") + " " + CheckUpdate.GetServerVersion(c.Info));
-				FormStack.InvokeIfNeeded(() => data.Text = text, false);
+				FormStack.InvokeIfNeeded(() => manager.Text = managerText, false);
+				var dataText = Check(LR.Get("Data server"), c.DataServerUrl, () => LR.Get("version") + " " + CheckUpdate.GetServerVersion(c.Info));
+				FormStack.InvokeIfNeeded(() => data.Text = dataText, false);
 			});
 		}
 
