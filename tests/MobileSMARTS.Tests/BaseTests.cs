@@ -68,11 +68,13 @@ namespace MobileSMARTS.Tests
 		}
 
 		[Fact]
-		public void StoppedServerOpensTheLastCopy()
+		public void StoppedServerOpensTheLastCopyOfTheOnlyNonDemoBase()
 		{
 			using var device = new Device();
 			var url = Serve(device, null, url => url);
 			Register(device, "b1", url, true);
+			var demo = Directory.CreateDirectory(Path.Combine(device.MainPath, "Documents", "Demo")).FullName;
+			File.Copy(Path.Combine(AppContext.BaseDirectory, "Assets", "DemoBase", "AppInfo.xml"), Path.Combine(demo, "AppInfo.xml"));
 			Run(device, "expect Acme receipt");
 		}
 
