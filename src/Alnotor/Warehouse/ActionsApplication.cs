@@ -21,7 +21,7 @@ namespace Alnotor.Warehouse
 		internal static void Run(Action action, System.Action<bool> answer)
 		{
 			Current = new ActionsApplication(action, answer);
-			FormStack.Show(typeof(ActionForm));
+			FormStack.Show(new ActionForm(Current));
 		}
 
 		internal void Answer(bool ok)

@@ -8,9 +8,13 @@ namespace Alnotor.Warehouse.Compact.Forms
 	{
 		ActionsApplication _application;
 
+		public ActionForm(ActionsApplication application)
+		{
+			_application = application;
+		}
+
 		protected override void OnLoad()
 		{
-			_application = ActionsApplication.Current;
 			Text = _application.Action.Name;
 			AddLabel(_application.Action.Message);
 			AddButton(LR.Get("OK"), () => Answer(true));
@@ -19,7 +23,7 @@ namespace Alnotor.Warehouse.Compact.Forms
 
 		protected internal override bool OnKey(Keycode key)
 		{
-			if (key != (Keycode)4 && key != (Keycode)111)
+			if (key != Keycode.Back && key != Keycode.Escape)
 				return false;
 			Answer(false);
 			return true;

@@ -32,7 +32,7 @@ namespace Alnotor.Warehouse.Compact.Forms
 
 		protected internal override bool OnKey(Keycode key)
 		{
-			if (key != (Keycode)66)
+			if (key != Keycode.Enter)
 				return false;
 			Enter();
 			return true;

@@ -3,12 +3,17 @@ using Alnotor.CompactForms;
 namespace Alnotor.Warehouse.Compact.Forms
 {
 	/// <summary>
-	/// Asks, over MainForm, "exit or change base". It closes first, MainForm then (see MainForm.ExitAsked), so that
-	/// BaseForm.FormStack_Closed changes the base on ExitAppForm, or runs the exit on MainForm with EndApp set.
+	/// Asks, over MainForm, "exit or change base"; it closes first, then MainForm, so that BaseForm.FormStack_Closed
+	/// changes the base on ExitAppForm (MainForm then finds no base), or runs the exit on MainForm with EndApp set.
 	/// </summary>
 	public class ExitAppForm : Form
 	{
-		internal bool Chosen { get; private set; }
+		readonly Form _over;
+
+		public ExitAppForm(Form over)
+		{
+			_over = over;
+		}
 
 		protected override void OnLoad()
 		{
@@ -20,9 +25,9 @@ namespace Alnotor.Warehouse.Compact.Forms
 
 		void Choose(string key)
 		{
-			Chosen = true;
 			FormStack.Session[key] = true;
 			Close();
+			_over.Close();
 		}
 	}
 }

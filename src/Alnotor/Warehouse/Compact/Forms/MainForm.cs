@@ -1,4 +1,3 @@
-using System;
 using Alnotor.CompactForms;
 using Alnotor.Infrastructure.Data;
 using Android.Views;
@@ -31,20 +30,10 @@ namespace Alnotor.Warehouse.Compact.Forms
 
 		protected internal override bool OnKey(Keycode key)
 		{
-			if (key != (Keycode)4 && key != (Keycode)111)
+			if (key != Keycode.Back && key != Keycode.Escape)
 				return false;
-			FormStack.Closed += ExitAsked;
-			FormStack.Show(typeof(ExitAppForm));
+			FormStack.Show(new ExitAppForm(this));
 			return true;
-		}
-
-		void ExitAsked(object sender, EventArgs e)
-		{
-			if (sender is not ExitAppForm exitForm)
-				return;
-			FormStack.Closed -= ExitAsked;
-			if (exitForm.Chosen)
-				Close();
 		}
 	}
 }
