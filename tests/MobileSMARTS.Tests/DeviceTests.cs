@@ -9,6 +9,69 @@ namespace MobileSMARTS.Tests
 {
 	public class DeviceTests
 	{
+		const string Start = "expect Accept\ntap Accept\n", Login = "expect Scan your barcode 20000\n", Camera = "expect [OK]\ntap OK\nexpect Allow\ntap Allow\n";
+
+		static string Log(Device device) => File.ReadAllText(Path.Combine(device.MainPath, "log.txt"));
+
+		[Fact]
+		public void DefaultDeviceOpensWiFiBarcodesAndPassesOthersToTheForm()
+		{
+			using var device = new Device();
+			var (_, output) = device.Run(Start + Login + "scan nobody\nexpect } nobody\nscan WIFI:S:Depot;T:WPA;P:secret;;\nexpect Network: Depot\ntap Connect\nexpect Connected");
+			Assert.Contains("[wifi] connected to \"Depot\"", output);
+			Assert.Contains("Using class 'Alnotor.Barcoding.Hardware.StandInTerminal'", Log(device));
+		}
+
+		[Fact]
+		public void CancelledKeysOfTheKeypadReachTheFormAsActualOnes()
+		{
+			using var device = new Device();
+			var (_, output) = device.Run(Start + Login + "key Enter\nexpect Wrong user or password", "--keypad", "cancelled");
+			Assert.DoesNotContain("[expect failed]", output);
+		}
+
+		[Fact]
+		public void DeviceWithoutEntryScansWithTheCameraWhilePreviewShows()
+		{
+			using var device = new Device();
+			var (_, output) = device.Run(Start + Camera + Login + "scan early\nkey Enter\nwait 500\ntap Scan\nrotate\nscan WIFI:S:Depot;;\nexpect Network: Depot", "--model", "Phone X", "--keypad", "cancelled");
+			Assert.DoesNotContain("} early", output);
+			Assert.DoesNotContain("Wrong user", output);
+			Assert.Contains("Network: Depot", output);
+			Assert.Contains("Integration not found", Log(device));
+		}
+
+		[Fact]
+		public void MissingPluginIsDownloadedAndInstalled()
+		{
+			using var device = new Device();
+			var data = Directory.CreateTempSubdirectory("server").FullName;
+			Directory.CreateDirectory(Path.Combine(data, "integrations"));
+			File.WriteAllText(Path.Combine(data, "integrations", "StandInPlugin.apk"), "apk");
+			var (server, url) = Device.StartServer(data);
+			try
+			{
+				Directory.CreateDirectory(device.MainPath);
+				var settings = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Assets", "settings.xml")).Replace("http://127.0.0.1:5080", url);
+				File.WriteAllText(Path.Combine(device.MainPath, "settings.xml"), settings);
+				var (_, output) = device.Run(Start + "expect Download? 20000\ntap Yes\nexpect Scan your barcode 20000", "--model", "ST-P1");
+				Assert.Contains("StandInPlugin.apk application/vnd.android.package-archive", output);
+				Assert.True(File.Exists(Path.Combine(device.MainPath, "Plugins", "StandInPlugin.apk")));
+			}
+			finally
+			{
+				server.Kill();
+			}
+		}
+
+		[Fact]
+		public void InstalledPluginConnectsAndScans()
+		{
+			using var device = new Device();
+			var (_, output) = device.Run(Start + Login + "scan WIFI:S:Depot;;\nexpect Network: Depot", "--model", "ST-P1", "--package", "com.standin.plugin");
+			Assert.Contains("Network: Depot", output);
+			Assert.Contains("Plugin load OK", Log(device));
+		}
 		static DeviceIntegration[] Parse(string entries) => IntegrationFilesManager.Parse(new MemoryStream(Encoding.UTF8.GetBytes("<integrations>" + entries + "</integrations>")));
 
 		static DeviceIntegration Define(string entries, string model = "m1")

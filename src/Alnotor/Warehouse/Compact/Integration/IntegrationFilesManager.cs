@@ -59,7 +59,7 @@ namespace Alnotor.Warehouse.Compact.Integration
 				}
 				catch (Exception e)
 				{
-					Log.Write("Downloading " + FileName, e);
+					Log.Write($"Downloading {FileName}: {e.GetBaseException().Message}", Log.LogType.Warning);
 				}
 			});
 		}
@@ -88,7 +88,7 @@ namespace Alnotor.Warehouse.Compact.Integration
 				}
 				catch (Exception e)
 				{
-					Log.Write("Downloading " + fileName, e);
+					Log.Write($"Downloading {fileName}: {e.GetBaseException().Message}", Log.LogType.Warning);
 				}
 			});
 		}
