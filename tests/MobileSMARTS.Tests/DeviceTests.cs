@@ -26,8 +26,8 @@ namespace MobileSMARTS.Tests
 		public void CancelledKeysOfTheKeypadReachTheFormAsActualOnes()
 		{
 			using var device = new Device();
-			var (_, output) = device.Run(Start + Login + "key Enter\nexpect Wrong user or password", "--keypad", "cancelled");
-			Assert.DoesNotContain("[expect failed]", output);
+			var (_, output) = device.Run(Start + Login + "key Enter\nwait 300", "--keypad", "cancelled");
+			Assert.Contains("[toast] Wrong user or password", output);
 		}
 
 		[Fact]
