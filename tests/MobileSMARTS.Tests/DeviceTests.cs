@@ -17,7 +17,8 @@ namespace MobileSMARTS.Tests
 		public void DefaultDeviceOpensWiFiBarcodesAndPassesOthersToTheForm()
 		{
 			using var device = new Device();
-			var (_, output) = device.Run(Start + Login + "scan nobody\nexpect } nobody\nscan WIFI:S:Depot;T:WPA;P:secret;;\nexpect Network: Depot\ntap Connect\nexpect Connected");
+			var (_, output) = device.Run(Start + Login + "broadcast android.intent.action.SCREEN_OFF\nscan off\nbroadcast android.intent.action.SCREEN_ON\nscan nobody\nexpect } nobody\nscan WIFI:S:Depot;T:WPA;P:secret;;\nexpect Network: Depot\ntap Connect\nexpect Connected");
+			Assert.DoesNotContain("} off", output);
 			Assert.Contains("[wifi] connected to \"Depot\"", output);
 			Assert.Contains("Using class 'Alnotor.Barcoding.Hardware.StandInTerminal'", Log(device));
 		}
@@ -41,27 +42,45 @@ namespace MobileSMARTS.Tests
 			Assert.Contains("Integration not found", Log(device));
 		}
 
-		[Fact]
-		public void MissingPluginIsDownloadedAndInstalled()
+		/// <summary>Runs the launcher with the AppServer serving the files (name, content) from DATA/integrations.</summary>
+		static (int, string) RunWithServer(Device device, string script, (string Name, string Text)[] files, params string[] options)
 		{
-			using var device = new Device();
 			var data = Directory.CreateTempSubdirectory("server").FullName;
 			Directory.CreateDirectory(Path.Combine(data, "integrations"));
-			File.WriteAllText(Path.Combine(data, "integrations", "StandInPlugin.apk"), "apk");
+			foreach (var file in files)
+				File.WriteAllText(Path.Combine(data, "integrations", file.Name), file.Text);
 			var (server, url) = Device.StartServer(data);
 			try
 			{
 				Directory.CreateDirectory(device.MainPath);
 				var settings = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Assets", "settings.xml")).Replace("http://127.0.0.1:5080", url);
 				File.WriteAllText(Path.Combine(device.MainPath, "settings.xml"), settings);
-				var (_, output) = device.Run(Start + "expect Download? 20000\ntap Yes\nexpect Scan your barcode 20000", "--model", "ST-P1");
-				Assert.Contains("StandInPlugin.apk application/vnd.android.package-archive", output);
-				Assert.True(File.Exists(Path.Combine(device.MainPath, "Plugins", "StandInPlugin.apk")));
+				return device.Run(script, options);
 			}
 			finally
 			{
 				server.Kill();
 			}
+		}
+
+		[Fact]
+		public void MissingPluginIsDownloadedAndInstalled()
+		{
+			using var device = new Device();
+			var (_, output) = RunWithServer(device, Start + "expect Download? 20000\ntap Yes\nexpect Scan your barcode 20000", new[] { ("StandInPlugin.apk", "apk") }, "--model", "ST-P1");
+			Assert.Contains("StandInPlugin.apk application/vnd.android.package-archive", output);
+			Assert.True(File.Exists(Path.Combine(device.MainPath, "Plugins", "StandInPlugin.apk")));
+		}
+
+		[Fact]
+		public void DownloadedIntegrationsFileServesTheNextStart()
+		{
+			using var device = new Device();
+			var file = ("DeviceIntegrations.xml", "<integrations><dll model='phone x' className='Alnotor.Barcoding.Hardware.StandInTerminal'/></integrations>");
+			RunWithServer(device, Start + "wait 3000", new[] { file }, "--model", "Phone X");
+			Assert.Contains("Integration not found", Log(device));
+			device.Run("expect Crash logs\ntap No\n" + Login, "--model", "Phone X");
+			Assert.Contains("Using class 'Alnotor.Barcoding.Hardware.StandInTerminal'", Log(device));
 		}
 
 		[Fact]
