@@ -17,6 +17,7 @@ namespace Android.Views
 				Items.Add(item);
 			return item;
 		}
+		public IMenuItem Add(string title) => Add(0, 0, 0, new Java.Lang.String(title));
 		public IMenuItem GetItem(int index) { lock (Items) return Items[index]; }
 		public int Size() { lock (Items) return Items.Count; }
 		internal List<Item> Visible() { lock (Items) return Items.Where(i => i.IsVisible).ToList(); }

@@ -8,5 +8,7 @@ namespace AndroidX.AppCompat.App
 		readonly AndroidX.AppCompat.Widget.Toolbar toolbar;
 		public ToolbarActionBar(AndroidX.AppCompat.Widget.Toolbar toolbar) { this.toolbar = toolbar; }
 		public override bool IsShowing => toolbar.Visibility == ViewStates.Visible;
+		public override void Show() => toolbar.Visibility = ViewStates.Visible;
+		public override void Hide() => toolbar.Visibility = ViewStates.Gone;
 	}
 }
