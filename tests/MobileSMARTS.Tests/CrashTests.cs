@@ -15,9 +15,9 @@ namespace MobileSMARTS.Tests
 		{
 			using var device = new Device();
 			using var server = new UpdateTests.Server(device);
-			var (_, output) = device.Run("tap Accept\nexpect [☰] 20000", "--grant", "all");
+			var (_, output) = device.Run("tap Accept\nexpect [Menu] 20000", "--grant", "all");
 			Assert.DoesNotContain("Send the logs", output);
-			(_, output) = device.Run("expect Send the logs\ntap Yes\nexpect [☰]", "--grant", "all");
+			(_, output) = device.Run("expect Send the logs\ntap Yes\nexpect [Menu]", "--grant", "all");
 			Assert.DoesNotContain("[expect failed]", output);
 			using var archive = ZipFile.OpenRead(Assert.Single(Directory.GetFiles(Path.Combine(server.Data, "crashes"))));
 			Assert.Contains(archive.Entries, e => e.Name == "log.txt");
