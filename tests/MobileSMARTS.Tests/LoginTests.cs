@@ -1,5 +1,8 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Threading;
+using System.Xml.Linq;
 using Alnotor.Warehouse;
 using Xunit;
 using Action = Alnotor.Warehouse.Action;
@@ -8,6 +11,67 @@ namespace MobileSMARTS.Tests
 {
 	public class LoginTests
 	{
+		static string Run(Device device, string script) => device.Run("tap Accept\n" + script, "--grant", "all").Output;
+
+		[Fact]
+		public void DemoLoginWarehousesAndChangeBase()
+		{
+			using var device = new Device();
+			var output = Run(device, "expect {Barcode or name} 20000\ntype Administrator\ntype 2\ntap OK\ntype 1\ntap OK\nexpect [Shop]\n"
+				+ "tap Shop\nexpect [Change user]\ntap Change user\nexpect {Barcode\nscan 1002\nexpect [Change base]\nback\ntap Change base\nexpect [Demo base]\n");
+			Assert.Contains("[toast] Wrong user or password", output);
+			Assert.Contains("Administrator / Shop", output);
+			Assert.Contains("Sample labels", output);
+			Assert.Contains("Storekeeper / Main warehouse", output);
+			Assert.DoesNotContain("[expect failed]", output);
+		}
+
+		[Fact]
+		public void AutoAuthorizedUserWithoutWarehouseCannotWork()
+		{
+			using var device = new Device();
+			var settings = XDocument.Load(Path.Combine(AppContext.BaseDirectory, "Assets", "settings.xml"));
+			settings.Root.Element("appSettings").Add(new XElement("add", new XAttribute("key", "autoAuthorizationUser"), new XAttribute("value", "1003")));
+			Directory.CreateDirectory(device.MainPath);
+			settings.Save(Path.Combine(device.MainPath, "settings.xml"));
+			var output = Run(device, "expect [exit 20000\n");
+			Assert.DoesNotContain("{Barcode", output);
+			Assert.Contains("No warehouse is available for this user.", output);
+			Assert.Contains("[exit 0]", output);
+		}
+
+		[Fact]
+		public void SingleUserBaseWithStartAndExitHandlers()
+		{
+			using var device = new Device();
+			var folder = Directory.CreateDirectory(Path.Combine(device.MainPath, "Documents", "Test")).FullName;
+			File.WriteAllText(Path.Combine(folder, "AppInfo.xml"), "<AppInstance Id='test' Name='Test' AppTypeId='warehouse'/>");
+			File.WriteAllText(Path.Combine(folder, "Configuration.xml"), "<environment onStart='Hello' onExit='Bye'><warehouse id='1' name='Store'/><documentType name='Picking'/><group name='All'/>"
+				+ "<user id='1' name='Solo' group='All' warehouses='1'/><operation name='Hello'><message text='Good morning'/></operation>"
+				+ "<operation name='Bye'><group><message text='Good night'/></group></operation></environment>");
+			var output = Run(device, "expect Good morning 20000\ntap OK\nexpect Picking\ntap Exit\nexpect Good night\ntap OK\nwait 1000\n");
+			Assert.Contains("Solo / Store", output);
+			Assert.Contains("[exit 0]", output);
+		}
+
+		[Fact]
+		public void RefusedDeviceOpensTheBaseWithTheUsersCredentials()
+		{
+			using var device = new Device();
+			var data = Directory.CreateDirectory(Path.Combine(device.Data, "server", "bases", "b1", "Configuration")).Parent.FullName;
+			File.WriteAllText(Path.Combine(data, "AppInfo.xml"), "<AppInstance Id='b1' Name='B1'/>");
+			File.WriteAllText(Path.Combine(data, "auth.txt"), "Ann:" + Alnotor.Infrastructure.MD5.Hash("pw"));
+			File.WriteAllText(Path.Combine(data, "Configuration", "Configuration.xml"), "<environment><warehouse id='1' name='Depot'/><group name='G'/>"
+				+ "<user id='1' name='Ann' group='G' warehouses='1'/><user id='2' name='Bob' group='G' warehouses='1'/></environment>");
+			var (server, url) = Device.StartServer(Path.Combine(device.Data, "server"));
+			var folder = Directory.CreateDirectory(Path.Combine(device.MainPath, "Documents", "b1")).FullName;
+			File.WriteAllText(Path.Combine(folder, "AppInfo.xml"), $"<AppInstance Id='b1' Name='B1' DataServerUrl='{url}/data/b1'/>");
+			var output = Run(device, "expect {Barcode 20000\ntype Ann\ntype bad\ntap OK\nexpect {Barcode\ntype Ann\ntype pw\ntap OK\nexpect Ann / Depot\n");
+			server.Kill();
+			Assert.Contains("[toast] The user has insufficient rights to work on the device", output);
+			Assert.DoesNotContain("[expect failed]", output);
+		}
+
 		static Operation Op(string name, params Action[] actions)
 		{
 			var op = new Operation(name);

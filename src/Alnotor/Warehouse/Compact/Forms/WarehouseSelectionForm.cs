@@ -7,7 +7,7 @@ namespace Alnotor.Warehouse.Compact.Forms
 	{
 		protected override void OnLoad()
 		{
-			Text = LR.Get("Select a warehouse");
+			AddLabel(Text = LR.Get("Select a warehouse"));
 			var user = MainApp.CurrentUser;
 			for (int i = 0; i < user.WarehouseIds.Count; i++)
 			{
