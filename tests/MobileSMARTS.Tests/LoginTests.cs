@@ -140,5 +140,14 @@ namespace MobileSMARTS.Tests
 			Assert.False(new OperationAction(side, true).Interactive);
 			Assert.True(new OperationAction(side, false).Interactive);
 		}
+
+		[Fact]
+		public void SettingHidesDemoDocumentTypes()
+		{
+			var group = new UserGroup();
+			group.DocumentTypes.AddRange(new[] { new DocumentType { Name = "a" }, new DocumentType { Name = "b", Demo = true } });
+			Assert.Equal("a", Assert.Single(group.GetDocumentTypes(true)).Name);
+			Assert.Equal(2, group.GetDocumentTypes(false).Count);
+		}
 	}
 }

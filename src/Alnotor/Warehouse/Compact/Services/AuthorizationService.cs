@@ -36,7 +36,7 @@ namespace Alnotor.Warehouse.Compact.Services
 		/// <summary>With the autoLogin setting: the user who last logged in to this base.</summary>
 		public static bool TryAutologin()
 		{
-			if (!MainApp.Configuration.AppSettings.GetBoolean("autoLogin", false))
+			if (!MainApp.Configuration.AppSettings.GetBoolean("autoLogin"))
 				return false;
 			var preferences = Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(MainApp.Context);
 			return LogIn(Environment.Users.FindById(preferences.GetString(LastLoginKey, null)));
