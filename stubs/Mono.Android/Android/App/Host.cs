@@ -36,7 +36,7 @@ namespace Android.App
 		internal static string Package => (string)manifest.Attribute("package");
 		internal static string VersionName => (string)manifest.Attribute(A + "versionName");
 		static string Label => (string)manifest.Element("application").Attribute(A + "label");
-		static IEnumerable<string> Declared => manifest.Elements("uses-permission").Select(e => (string)e.Attribute(A + "name"));
+		internal static IEnumerable<string> Declared => manifest.Elements("uses-permission").Select(e => (string)e.Attribute(A + "name"));
 		internal static string[] Packages => Option("package", "").Split(',', StringSplitOptions.RemoveEmptyEntries);
 		internal static Activity Top { get { lock (Activities) return Activities.LastOrDefault(); } }
 		static string StateFile => Path.Combine(Data, "state.xml");
@@ -265,7 +265,7 @@ namespace Android.App
 						done = true;
 						return;
 					}
-					for (var v = views.FirstOrDefault(v => (v as TextView)?.Text == text || v.ContentDescription == text && v.Clickable); v != null && !done; v = v.Parent as View)
+					for (var v = views.Where(v => (v as TextView)?.Text == text || v.ContentDescription == text && v.Clickable).OrderBy(v => v.Clickable ? 0 : 1).FirstOrDefault(); v != null && !done; v = v.Parent as View)
 						done = v.PerformClick();
 					if (done)
 						return;
