@@ -20,9 +20,11 @@ namespace Alnotor.Warehouse.Compact.Infrastructure.AppSelection
 		[XmlAttribute] public string DataServerUrl { get; set; }
 		[XmlAttribute] public bool IsDemo { get; set; }
 		[XmlAttribute("CloudExchangeMode")] public bool IsCloudExchangeMode { get; set; }
+		/// <summary>The data server asks for credentials (set when it answered 401).</summary>
 		[XmlAttribute("ServerAuth")] public bool HasServerAuth { get; set; }
 		[XmlIgnore] public string ConfigurationPath { get; set; }
 		[XmlIgnore] public string DocumentsPath { get; set; }
+		/// <summary>"login:password MD5" of a forced authorization, sent to the data server; ResetServerAuth drops it.</summary>
 		[XmlIgnore] public string Credentials { get; set; }
 		[XmlIgnore] public Alnotor.Connectivity.CloudLite.CloudLiteInfo CloudLiteInformation { get; set; }
 
