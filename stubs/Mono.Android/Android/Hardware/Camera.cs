@@ -1,6 +1,4 @@
-// Stand-in for the Android platform (host), not Android itself: the device's camera. While the preview runs, what
-// the launcher's `scan TEXT` shows it arrives as a preview frame (Host.CameraFrame).
-using System.Text;
+// Stand-in for the Android platform (host), not Android itself: the camera. While the preview runs, `scan TEXT` is a frame.
 using Android.App;
 
 namespace Android.Hardware
@@ -11,7 +9,7 @@ namespace Android.Hardware
 		public static int NumberOfCameras => 1;
 		public static Camera Open() => new Camera();
 		public void SetPreviewCallback(IPreviewCallback cb) => callback = cb;
-		public void StartPreview() => Host.CameraFrame = text => callback?.OnPreviewFrame(Encoding.UTF8.GetBytes(text), this);
+		public void StartPreview() => Host.CameraFrame = text => callback?.OnPreviewFrame(System.Text.Encoding.UTF8.GetBytes(text), this);
 		public void StopPreview() => Host.CameraFrame = null;
 		public void Release() => StopPreview();
 

@@ -18,8 +18,6 @@ namespace Alnotor.Barcoding.Hardware
 			TurnOnScanner(null);
 		}
 
-		public override string DeviceName => "Stand-in terminal";
-
 		protected override void SetScanner(bool on)
 		{
 			if (on)

@@ -1,5 +1,4 @@
-// Stand-in for the Android platform (host), not Android itself: the device's Wi-Fi (Context.GetSystemService("wifi")).
-// Joining a network prints "[wifi] connected to SSID".
+// Stand-in for the Android platform (host), not Android itself: Wi-Fi; joining a network prints "[wifi] connected to SSID".
 using System.Collections.Generic;
 using Android.App;
 
@@ -21,8 +20,6 @@ namespace Android.Net.Wifi
 
 		public bool EnableNetwork(int netId, bool attemptConnect)
 		{
-			if (netId < 0 || netId >= networks.Count)
-				return false;
 			if (attemptConnect)
 				Host.Print("[wifi] connected to " + networks[netId].Ssid);
 			return true;
