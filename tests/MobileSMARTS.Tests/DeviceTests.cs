@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using Alnotor.Warehouse.Compact.Integration;
+using Alnotor.Warehouse.Compact.Utils;
 using Xunit;
 
 namespace MobileSMARTS.Tests
@@ -129,6 +130,15 @@ namespace MobileSMARTS.Tests
 			Assert.Equal("Both", ((DllDeviceIntegration)Define(entries)).ClassName);
 			Assert.Equal("MakerSdk", ((DllDeviceIntegration)Define(entries, "m5")).ClassName);
 			Assert.Equal("p", ((PluginDeviceIntegration)Define(entries, "m9")).IntentName);
+		}
+
+		[Fact]
+		public void WiFiBarcodeFieldsUnescape()
+		{
+			var data = new Alnotor.Barcoding.BarcodeData(@"wifi:T:WPA;S:My\;Net;P:p\:w;;");
+			Assert.True(data.IsBarcodeWiFiConnection());
+			Assert.Equal(("My;Net", "p:w"), (data.GetWiFiFields()["S"], data.GetWiFiFields()["P"]));
+			Assert.False(new Alnotor.Barcoding.BarcodeData("4600000000000").IsBarcodeWiFiConnection());
 		}
 
 		[Fact]

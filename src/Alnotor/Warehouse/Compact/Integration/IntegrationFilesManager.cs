@@ -17,6 +17,7 @@ namespace Alnotor.Warehouse.Compact.Integration
 		const string FileName = "DeviceIntegrations.xml";
 		static string Folder => Path.Combine(PathConfiguration.MainPath, "Integrations");
 		static string DownloadFolder => Path.Combine(Folder, "Download");
+		static int _downloadStarted;
 
 		public static DeviceIntegration[] GetIntegrationsFileFromDownload(bool deleteInvalid)
 		{
@@ -47,6 +48,8 @@ namespace Alnotor.Warehouse.Compact.Integration
 
 		public static void StartDownloadIntegrationsFile()
 		{
+			if (System.Threading.Interlocked.Exchange(ref _downloadStarted, 1) == 1)
+				return;
 			Task.Run(() =>
 			{
 				try
