@@ -1,8 +1,9 @@
-using System;
-using System.Collections.Generic;
+using System.IO;
+using System.Text.Json;
 
 namespace Alnotor.Connectivity.CloudLite
 {
+	/// <summary>What the cloud server issued to this device for one base: the base folder's CloudLiteBaseInfo.json.</summary>
 	public class CloudLiteInfo
 	{
 		public string ClientPrivateKey { get; set; }
@@ -11,6 +12,7 @@ namespace Alnotor.Connectivity.CloudLite
 		public string ConnectionUrl { get; set; }
 		public string InternetExchangeMode { get; set; }
 		public string ServerPublicKey { get; set; }
-		public static CloudLiteInfo Load(string fileName) { throw new System.NotImplementedException(); }
+
+		public static CloudLiteInfo Load(string fileName) => JsonSerializer.Deserialize<CloudLiteInfo>(File.ReadAllText(fileName), JsonSerializerOptions.Web);
 	}
 }

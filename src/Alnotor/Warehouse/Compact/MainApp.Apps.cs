@@ -125,8 +125,5 @@ namespace Alnotor.Warehouse.Compact
 			FormStack.Session["startupError"] = error ?? LR.Get("The base has no configuration.");
 			callback(false);
 		}
-
-		// Opening a cloud base is issue 5.
-		public static void SelectAppCloud(Alnotor.Connectivity.CloudLite.CloudLiteInfo cloudInfo, AppInstanceInfo info, Action<bool> callback, bool quick) { throw new NotImplementedException(); }
 	}
 }

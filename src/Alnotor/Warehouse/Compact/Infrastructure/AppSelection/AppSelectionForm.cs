@@ -1,8 +1,10 @@
+using System.IO;
 using Alnotor.CompactForms;
+using Alnotor.Connectivity.CloudLite;
 
 namespace Alnotor.Warehouse.Compact.Infrastructure.AppSelection
 {
-	/// <summary>Lists Session["avaibleApps"]; a tapped base goes to Session["selectedApp"].</summary>
+	/// <summary>Lists Session["avaibleApps"]; a tapped base goes to Session["selectedApp"], a cloud one's CloudLiteInfo also to Session["selectedAppCloud"].</summary>
 	public class AppSelectionForm : Form
 	{
 		protected override void OnLoad()
@@ -16,6 +18,8 @@ namespace Alnotor.Warehouse.Compact.Infrastructure.AppSelection
 					AddButton(info.Name ?? info.Id, () =>
 					{
 						FormStack.Session["selectedApp"] = info;
+						var cloud = Path.Combine(info.ConfigurationPath, "CloudLiteBaseInfo.json");
+						FormStack.Session["selectedAppCloud"] = File.Exists(cloud) ? CloudLiteInfo.Load(cloud) : null;
 						Close();
 					});
 		}
