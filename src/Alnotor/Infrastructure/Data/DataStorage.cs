@@ -11,7 +11,7 @@ namespace Alnotor.Infrastructure.Data
 	{
 		const int WaitInterval = 6000;
 
-		static readonly HttpClient Http = new HttpClient();
+		internal static readonly HttpClient Http = new HttpClient();
 
 		/// <summary>A synchronous request (no thread-pool thread needed); the answer's text, or an HttpRequestException unless it succeeded.</summary>
 		internal static string Send(HttpMethod method, string url, HttpContent content = null)
