@@ -1423,6 +1423,7 @@ namespace Alnotor.Warehouse.Compact
 				return;
 
 			FormStack.Session["QuickRun"] = true;
+			FormStack.Session["QuickLogin"] = true;
 
 			if (bundle.ContainsKey("AppId"))
 				FormStack.Session["AppId"] = bundle.GetString("AppId");

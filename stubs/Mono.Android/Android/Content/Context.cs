@@ -30,7 +30,11 @@ namespace Android.Content
 			return null;
 		}
 		public void UnregisterReceiver(BroadcastReceiver receiver) => Host.Unregister(receiver);
-		public void SendBroadcast(Intent intent) => Host.SendBroadcast(intent);
+		public void SendBroadcast(Intent intent)
+		{
+			Host.Print("[broadcast] " + intent);
+			Host.SendBroadcast(intent);
+		}
 		public bool BindService(Intent service, IServiceConnection conn, Bind flags) => Com.Standin.Plugin.ScannerService.Bind(service, conn);
 		public void UnbindService(IServiceConnection conn) => Com.Standin.Plugin.ScannerService.Unbind(conn);
 	}
