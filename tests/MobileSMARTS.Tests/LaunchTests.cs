@@ -17,13 +17,13 @@ namespace MobileSMARTS.Tests
 		}
 
 		[Fact]
-		public void AcceptedPolicyAsksForStorageThenShowsSplashAndIsNotAskedAgain()
+		public void AcceptedPolicyAsksForStorageThenStartsAndIsNotAskedAgain()
 		{
 			using var device = new Device();
-			var (_, output) = device.Run("tap Accept\nexpect permission to access files\ntap OK\nexpect WRITE_EXTERNAL_STORAGE\ntap Allow\nexpect # Splash", "--sdk", "28");
+			var (_, output) = device.Run("tap Accept\nexpect permission to access files\ntap OK\nexpect WRITE_EXTERNAL_STORAGE\ntap Allow\nexpect Scan your barcode\npause", "--sdk", "28");
 			Assert.DoesNotContain("[expect failed]", output);
 			Assert.Contains("privacyPolicyAccepted\" value=\"true\"", File.ReadAllText(Path.Combine(device.Data, "shared_prefs", "com.alnotor.android.MobileSMARTS.v3_preferences.xml")));
-			(_, output) = device.Run("expect # Splash", "--sdk", "28");
+			(_, output) = device.Run("expect Scan your barcode\npause", "--sdk", "28");
 			Assert.DoesNotContain("Privacy policy", output);
 			Assert.DoesNotContain("[expect failed]", output);
 		}
