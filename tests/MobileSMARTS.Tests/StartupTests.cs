@@ -28,11 +28,12 @@ namespace MobileSMARTS.Tests
 		public void FirstStartShowsMainLayoutWithDrawer()
 		{
 			using var device = new Device();
-			var output = device.Run(Start + "screen\ntap Menu\nscreen\n").Output;
+			var output = device.Run("tap Accept\nexpect permission to access files\ntap OK\nexpect Allow\ntap Allow\nexpect [Scan] 30000\nscreen\ntap Menu\nscreen\n", "--sdk", "28").Output;
 			int first = output.IndexOf("> screen");
 			var closed = output.Substring(first, output.IndexOf("> tap Menu") - first);
 			Assert.Contains("[Menu]", closed);
 			Assert.Contains("[Scan]", closed);
+			Assert.Contains("Login", closed);
 			Assert.DoesNotContain("Check for updates", closed);
 			Assert.Contains("* Check for updates", Screen(output));
 			Assert.True(File.Exists(Path.Combine(device.MainPath, "DeviceId.txt")));

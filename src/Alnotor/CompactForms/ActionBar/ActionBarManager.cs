@@ -23,6 +23,8 @@ namespace Alnotor.CompactForms.ActionBar
 		public ActionBarManager(MainActivity activity)
 		{
 			_activity = activity;
+			FormStack.Opened += (s, e) => RefreshTitle();
+			FormStack.Closed += (s, e) => RefreshTitle();
 		}
 
 		public int IcBack { get; set; }
@@ -99,10 +101,12 @@ namespace Alnotor.CompactForms.ActionBar
 			RefreshTitle();
 		}
 
+		/// <summary>The title: the top form's caption, else the one set by SetTitle.</summary>
 		public void RefreshTitle()
 		{
-			if (_toolbar != null && _title != null)
-				_toolbar.Title = _title;
+			var title = FormStack.Top?.Text ?? _title;
+			if (_toolbar != null && title != null)
+				_toolbar.Title = title;
 		}
 
 		public void SetTitle(string title)
