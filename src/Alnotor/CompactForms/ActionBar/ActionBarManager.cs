@@ -101,10 +101,10 @@ namespace Alnotor.CompactForms.ActionBar
 			RefreshTitle();
 		}
 
-		/// <summary>The title: the top form's caption, else the one set by SetTitle.</summary>
+		/// <summary>The title: the one set by SetTitle (brand, state), else the top form's caption.</summary>
 		public void RefreshTitle()
 		{
-			var title = FormStack.Top?.Text ?? _title;
+			var title = _title ?? FormStack.Top?.Text;
 			if (_toolbar != null && title != null)
 				_toolbar.Title = title;
 		}
