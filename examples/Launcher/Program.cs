@@ -35,7 +35,10 @@ namespace Launcher
 					intent.PutExtra(extra[0], flag);
 				else
 					intent.PutExtra(extra[0], extra[1]);
-			Host.Start(intent);
+			if (intent.Action == "android.intent.action.BOOT_COMPLETED")
+				Host.SendBroadcast(intent);
+			else
+				Host.Start(intent);
 			Host.Settle();
 			Console.WriteLine(Host.Dump(true));
 			for (string line; (line = Console.ReadLine()?.Trim()) != null;)
