@@ -26,8 +26,7 @@ namespace Alnotor.Warehouse
 		/// <summary>Ends the session; an app that started this one with IntentReply gets the document back on that action.</summary>
 		public void Close()
 		{
-			if (ActiveSession == this)
-				ActiveSession = null;
+			ActiveSession = null;
 			var reply = FormStack.Session["IntentRun"] is true ? FormStack.Session.GetString("IntentReply") : null;
 			if (reply == null)
 				return;
