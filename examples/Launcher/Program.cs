@@ -58,6 +58,7 @@ namespace Launcher
 					case "kill": Host.Kill(); break;
 					case "broadcast": Host.SendBroadcast(Broadcast(arg.Split(' ', StringSplitOptions.RemoveEmptyEntries))); break;
 					case "expect": if (!Expect(arg)) System.Environment.Exit(3); break;
+					case "throw": new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(() => throw new Java.Lang.Throwable(arg)); break;
 					case "wait": Thread.Sleep(int.Parse(arg)); break;
 					case "screen": break;
 					case "quit": Console.Out.Flush(); System.Environment.Exit(0); break;

@@ -24,6 +24,34 @@ namespace MobileSMARTS.Tests
 		}
 
 		[Fact]
+		public void AnExceptionInAUiCallbackIsLoggedThenEndsTheAppOrRestartsItWithAutoRun()
+		{
+			using var device = new Device();
+			var (code, output) = device.Run("tap Accept\nexpect [Menu] 20000\nthrow Broken callback\nwait 5000", "--grant", "all");
+			Assert.Equal(2, code);
+			Assert.DoesNotContain("[alarm]", output);
+			Assert.Contains("Broken callback", File.ReadAllText(Path.Combine(device.MainPath, "log.txt")));
+			(code, output) = device.Run("expect [Menu] 20000\nthrow Broken again\nwait 5000", "--grant", "all", "--extra", "SetAutoRun=true");
+			Assert.Equal(2, code);
+			Assert.Matches(@"\[alarm\] .*BaseForm crash=True", output);
+			Assert.Contains("Broken again", File.ReadAllText(Path.Combine(device.MainPath, "log.txt")));
+		}
+
+		[Fact]
+		public void KioskHomeAppLocksTheFirstFormAndExitUnlocks()
+		{
+			using var device = new Device();
+			Directory.CreateDirectory(device.MainPath);
+			File.WriteAllText(Path.Combine(device.MainPath, "settings.xml"),
+				File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Assets", "settings.xml")).Replace("\"kiosk\" value=\"false\"", "\"kiosk\" value=\"true\""));
+			var (code, output) = device.Run("tap Accept\nexpect {Barcode or name} 20000\ntype Administrator\ntype 1\ntap OK\nexpect [Shop]\ntap Shop\nexpect [Exit]\ntap Exit\nwait 5000",
+				"--grant", "all", "--home", "com.alnotor.android.MobileSMARTS.v3");
+			Assert.Equal(0, code);
+			Assert.InRange(output.IndexOf("[lock task] on"), 0, output.IndexOf("> type Administrator"));
+			Assert.True(output.IndexOf("[lock task] off") > output.IndexOf("> tap Exit"));
+		}
+
+		[Fact]
 		public void ServerCallOver6SecondsRaisesWaitingThenTheAnswer()
 		{
 			string message = "CheckConnection " + Guid.NewGuid();
