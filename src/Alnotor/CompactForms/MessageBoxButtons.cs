@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-
 namespace Alnotor.CompactForms
 {
 	public enum MessageBoxButtons

@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-
 namespace Alnotor.CompactForms
 {
 	public delegate void OnDirectionCallback(string direction, string actionType);
