@@ -56,7 +56,7 @@ namespace MobileSMARTS.Tests
 				File.WriteAllText(Path.Combine(folder, "AppInfo.xml"), $"<AppInstance Id='{id}' Name='Base {id}'/>");
 				File.WriteAllText(Path.Combine(folder, "Configuration.xml"), Config.Replace("Annex", "Annex " + id));
 			}
-			var output = Run(device, "tap Accept\nexpect {Barcode 20000\ntype Ann\ntap OK\ntap Annex b3\nexpect Shipment: Order 7\ntap Close\nexpect [Change user]\n", "--grant", "all",
+			var output = Run(device, "tap Accept\nexpect {Barcode 20000\ntype Ann\ntap OK\nexpect [Annex b3]\ntap Annex b3\nexpect Shipment: Order 7\ntap Close\nexpect [Change user]\n", "--grant", "all",
 				"--action", "com.alnotor.mobilesmarts.OPEN", "--extra", "AppId=b3", "--extra", "IntentDocument=<document type='Shipment' name='Order 7'/>", "--extra", "IntentReply=com.other.REPLY");
 			Assert.Matches("\\[broadcast\\] com.other.REPLY IntentDocument=<document id=\"\\w+\" type=\"Shipment\" name=\"Order 7\" />", output);
 		}
@@ -75,7 +75,7 @@ namespace MobileSMARTS.Tests
 		public void KilledAppComesBackWithItsDocumentWithinTwentyMinutes()
 		{
 			using var device = new Device();
-			const string open = "tap Stocktaking\nexpect [Close]\nkill\n";
+			const string open = "expect [Stocktaking]\ntap Stocktaking\nexpect [Close]\nkill\n";
 			Run(device, "tap Accept\nexpect {Barcode 20000\ntype Administrator\ntype 1\ntap OK\nexpect [Shop]\ntap Shop\n" + open);
 			var output = Run(device, "expect Stocktaking: 20000\ntap Close\nexpect Administrator / Shop\n" + open);
 			var id = Regex.Match(output, "Stocktaking: (\\w+)").Groups[1].Value;

@@ -62,7 +62,7 @@ namespace MobileSMARTS.Tests
 		{
 			using var device = new Device();
 			using var server = new Server(device, "com.x.plugin_1.1.apk");
-			var (_, output) = device.Run("tap Accept\nexpect [Menu] 20000\ntap Menu\ntap Check for updates\nexpect New app version not found.\nexpect version 1.1.", "--grant", "all", "--package", "com.x.plugin");
+			var (_, output) = device.Run("tap Accept\nexpect [Menu] 20000\ntap Menu\nexpect Check for updates\ntap Check for updates\nexpect New app version not found.\nexpect version 1.1.", "--grant", "all", "--package", "com.x.plugin");
 			Assert.DoesNotContain("[expect failed]", output);
 			Assert.Contains("com.x.plugin", output);
 		}
