@@ -3,7 +3,7 @@ using Android.Util;
 
 namespace Alnotor.CompactForms
 {
-	/// <summary>A font of the forms; the size is in sp.</summary>
+	/// <summary>A font of the forms: only its size (in sp) is kept, as nothing here draws with the family or style.</summary>
 	public class Font
 	{
 		public Font(string familyName, float size, TypefaceStyle style) : this(familyName, size, ComplexUnitType.Sp, style)
@@ -16,13 +16,9 @@ namespace Alnotor.CompactForms
 
 		public Font(string familyName, float size, ComplexUnitType unit, TypefaceStyle style)
 		{
-			FamilyName = familyName;
 			Size = size;
-			Style = style;
 		}
 
-		public string FamilyName { get; }
 		public float Size { get; }
-		public TypefaceStyle Style { get; }
 	}
 }

@@ -16,7 +16,6 @@ namespace Alnotor.CompactForms
 		static readonly List<Form> stack = new List<Form>();
 		public static MainActivity OwnerForm { get; set; }
 		public static FormSession Session { get; } = new FormSession();
-		public static Android.Util.DisplayMetrics DisplayMetrics { get; private set; } = new Android.Util.DisplayMetrics();
 
 		public static int StackCount
 		{
@@ -114,11 +113,9 @@ namespace Alnotor.CompactForms
 				}, i * delayMilliseconds);
 		}
 
+		/// <summary>The screen changed (start, rotation); the forms keep no metrics of their own: their views follow the layout.</summary>
 		public static void UpdateDisplayMetricsParams()
 		{
-			var metrics = new Android.Util.DisplayMetrics();
-			OwnerForm.WindowManager.DefaultDisplay.GetMetrics(metrics);
-			DisplayMetrics = metrics;
 		}
 	}
 }

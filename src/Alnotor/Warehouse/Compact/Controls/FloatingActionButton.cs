@@ -29,7 +29,6 @@ namespace Alnotor.Warehouse.Compact.Controls
 
 		public Android.Graphics.Color CustomBackgroundColor { get; set; }
 		public Android.Graphics.Drawables.Drawable FloatingButtonDrawable => _drawable;
-		public int ImageResId { get; private set; }
 
 		/// <summary>Adds the button to the parent, above the anchor view.</summary>
 		public void Create(Android.Content.Context context, ViewGroup parent, int anchorViewId, int soundResId, int index)
@@ -83,9 +82,9 @@ namespace Alnotor.Warehouse.Compact.Controls
 			_drawable = drawable;
 		}
 
+		/// <summary>The button shows the image resource instead of a set drawable (images are not drawn here).</summary>
 		public void SetFloatingButtonResorceImage(int resId)
 		{
-			ImageResId = resId;
 			_drawable = null;
 		}
 	}
