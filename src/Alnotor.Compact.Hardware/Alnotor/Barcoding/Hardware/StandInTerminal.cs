@@ -9,12 +9,11 @@ namespace Alnotor.Barcoding.Hardware
 	public class StandInTerminal : MobileComputer, IHasKeyboardProcessingStrategy
 	{
 		public const string ActionDecode = "com.standin.scanner.ACTION_DECODE";
-		public const string ExtraBarcode = "barcode_string";
-		readonly Receiver _receiver;
+		readonly BarcodeReceiver _receiver;
 
 		public StandInTerminal(Context context) : base(context)
 		{
-			_receiver = new Receiver(this);
+			_receiver = new BarcodeReceiver(this);
 			TurnOnScanner(null);
 		}
 
@@ -29,18 +28,6 @@ namespace Alnotor.Barcoding.Hardware
 		public IEnumerable<KeyEvent> GetActualEvents(KeyEvent keyEvent)
 		{
 			yield return new KeyEvent(keyEvent.Action, keyEvent.KeyCode);
-		}
-
-		class Receiver : BroadcastReceiver
-		{
-			readonly StandInTerminal _owner;
-
-			public Receiver(StandInTerminal owner)
-			{
-				_owner = owner;
-			}
-
-			public override void OnReceive(Context context, Intent intent) => _owner.SendBarcode(intent.GetStringExtra(ExtraBarcode));
 		}
 	}
 }

@@ -14,7 +14,7 @@ namespace Alnotor.Warehouse.Compact.Plugins
 	{
 		readonly Intent _intent;
 		readonly Connection _connection;
-		readonly Receiver _receiver;
+		readonly BarcodeReceiver _receiver;
 		readonly ManualResetEventSlim _connected = new ManualResetEventSlim();
 		bool _bound;
 		string _deviceName;
@@ -23,7 +23,7 @@ namespace Alnotor.Warehouse.Compact.Plugins
 		{
 			_intent = intent;
 			_connection = new Connection(this);
-			_receiver = new Receiver(this);
+			_receiver = new BarcodeReceiver(this);
 		}
 
 		public override string DeviceName => _deviceName ?? _intent.Action;
@@ -102,18 +102,6 @@ namespace Alnotor.Warehouse.Compact.Plugins
 				_owner.TurnOffScanner();
 				_owner._connected.Reset();
 			}
-		}
-
-		class Receiver : BroadcastReceiver
-		{
-			readonly PluginBarcodeMobileComputer _owner;
-
-			public Receiver(PluginBarcodeMobileComputer owner)
-			{
-				_owner = owner;
-			}
-
-			public override void OnReceive(Context context, Intent intent) => _owner.SendBarcode(intent.GetStringExtra("barcode_string"));
 		}
 	}
 }
