@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net.Http;
 using System.Reflection;
 using System.Threading.Tasks;
 using System.Xml.Linq;
@@ -72,11 +71,7 @@ namespace Alnotor.Warehouse.Compact.Integration
 		{
 			string url = Uri.IsWellFormedUriString(fileName, UriKind.Absolute) ? fileName
 				: MainApp.Configuration.AppSettings["IntegrationsServerUrl"].TrimEnd('/') + "/integrations/" + Uri.EscapeDataString(fileName);
-			return DataStorage.Invoke("Download " + fileName, () =>
-			{
-				using (var client = new HttpClient())
-					return client.GetByteArrayAsync(url).Result;
-			});
+			return DataStorage.Invoke("Download " + fileName, () => DataStorage.Http.GetByteArrayAsync(url).Result);
 		}
 
 		public static void DownloadIntegrationsDLL(string fileName)
