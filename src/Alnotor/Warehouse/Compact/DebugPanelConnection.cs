@@ -3,15 +3,13 @@ using System.Net.Sockets;
 
 namespace Alnotor.Warehouse.Compact
 {
-	/// <summary>A connection to the developer's debug panel (appSettings DebugPanelAddress), made only when the android/debug setting is true.</summary>
+	/// <summary>A connection to the developer's debug panel (appSettings DebugPanelAddress); MainApp.Resume makes it only when the android/debug setting is true.</summary>
 	public class DebugPanelConnection
 	{
 		private readonly TcpClient _client;
 
 		public DebugPanelConnection()
 		{
-			if (!MainApp.Configuration["android"].GetBoolean("debug", false))
-				return;
 			try
 			{
 				var address = new Uri(MainApp.Configuration.AppSettings["DebugPanelAddress"]);

@@ -23,7 +23,7 @@ namespace Alnotor.Warehouse.Compact
 		public static void Resume()
 		{
 			ExchangeIntentService.Resume();
-			if (Debugger == null && bool.TryParse(Configuration?["android"]?["debug"], out bool debug) && debug)
+			if (Debugger == null && Configuration != null && Configuration["android"].GetBoolean("debug"))
 				Debugger = new DebugPanelConnection();
 		}
 	}
