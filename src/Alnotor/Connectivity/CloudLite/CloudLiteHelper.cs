@@ -1,7 +1,5 @@
 using System;
-using System.Net;
 using System.Net.Http;
-using System.Net.Http.Headers;
 using System.Security.Cryptography;
 using System.Text;
 using Alnotor.Compact.Hardware;
@@ -35,13 +33,7 @@ namespace Alnotor.Connectivity.CloudLite
 				request.Headers.Add("X-Token", CloudToken);
 				request.Headers.Add("X-Device", device);
 				request.Headers.Add("X-Signature", Convert.ToBase64String(key.SignData(Encoding.UTF8.GetBytes(CloudToken + device), HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1)));
-				if (credentials != null)
-					request.Headers.Authorization = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(Encoding.UTF8.GetBytes(credentials)));
-				using var response = DataStorage.Http.Send(request);
-				if (response.StatusCode == HttpStatusCode.Unauthorized)
-					throw new UnauthorizedAccessException(LR.Get("The cloud server does not accept the token of this device."));
-				response.EnsureSuccessStatusCode();
-				return response.Content.ReadAsByteArrayAsync().GetAwaiter().GetResult();
+				return DataStorage.Receive(DataStorage.Http, request, credentials, LR.Get("The cloud server does not accept the token of this device."));
 			});
 		}
 	}

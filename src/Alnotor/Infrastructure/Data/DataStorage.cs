@@ -1,7 +1,10 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
 using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 
@@ -21,6 +24,21 @@ namespace Alnotor.Infrastructure.Data
 			if (!response.IsSuccessStatusCode)
 				throw new HttpRequestException(text, null, response.StatusCode);
 			return text;
+		}
+
+		/// <summary>
+		/// A synchronous request that sends the credentials ("login:password"), if any, as Basic authorization; the answer's
+		/// bytes. A 401 answer throws UnauthorizedAccessException with the refusal text, another failure an HttpRequestException.
+		/// </summary>
+		internal static byte[] Receive(HttpClient client, HttpRequestMessage request, string credentials, string refusal)
+		{
+			if (credentials != null)
+				request.Headers.Authorization = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(Encoding.UTF8.GetBytes(credentials)));
+			using var response = client.Send(request);
+			if (response.StatusCode == HttpStatusCode.Unauthorized)
+				throw new UnauthorizedAccessException(refusal);
+			response.EnsureSuccessStatusCode();
+			return response.Content.ReadAsByteArrayAsync().GetAwaiter().GetResult();
 		}
 
 		public static Version LastServerVersion { get; set; }

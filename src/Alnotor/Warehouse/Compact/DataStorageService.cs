@@ -1,8 +1,5 @@
 using System;
-using System.Net;
 using System.Net.Http;
-using System.Net.Http.Headers;
-using System.Text;
 using Alnotor.Infrastructure.Data;
 using Alnotor.Warehouse.Compact.Infrastructure.AppSelection;
 
@@ -26,13 +23,7 @@ namespace Alnotor.Warehouse.Compact
 			return DataStorage.Invoke("Get " + path, () =>
 			{
 				var request = new HttpRequestMessage(HttpMethod.Get, info.DataServerUrl.TrimEnd('/') + "/" + path);
-				if (info.Credentials != null)
-					request.Headers.Authorization = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(Encoding.UTF8.GetBytes(info.Credentials)));
-				using var response = _client.Send(request);
-				if (response.StatusCode == HttpStatusCode.Unauthorized)
-					throw new UnauthorizedAccessException(LR.Get("The data server asks for authorization."));
-				response.EnsureSuccessStatusCode();
-				return response.Content.ReadAsByteArrayAsync().GetAwaiter().GetResult();
+				return DataStorage.Receive(_client, request, info.Credentials, LR.Get("The data server asks for authorization."));
 			});
 		}
 	}
