@@ -87,7 +87,7 @@ namespace Alnotor.Warehouse.Compact
 			if (!string.IsNullOrEmpty(info.DataServerUrl) && !(quick && File.Exists(file)))
 			{
 				if (AuthorizationService.IsForceAuth)
-					info.Credentials = AuthorizationService.ForceAuthLogin + ":" + AuthorizationService.ForceAuthPwd;
+					info.Credentials = AuthorizationService.ForceAuthCredentials;
 				try
 				{
 					using var zip = new ZipArchive(new MemoryStream(DataStorageService.Get(info, "configuration")));

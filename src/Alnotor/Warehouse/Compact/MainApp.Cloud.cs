@@ -27,8 +27,7 @@ namespace Alnotor.Warehouse.Compact
 			{
 				try
 				{
-					var credentials = AuthorizationService.IsForceAuth ? AuthorizationService.ForceAuthLogin + ":" + AuthorizationService.ForceAuthPwd : null;
-					using var zip = new ZipArchive(new MemoryStream(CloudLiteHelper.Instance.Get(Common.AppBaseId + "/configuration", credentials)));
+					using var zip = new ZipArchive(new MemoryStream(CloudLiteHelper.Instance.Get(Common.AppBaseId + "/configuration", AuthorizationService.ForceAuthCredentials)));
 					zip.ExtractToDirectory(info.ConfigurationPath, true);
 				}
 				catch (Exception ex) when (ex is not UnauthorizedAccessException)

@@ -15,6 +15,8 @@ namespace Alnotor.Warehouse.Compact.Services
 		public static string ForceAuthLogin { get; private set; }
 		/// <summary>The MD5 hex of the password given for the forced authorization.</summary>
 		public static string ForceAuthPwd { get; private set; }
+		/// <summary>"login:password MD5" of the forced authorization, as the data and cloud servers take it; null without one.</summary>
+		internal static string ForceAuthCredentials => IsForceAuth ? ForceAuthLogin + ":" + ForceAuthPwd : null;
 
 		static string LastLoginKey => "lastLogin_" + MainApp.CurrentApp?.Id;
 
