@@ -19,7 +19,7 @@ namespace Alnotor.Warehouse.Compact.Services
 
 		public static bool IsCriticalVersionDifferenceWith(CheckEntry entry, AppInstanceInfo info, Version serverVersion)
 		{
-			return IsCriticalVersionDifference(entry, new Version(MainApp.ProgramVersionOnly), serverVersion);
+			return IsCriticalVersionDifference(entry, MainApp.GetVersion(), serverVersion);
 		}
 
 		/// <summary>Major versions: ServerToPCVersions any difference, PCToServerMajorVersions server newer, ServerToPCMajorVersions app newer.</summary>
