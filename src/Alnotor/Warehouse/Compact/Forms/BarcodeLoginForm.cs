@@ -44,7 +44,7 @@ namespace Alnotor.Warehouse.Compact.Forms
 				AuthorizationService.SetForceAuth(_login.Text, _password.Text);
 			else
 			{
-				var user = Environment.Users.Find(u => u.IsNamedBy(_login.Text));
+				var user = Environment.Users.FindNamedBy(_login.Text);
 				if (user != null && _password.Text == "" && !user.CheckPassword(""))
 				{
 					Baloon.ShowErrorAnyway(LR.Get("Enter the password"), exposureTime: 3000);

@@ -32,7 +32,7 @@ namespace Alnotor.Warehouse.Compact.Services
 			if (!IsForceAuth || ForceAuthLogin == null)
 				return false;
 			IsForceAuth = false;
-			return LogIn(Environment.Users.Find(u => u.IsNamedBy(ForceAuthLogin)));
+			return LogIn(Environment.Users.FindNamedBy(ForceAuthLogin));
 		}
 
 		/// <summary>With the autoLogin setting: the user who last logged in to this base.</summary>
@@ -48,7 +48,7 @@ namespace Alnotor.Warehouse.Compact.Services
 		public static bool TryAutoAuthorization()
 		{
 			var login = MainApp.Configuration.AppSettings["autoAuthorizationUser"];
-			return !string.IsNullOrEmpty(login) && LogIn(Environment.Users.Find(u => u.IsNamedBy(login)));
+			return !string.IsNullOrEmpty(login) && LogIn(Environment.Users.FindNamedBy(login));
 		}
 
 		internal static void SaveLogin(User user)
