@@ -15,6 +15,8 @@ namespace Alnotor.Warehouse.Compact.Services
 		public static string ForceAuthLogin { get; private set; }
 		/// <summary>The MD5 hex of the password given for the forced authorization.</summary>
 		public static string ForceAuthPwd { get; private set; }
+		/// <summary>"login:password MD5" of the forced authorization, as the data and cloud servers take it; null without one.</summary>
+		internal static string ForceAuthCredentials => IsForceAuth ? ForceAuthLogin + ":" + ForceAuthPwd : null;
 
 		static string LastLoginKey => "lastLogin_" + MainApp.CurrentApp?.Id;
 
@@ -30,7 +32,7 @@ namespace Alnotor.Warehouse.Compact.Services
 			if (!IsForceAuth || ForceAuthLogin == null)
 				return false;
 			IsForceAuth = false;
-			return LogIn(Environment.Users.Find(u => u.IsNamedBy(ForceAuthLogin)));
+			return LogIn(Environment.Users.FindNamedBy(ForceAuthLogin));
 		}
 
 		/// <summary>With the autoLogin setting: the user who last logged in to this base.</summary>
@@ -46,7 +48,7 @@ namespace Alnotor.Warehouse.Compact.Services
 		public static bool TryAutoAuthorization()
 		{
 			var login = MainApp.Configuration.AppSettings["autoAuthorizationUser"];
-			return !string.IsNullOrEmpty(login) && LogIn(Environment.Users.Find(u => u.IsNamedBy(login)));
+			return !string.IsNullOrEmpty(login) && LogIn(Environment.Users.FindNamedBy(login));
 		}
 
 		internal static void SaveLogin(User user)
