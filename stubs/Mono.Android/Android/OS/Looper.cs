@@ -8,8 +8,7 @@ namespace Android.OS
 	public sealed class Looper : Java.Lang.Object
 	{
 		[ThreadStatic] static Looper current;
-		readonly List<(long At, long Seq, Action Run)> queue = new List<(long, long, Action)>();
-		long seq;
+		readonly List<(long At, Action Run)> queue = new List<(long, Action)>();
 		int running;
 		bool quit;
 		public static Looper MainLooper => Main.Looper;
@@ -47,7 +46,7 @@ namespace Android.OS
 		{
 			lock (queue)
 			{
-				queue.Add((Now + Math.Max(0, delay), seq++, action));
+				queue.Add((Now + Math.Max(0, delay), action));
 				Monitor.PulseAll(queue);
 			}
 		}
@@ -73,9 +72,10 @@ namespace Android.OS
 				Action action = null;
 				lock (queue)
 				{
+					// the earliest due message; among equals the first posted, as the queue keeps posting order
 					int next = -1;
 					for (int i = 0; i < queue.Count; i++)
-						if (next < 0 || queue[i].At < queue[next].At || queue[i].At == queue[next].At && queue[i].Seq < queue[next].Seq)
+						if (next < 0 || queue[i].At < queue[next].At)
 							next = i;
 					long wait = next < 0 ? 50 : queue[next].At - Now;
 					if (wait > 0)
