@@ -27,11 +27,10 @@ namespace Android.Content
 		public Android.Net.Uri Data { get; set; }
 		public string Type { get; private set; }
 		public ComponentName Component { get; private set; }
-		public ActivityFlags Flags { get; private set; }
 		public virtual string DataString => Data?.ToString();
 		public virtual Bundle Extras { get; private set; }
 		public Intent AddCategory(string category) => this;
-		public virtual Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
+		public virtual Intent AddFlags(ActivityFlags flags) => this;
 		public virtual bool GetBooleanExtra(string name, bool defaultValue) => Extras?.GetBoolean(name, defaultValue) ?? defaultValue;
 		public string GetStringExtra(string name) => Extras?.GetString(name);
 		public virtual bool HasExtra(string name) => Extras?.ContainsKey(name) == true;
