@@ -28,7 +28,6 @@ namespace Android.App
 		internal static readonly Application App = new Application();
 		public static readonly Dictionary<string, Java.Lang.Object> Services = new Dictionary<string, Java.Lang.Object> { [Context.AlarmService] = new AlarmManager() };
 		public static Action<string> CameraFrame;
-		public static Action<string> Output = Console.WriteLine;
 		public static string Data { get; private set; } = Path.GetFullPath("device");
 		public static string Storage => Path.Combine(Data, "storage");
 		public static int Width { get; private set; } = 720;
@@ -157,7 +156,7 @@ namespace Android.App
 		});
 
 		internal static void Post(Action action, long delay = 0) => Looper.MainLooper.Post(action, delay);
-		internal static void Print(string line) { lock (Toasts) Output(line); }
+		internal static void Print(string line) { lock (Toasts) Console.WriteLine(line); }
 		internal static void Toast(string text) { lock (Toasts) Toasts.Add(text); }
 		internal static void Log(char level, string tag, string message) { lock (Logcat) Logcat.Add($"{DateTime.Now:MM-dd HH:mm:ss.fff} {level}/{tag}: {message}"); }
 
