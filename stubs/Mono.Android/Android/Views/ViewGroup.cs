@@ -6,34 +6,34 @@ namespace Android.Views
 {
 	public abstract class ViewGroup : View, IViewParent
 	{
-		internal readonly List<View> Children = new List<View>();
+		readonly List<View> children = new List<View>();
 		protected ViewGroup() { }
 		protected ViewGroup(Android.Content.Context context) : base(context) { }
-		internal List<View> Snapshot() { lock (Children) return Children.ToList(); }
-		public int ChildCount { get { lock (Children) return Children.Count; } }
-		public View GetChildAt(int index) { lock (Children) return index < Children.Count ? Children[index] : null; }
+		internal List<View> Snapshot() { lock (children) return children.ToList(); }
+		public int ChildCount { get { lock (children) return children.Count; } }
+		public View GetChildAt(int index) { lock (children) return index < children.Count ? children[index] : null; }
 		public void AddView(View child) => AddView(child, -1, null);
 		public virtual void AddView(View child, ViewGroup.LayoutParams @params) => AddView(child, -1, @params);
 		public virtual void AddView(View child, int index, ViewGroup.LayoutParams @params)
 		{
 			(child.Parent as ViewGroup)?.RemoveView(child);
-			lock (Children)
-				Children.Insert(index < 0 || index > Children.Count ? Children.Count : index, child);
+			lock (children)
+				children.Insert(index < 0 || index > children.Count ? children.Count : index, child);
 			child.Parent = this;
 		}
 		public virtual void RemoveAllViews()
 		{
-			lock (Children)
+			lock (children)
 			{
-				foreach (var child in Children)
+				foreach (var child in children)
 					child.Parent = null;
-				Children.Clear();
+				children.Clear();
 			}
 		}
 		public virtual void RemoveView(View view)
 		{
-			lock (Children)
-				if (Children.Remove(view))
+			lock (children)
+				if (children.Remove(view))
 					view.Parent = null;
 		}
 		public class LayoutParams : Java.Lang.Object
