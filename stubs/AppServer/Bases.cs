@@ -17,7 +17,22 @@ namespace AppServer
 {
 	static class Bases
 	{
-		static string Base(string id) => Path.Combine(Program.DataDir, "bases", Path.GetFileName(id));
+		internal static string Base(string id) => Path.Combine(Program.DataDir, "bases", Path.GetFileName(id));
+
+		/// <summary>The Authorization header the base's auth.txt asks for; null when the base has no auth.txt.</summary>
+		internal static string BasicAuthorization(string folder)
+		{
+			var auth = Path.Combine(folder, "auth.txt");
+			return File.Exists(auth) ? "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(File.ReadAllText(auth).Trim())) : null;
+		}
+
+		/// <summary>The base's Configuration folder as a zip.</summary>
+		internal static IResult ConfigurationZip(string folder)
+		{
+			var zip = new MemoryStream();
+			ZipFile.CreateFromDirectory(Path.Combine(folder, "Configuration"), zip);
+			return Results.Bytes(zip.ToArray(), "application/zip");
+		}
 
 		public static void Map(WebApplication app)
 		{
@@ -33,15 +48,13 @@ namespace AppServer
 			});
 			app.MapGet("/data/{id}/configuration", (string id, HttpRequest request) =>
 			{
-				var folder = Path.Combine(Base(id), "Configuration");
-				if (!Directory.Exists(folder))
+				var folder = Base(id);
+				if (!Directory.Exists(Path.Combine(folder, "Configuration")))
 					return Results.NotFound();
-				var auth = Path.Combine(Base(id), "auth.txt");
-				if (File.Exists(auth) && request.Headers.Authorization != "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(File.ReadAllText(auth).Trim())))
+				var credentials = BasicAuthorization(folder);
+				if (credentials != null && request.Headers.Authorization != credentials)
 					return Results.Unauthorized();
-				var zip = new MemoryStream();
-				ZipFile.CreateFromDirectory(folder, zip);
-				return Results.Bytes(zip.ToArray(), "application/zip");
+				return ConfigurationZip(folder);
 			});
 			app.MapGet("/data/{id}/version", (string id) =>
 			{

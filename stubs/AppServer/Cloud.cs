@@ -3,7 +3,6 @@
 // the configuration. POST /cloud/<id>/clients?device=D issues a token: the base id encrypted for D (GO.DecryptForDevice).
 using System;
 using System.IO;
-using System.IO.Compression;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
@@ -16,13 +15,13 @@ namespace AppServer
 	{
 		static bool Accepts(string folder, HttpRequest request)
 		{
-			string token = request.Headers["X-Token"], clients = Path.Combine(folder, "clients.txt"), auth = Path.Combine(folder, "auth.txt");
+			string token = request.Headers["X-Token"], clients = Path.Combine(folder, "clients.txt");
 			var line = File.Exists(clients) ? File.ReadLines(clients).FirstOrDefault(l => l.Split(' ')[0] == token) : null;
 			var key = RSA.Create();
 			if (line != null)
 				key.ImportSubjectPublicKeyInfo(Convert.FromBase64String(line.Split(' ')[1]), out _);
 			return line != null && key.VerifyData(Encoding.UTF8.GetBytes(token + request.Headers["X-Device"]), Convert.FromBase64String(request.Headers["X-Signature"]), HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1)
-				|| File.Exists(auth) && request.Headers.Authorization == "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(File.ReadAllText(auth).Trim()));
+				|| Bases.BasicAuthorization(folder) is string credentials && request.Headers.Authorization == credentials;
 		}
 
 		public static void Map(WebApplication app)
@@ -35,7 +34,7 @@ namespace AppServer
 				new AesGcm(SHA256.HashData(Encoding.UTF8.GetBytes(device)), 16).Encrypt(nonce, text, cipher, tag);
 				var token = Convert.ToBase64String([.. nonce, .. tag, .. cipher]);
 				var publicKey = Convert.ToBase64String(client.ExportSubjectPublicKeyInfo());
-				File.AppendAllText(Path.Combine(Program.DataDir, "bases", Path.GetFileName(id), "clients.txt"), token + " " + publicKey + "\n");
+				File.AppendAllText(Path.Combine(Bases.Base(id), "clients.txt"), token + " " + publicKey + "\n");
 				return Results.Json(new
 				{
 					ClientPrivateKey = Convert.ToBase64String(client.ExportPkcs8PrivateKey()),
@@ -47,12 +46,10 @@ namespace AppServer
 			app.MapGet("/cloud/mode", () => "v2");
 			app.MapGet("/cloud/{id}/configuration", (string id, HttpRequest request) =>
 			{
-				var folder = Path.Combine(Program.DataDir, "bases", Path.GetFileName(id));
+				var folder = Bases.Base(id);
 				if (!Accepts(folder, request))
 					return Results.Unauthorized();
-				var zip = new MemoryStream();
-				ZipFile.CreateFromDirectory(Path.Combine(folder, "Configuration"), zip);
-				return Results.Bytes(zip.ToArray(), "application/zip");
+				return Bases.ConfigurationZip(folder);
 			});
 		}
 	}
