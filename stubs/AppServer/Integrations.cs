@@ -2,7 +2,6 @@
 // the folder DATA/integrations.
 using System.IO;
 using Microsoft.AspNetCore.Builder;
-using Microsoft.AspNetCore.Http;
 
 namespace AppServer
 {
@@ -10,11 +9,7 @@ namespace AppServer
 	{
 		public static void Map(WebApplication app)
 		{
-			app.MapGet("/integrations/{file}", (string file) =>
-			{
-				var path = Path.Combine(Program.DataDir, "integrations", Path.GetFileName(file));
-				return File.Exists(path) ? Results.File(Path.GetFullPath(path), "application/octet-stream") : Results.NotFound();
-			});
+			app.MapGet("/integrations/{file}", (string file) => Program.FileIn(Path.Combine(Program.DataDir, "integrations"), file, "application/octet-stream"));
 		}
 	}
 }

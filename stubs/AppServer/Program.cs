@@ -1,7 +1,9 @@
 // Stand-in for the app's servers (manager, data, cloud, update, integrations, crash logs, statistics, licence) on 127.0.0.1.
 // Usage: AppServer --urls http://127.0.0.1:PORT --data DIR
 using System;
+using System.IO;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
 
 namespace AppServer
 {
@@ -20,6 +22,13 @@ namespace AppServer
 			Crashes.Map(app);
 			Integrations.Map(app);
 			app.Run();
+		}
+
+		/// <summary>The file NAME (a name only, no folders) of FOLDER; 404 when there is none.</summary>
+		internal static IResult FileIn(string folder, string name, string contentType)
+		{
+			var path = Path.GetFullPath(Path.Combine(folder, Path.GetFileName(name)));
+			return File.Exists(path) ? Results.File(path, contentType) : Results.NotFound();
 		}
 	}
 }

@@ -30,9 +30,7 @@ namespace AppServer
 					forced = File.Exists(Path.ChangeExtension(file, ".forced")),
 					releaseDate = File.GetLastWriteTime(file)
 				}));
-			app.MapGet("/updates/{name}", (string name) => File.Exists(Path.Combine(dir, Path.GetFileName(name)))
-				? Results.File(Path.Combine(dir, Path.GetFileName(name)), "application/vnd.android.package-archive")
-				: Results.NotFound());
+			app.MapGet("/updates/{name}", (string name) => Program.FileIn(dir, name, "application/vnd.android.package-archive"));
 			app.MapGet("/license", () => Results.Text("No licence is issued for this device.", statusCode: 403));
 		}
 	}
