@@ -26,7 +26,7 @@ namespace Android.App
 		internal static readonly List<string> Toasts = new List<string>(), Logcat = new List<string>();
 		internal static readonly List<(BroadcastReceiver Receiver, IntentFilter Filter)> Receivers = new List<(BroadcastReceiver, IntentFilter)>();
 		internal static readonly Application App = new Application();
-		public static readonly Dictionary<string, Java.Lang.Object> Services = new Dictionary<string, Java.Lang.Object> { [Context.AlarmService] = new AlarmManager() };
+		public static readonly Dictionary<string, Java.Lang.Object> Services = new Dictionary<string, Java.Lang.Object> { [Context.AlarmService] = new AlarmManager(), [Context.WifiService] = new Android.Net.Wifi.WifiManager() };
 		public static Action<string> CameraFrame;
 		public static string Data { get; private set; } = Path.GetFullPath("device");
 		public static string Storage => Path.Combine(Data, "storage");

@@ -8,9 +8,6 @@ namespace Android.Net.Wifi
 	{
 		readonly List<WifiConfiguration> networks = new List<WifiConfiguration>();
 
-		[System.Runtime.CompilerServices.ModuleInitializer]
-		internal static void Register() => Host.Services["wifi"] = new WifiManager();
-
 		public int AddNetwork(WifiConfiguration config)
 		{
 			lock (networks)
