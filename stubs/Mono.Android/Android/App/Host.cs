@@ -54,7 +54,7 @@ namespace Android.App
 			if (File.Exists(grants))
 				granted.UnionWith(File.ReadAllLines(grants));
 			foreach (var p in Declared)
-				if (Option("grant", "") == "all" || (int)Build.VERSION.SdkInt < 23 || !dangerous.Contains(p.Substring(p.LastIndexOf('.') + 1)))
+				if (Option("grant", "") == "all" || (int)Build.VERSION.SdkInt < 23 || !dangerous.Contains(ShortName(p)))
 					Grant(p);
 			AppDomain.CurrentDomain.UnhandledException += (s, e) => Crash(e.ExceptionObject as Exception);
 		}
@@ -107,6 +107,9 @@ namespace Android.App
 				Top?.Resume();
 		});
 
+		/// <summary>CAMERA for android.permission.CAMERA.</summary>
+		static string ShortName(string permission) => permission.Substring(permission.LastIndexOf('.') + 1);
+
 		internal static bool IsGranted(string permission) { lock (granted) return granted.Contains(permission); }
 
 		static void Grant(string permission)
@@ -128,7 +131,7 @@ namespace Android.App
 				return;
 			}
 			var p = permissions[index];
-			new AlertDialog.Builder(activity).SetTitle("Permission request").SetMessage($"Allow {Label} to use {p.Substring(p.LastIndexOf('.') + 1)}?")
+			new AlertDialog.Builder(activity).SetTitle("Permission request").SetMessage($"Allow {Label} to use {ShortName(p)}?")
 				.SetCancelable(false)
 				.SetNegativeButton("Deny", (s, e) => RequestPermissions(activity, permissions, requestCode, index + 1))
 				.SetPositiveButton("Allow", (s, e) => { Grant(p); RequestPermissions(activity, permissions, requestCode, index + 1); })
@@ -163,8 +166,9 @@ namespace Android.App
 		internal static void Crash(Exception e)
 		{
 			var thread = Java.Lang.Thread.CurrentThread();
-			Log('E', "AndroidRuntime", "FATAL EXCEPTION: " + thread.Name + "\n" + e);
-			Console.Error.WriteLine("FATAL EXCEPTION: " + thread.Name + "\n" + e);
+			var fatal = "FATAL EXCEPTION: " + thread.Name + "\n" + e;
+			Log('E', "AndroidRuntime", fatal);
+			Console.Error.WriteLine(fatal);
 			try
 			{
 				(thread.UncaughtExceptionHandler ?? Java.Lang.Thread.DefaultUncaughtExceptionHandler)?.UncaughtException(thread, e as Java.Lang.Throwable ?? new Java.Lang.Throwable(e.Message, e));
