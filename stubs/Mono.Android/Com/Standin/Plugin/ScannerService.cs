@@ -9,7 +9,7 @@ namespace Com.Standin.Plugin
 {
 	public sealed class ScannerService : BroadcastReceiver
 	{
-		const string Package = "com.standin.plugin", Action = Package + ".SCANNER";
+		const string Package = "com.standin.plugin", Action = Package + ".SCANNER", Service = Package + ".ScannerService";
 		static readonly ScannerService relay = new ScannerService();
 		static int bound;
 
@@ -18,7 +18,7 @@ namespace Com.Standin.Plugin
 		{
 			var list = new List<ResolveInfo>();
 			if (System.Array.IndexOf(Host.Packages, Package) >= 0 && (intent.Action == Action || intent.Component?.PackageName == Package))
-				list.Add(new ResolveInfo { ServiceInfo = new ServiceInfo { PackageName = Package, Name = Package + ".ScannerService" } });
+				list.Add(new ResolveInfo { ServiceInfo = new ServiceInfo { PackageName = Package, Name = Service } });
 			return list;
 		}
 
@@ -29,7 +29,7 @@ namespace Com.Standin.Plugin
 				return false;
 			if (bound++ == 0)
 				Host.Register(relay, new IntentFilter("com.standin.scanner.ACTION_DECODE"));
-			Host.Post(() => connection.OnServiceConnected(new ComponentName(Package, Package + ".ScannerService"), new Android.OS.Binder()));
+			Host.Post(() => connection.OnServiceConnected(new ComponentName(Package, Service), new Android.OS.Binder()));
 			return true;
 		}
 
