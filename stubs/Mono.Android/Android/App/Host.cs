@@ -26,9 +26,8 @@ namespace Android.App
 		internal static readonly List<string> Toasts = new List<string>(), Logcat = new List<string>();
 		internal static readonly List<(BroadcastReceiver Receiver, IntentFilter Filter)> Receivers = new List<(BroadcastReceiver, IntentFilter)>();
 		internal static readonly Application App = new Application();
-		public static readonly Dictionary<string, Java.Lang.Object> Services = new Dictionary<string, Java.Lang.Object> { [Context.AlarmService] = new AlarmManager() };
+		public static readonly Dictionary<string, Java.Lang.Object> Services = new Dictionary<string, Java.Lang.Object> { [Context.AlarmService] = new AlarmManager(), [Context.WifiService] = new Android.Net.Wifi.WifiManager() };
 		public static Action<string> CameraFrame;
-		public static Action<string> Output = Console.WriteLine;
 		public static string Data { get; private set; } = Path.GetFullPath("device");
 		public static string Storage => Path.Combine(Data, "storage");
 		public static int Width { get; private set; } = 720;
@@ -55,7 +54,7 @@ namespace Android.App
 			if (File.Exists(grants))
 				granted.UnionWith(File.ReadAllLines(grants));
 			foreach (var p in Declared)
-				if (Option("grant", "") == "all" || (int)Build.VERSION.SdkInt < 23 || !dangerous.Contains(p.Substring(p.LastIndexOf('.') + 1)))
+				if (Option("grant", "") == "all" || (int)Build.VERSION.SdkInt < 23 || !dangerous.Contains(ShortName(p)))
 					Grant(p);
 			AppDomain.CurrentDomain.UnhandledException += (s, e) => Crash(e.ExceptionObject as Exception);
 		}
@@ -108,6 +107,9 @@ namespace Android.App
 				Top?.Resume();
 		});
 
+		/// <summary>CAMERA for android.permission.CAMERA.</summary>
+		static string ShortName(string permission) => permission.Substring(permission.LastIndexOf('.') + 1);
+
 		internal static bool IsGranted(string permission) { lock (granted) return granted.Contains(permission); }
 
 		static void Grant(string permission)
@@ -129,7 +131,7 @@ namespace Android.App
 				return;
 			}
 			var p = permissions[index];
-			new AlertDialog.Builder(activity).SetTitle("Permission request").SetMessage($"Allow {Label} to use {p.Substring(p.LastIndexOf('.') + 1)}?")
+			new AlertDialog.Builder(activity).SetTitle("Permission request").SetMessage($"Allow {Label} to use {ShortName(p)}?")
 				.SetCancelable(false)
 				.SetNegativeButton("Deny", (s, e) => RequestPermissions(activity, permissions, requestCode, index + 1))
 				.SetPositiveButton("Allow", (s, e) => { Grant(p); RequestPermissions(activity, permissions, requestCode, index + 1); })
@@ -157,15 +159,16 @@ namespace Android.App
 		});
 
 		internal static void Post(Action action, long delay = 0) => Looper.MainLooper.Post(action, delay);
-		internal static void Print(string line) { lock (Toasts) Output(line); }
+		internal static void Print(string line) { lock (Toasts) Console.WriteLine(line); }
 		internal static void Toast(string text) { lock (Toasts) Toasts.Add(text); }
 		internal static void Log(char level, string tag, string message) { lock (Logcat) Logcat.Add($"{DateTime.Now:MM-dd HH:mm:ss.fff} {level}/{tag}: {message}"); }
 
 		internal static void Crash(Exception e)
 		{
 			var thread = Java.Lang.Thread.CurrentThread();
-			Log('E', "AndroidRuntime", "FATAL EXCEPTION: " + thread.Name + "\n" + e);
-			Console.Error.WriteLine("FATAL EXCEPTION: " + thread.Name + "\n" + e);
+			var fatal = "FATAL EXCEPTION: " + thread.Name + "\n" + e;
+			Log('E', "AndroidRuntime", fatal);
+			Console.Error.WriteLine(fatal);
 			try
 			{
 				(thread.UncaughtExceptionHandler ?? Java.Lang.Thread.DefaultUncaughtExceptionHandler)?.UncaughtException(thread, e as Java.Lang.Throwable ?? new Java.Lang.Throwable(e.Message, e));
