@@ -47,10 +47,11 @@ namespace MobileSMARTS.Tests
 			var folder = Directory.CreateDirectory(Path.Combine(device.MainPath, "Documents", "Test")).FullName;
 			File.WriteAllText(Path.Combine(folder, "AppInfo.xml"), "<AppInstance Id='test' Name='Test' AppTypeId='warehouse'/>");
 			File.WriteAllText(Path.Combine(folder, "Configuration.xml"), "<environment onStart='Hello' onExit='Bye'><warehouse id='1' name='Store'/><documentType name='Picking'/><group name='All'/>"
-				+ "<user id='1' name='Solo' group='All' warehouses='1'/><operation name='Hello'><message text='Good morning'/></operation>"
-				+ "<operation name='Bye'><group><message text='Good night'/></group></operation></environment>");
-			var output = Run(device, "expect Good morning 20000\ntap OK\nexpect Picking\ntap Exit\nexpect Good night\ntap OK\nwait 1000\n");
+				+ "<user id='1' name='Solo' group='All' warehouses='1'/><operation name='Hello'><message text='Good morning'/><message text='Coffee'/></operation>"
+				+ "<operation name='Bye'><group><message text='Good night'/><message text='Lights off'/></group></operation></environment>");
+			var output = Run(device, "expect Good morning 20000\ntap OK\nexpect Coffee\ntap OK\nexpect Picking\ntap Exit\nexpect Good night\ntap OK\nexpect Lights off\ntap OK\nwait 1000\n");
 			Assert.Contains("Solo / Store", output);
+			Assert.DoesNotContain("Good night", output[output.LastIndexOf("Lights off")..]);
 			Assert.Contains("[exit 0]", output);
 		}
 

@@ -11,11 +11,12 @@ namespace Alnotor.Warehouse
 	public class ActionWorkflow
 	{
 		readonly Stack<IEnumerator<Action>> _steps = new Stack<IEnumerator<Action>>();
+		readonly ActionsApplication _application = new ActionsApplication();
 
 		public event EventHandler<WorkflowEventArgs> Ended;
 
-		/// <summary>Shows an interactive action, then answers true (OK) or false (Cancel).</summary>
-		public System.Action<Action, System.Action<bool>> Ask { get; set; } = ActionsApplication.Run;
+		/// <summary>Shows an interactive action, then answers true (OK) or false (Cancel); unset, the run's own ActionForm does.</summary>
+		public System.Action<Action, System.Action<bool>> Ask { get; set; }
 
 		public static ActionWorkflow Create(Operation operation, object parent)
 		{
@@ -53,11 +54,12 @@ namespace Alnotor.Warehouse
 						_steps.Push(run.Operation.Actions.GetEnumerator());
 						break;
 					default:
-						Ask(step.Current, Next);
+						(Ask ?? _application.Run)(step.Current, Next);
 						return;
 				}
 			}
 			_steps.Clear();
+			_application.Close();
 			Ended?.Invoke(this, new WorkflowEventArgs(ok ? ApplicationState.Completed : ApplicationState.Cancelled));
 		}
 	}

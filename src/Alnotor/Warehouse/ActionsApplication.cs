@@ -3,32 +3,36 @@ using Alnotor.Warehouse.Compact.Forms;
 
 namespace Alnotor.Warehouse
 {
-	/// <summary>The interactive action on screen (in ActionForm) and the answer its workflow waits for.</summary>
+	/// <summary>The interactive actions of one workflow run, shown one after another in one ActionForm, and the answer the workflow waits for.</summary>
 	public class ActionsApplication
 	{
-		readonly System.Action<bool> _answer;
-
-		ActionsApplication(Action action, System.Action<bool> answer)
-		{
-			Action = action;
-			_answer = answer;
-		}
+		System.Action<bool> _answer;
+		ActionForm _form;
 
 		public static ActionsApplication Current { get; private set; }
 		public static Action GlobalCurrentAction => Current?.Action;
-		public Action Action { get; }
+		public Action Action { get; private set; }
 
-		internal static void Run(Action action, System.Action<bool> answer)
+		internal void Run(Action action, System.Action<bool> answer)
 		{
-			Current = new ActionsApplication(action, answer);
-			FormStack.Show(new ActionForm(Current));
+			Action = action;
+			_answer = answer;
+			Current = this;
+			if (_form == null)
+				FormStack.Show(_form = new ActionForm(this));
+			else
+				_form.Reload();
 		}
 
 		internal void Answer(bool ok)
 		{
+			var answer = _answer;
+			_answer = null;
 			if (Current == this)
 				Current = null;
-			_answer(ok);
+			answer?.Invoke(ok);
 		}
+
+		internal void Close() => _form?.Close();
 	}
 }

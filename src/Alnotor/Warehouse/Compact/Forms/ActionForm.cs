@@ -3,10 +3,10 @@ using Android.Views;
 
 namespace Alnotor.Warehouse.Compact.Forms
 {
-	/// <summary>Shows the message of the interactive action that a workflow waits on; OK goes on, Cancel (or Back) cancels.</summary>
+	/// <summary>Shows, for one workflow run, the message of each interactive action it waits on; OK goes on, Cancel (or Back) cancels.</summary>
 	public class ActionForm : Form
 	{
-		ActionsApplication _application;
+		readonly ActionsApplication _application;
 
 		public ActionForm(ActionsApplication application)
 		{
@@ -15,28 +15,21 @@ namespace Alnotor.Warehouse.Compact.Forms
 
 		protected override void OnLoad()
 		{
+			View.RemoveAllViews();
 			Text = _application.Action.Name;
 			AddLabel(_application.Action.Message);
-			AddButton(LR.Get("OK"), () => Answer(true));
-			AddButton(LR.Get("Cancel"), () => Answer(false));
+			AddButton(LR.Get("OK"), () => _application.Answer(true));
+			AddButton(LR.Get("Cancel"), () => _application.Answer(false));
 		}
+
+		internal void Reload() => FormStack.InvokeIfNeeded(OnLoad, false);
 
 		protected internal override bool OnKey(Keycode key)
 		{
 			if (key != Keycode.Back && key != Keycode.Escape)
 				return false;
-			Answer(false);
+			_application.Answer(false);
 			return true;
-		}
-
-		void Answer(bool ok)
-		{
-			var application = _application;
-			if (application == null)
-				return;
-			_application = null;
-			Close();
-			application.Answer(ok);
 		}
 	}
 }
