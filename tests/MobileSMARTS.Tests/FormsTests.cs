@@ -67,12 +67,12 @@ namespace MobileSMARTS.Tests
 			string direction = null;
 			OnDirectionCallback onUrl = (href, type) => direction = href + " " + type;
 			TextBlock.OnUrlDirection += onUrl;
-			var view = TextBlock.Create(null, "Read <a href=\"file:/doc.pdf\" type=\"application/pdf\">the policy</a> first");
+			var view = TextBlock.Create(null, "Read <a href =\"https://help.example/support/70236/\">Read more</a> first");
 			var link = (Android.Widget.TextView)view.GetChildAt(1);
-			Assert.Equal("the policy", link.Text);
+			Assert.Equal("Read more", link.Text);
 			link.PerformClick();
 			TextBlock.OnUrlDirection -= onUrl;
-			Assert.Equal("file:/doc.pdf application/pdf", direction);
+			Assert.Equal("https://help.example/support/70236/ ", direction);
 			Assert.Equal("first", ((Android.Widget.TextView)view.GetChildAt(2)).Text);
 		}
 	}

@@ -80,20 +80,20 @@ namespace MobileSMARTS.Tests
 			Assert.True(app.Forced);
 		}
 
-		/// <summary>A one-shot HTTP server: answers the first request with head and bodyBytes bytes, then holds the connection.</summary>
-		static string Serve(string head, int bodyBytes)
+		/// <summary>A one-shot HTTP server: answers the first request with head and bodyBytes bytes, 10 000 each 50 ms; sending ends when the client closes.</summary>
+		static string Serve(string head, int bodyBytes, out Task sending)
 		{
 			var listener = new TcpListener(IPAddress.Loopback, 0);
 			listener.Start();
-			Task.Run(() =>
+			sending = Task.Run(() =>
 			{
 				using var client = listener.AcceptTcpClient();
+				listener.Stop();
 				var stream = client.GetStream();
 				stream.Read(new byte[8192]);
 				stream.Write(Encoding.ASCII.GetBytes(head + "\r\n\r\n"));
-				stream.Write(new byte[bodyBytes]);
-				Thread.Sleep(5000);
-				listener.Stop();
+				for (int i = 0; i < bodyBytes; i += 10000, Thread.Sleep(50))
+					stream.Write(new byte[10000]);
 			});
 			return $"http://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}/update.apk";
 		}
@@ -108,7 +108,7 @@ namespace MobileSMARTS.Tests
 			try
 			{
 				CheckUpdate.DownloadChunked(url, file, cancel.Token);
-				Assert.True(done.Task.Wait(20000));
+				Assert.True(done.Task.Wait(5000));
 				return done.Task.Result;
 			}
 			finally
@@ -121,17 +121,19 @@ namespace MobileSMARTS.Tests
 		[Fact]
 		public void DownloadReportsAServerError()
 		{
-			var e = Download(Serve("HTTP/1.1 404 Not Found\r\nContent-Length: 0", 0), Path.GetTempFileName(), new CancellationTokenSource());
+			var e = Download(Serve("HTTP/1.1 404 Not Found\r\nContent-Length: 0", 0, out _), Path.GetTempFileName(), new CancellationTokenSource());
 			Assert.False(e.Cancelled);
-			Assert.IsType<WebException>(e.Error);
+			Assert.IsType<WebException>(Assert.IsType<Alnotor.Infrastructure.ExtendedWebException>(e.Error).InnerException);
 		}
 
 		[Fact]
 		public void DownloadStopsWhenCancelled()
 		{
 			string file = Path.GetTempFileName();
-			var e = Download(Serve("HTTP/1.1 200 OK\r\nContent-Length: 10000000", 20000), file, new CancellationTokenSource());
+			var e = Download(Serve("HTTP/1.1 200 OK\r\nContent-Length: 10000000", 10000000, out var sending), file, new CancellationTokenSource());
 			Assert.True(e.Cancelled);
+			Assert.False(File.Exists(file));
+			Assert.ThrowsAny<Exception>(() => sending.Wait(2000));
 		}
 	}
 }

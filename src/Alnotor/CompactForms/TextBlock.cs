@@ -5,7 +5,7 @@ namespace Alnotor.CompactForms
 	/// </summary>
 	public static class TextBlock
 	{
-		static readonly System.Text.RegularExpressions.Regex link = new System.Text.RegularExpressions.Regex("<a\\s+href=\"([^\"]*)\"(?:\\s+type=\"([^\"]*)\")?\\s*>(.*?)</a>", System.Text.RegularExpressions.RegexOptions.Singleline);
+		static readonly System.Text.RegularExpressions.Regex link = new System.Text.RegularExpressions.Regex("<a\\s+href\\s*=\\s*\"([^\"]*)\"(?:\\s+type\\s*=\\s*\"([^\"]*)\")?\\s*>(.*?)</a>", System.Text.RegularExpressions.RegexOptions.Singleline);
 
 		public static event OnDirectionCallback OnUrlDirection;
 

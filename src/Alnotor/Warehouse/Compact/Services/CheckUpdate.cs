@@ -69,17 +69,23 @@ namespace Alnotor.Warehouse.Compact.Services
 			DownloadChunked(url, fileName, CancellationToken.None);
 		}
 
-		/// <summary>Writes the file as it arrives; raises DownloadProgress per chunk and DownloadComplete at the end (Cancelled when the token fires).</summary>
+		/// <summary>Writes the file as it arrives; raises DownloadProgress per chunk and DownloadComplete at the end (Cancelled, the file deleted, when the token fires).</summary>
 		public static void DownloadChunked(string url, string fileName, CancellationToken token)
 		{
-			var client = new WebClient();
-			var registration = token.Register(client.CancelAsync);
+			var client = new Client();
+			var registration = token.Register(() =>
+			{
+				client.CancelAsync();
+				client.Response?.Dispose();
+			});
 			client.DownloadProgressChanged += (s, e) => DownloadProgress?.Invoke(null, e);
 			client.DownloadFileCompleted += (s, e) =>
 			{
 				registration.Dispose();
 				client.Dispose();
-				DownloadComplete?.Invoke(null, e);
+				if (e.Cancelled)
+					System.IO.File.Delete(fileName);
+				DownloadComplete?.Invoke(null, e.Error is WebException w && !e.Cancelled ? new AsyncCompletedEventArgs(new Alnotor.Infrastructure.ExtendedWebException(w), false, null) : e);
 			};
 			try
 			{
@@ -90,6 +96,13 @@ namespace Alnotor.Warehouse.Compact.Services
 				registration.Dispose();
 				DownloadComplete?.Invoke(null, new AsyncCompletedEventArgs(e, false, null));
 			}
+		}
+
+		class Client : WebClient
+		{
+			public WebResponse Response;
+
+			protected override WebResponse GetWebResponse(WebRequest request, IAsyncResult result) => Response = base.GetWebResponse(request, result);
 		}
 
 		public class SoftwareVersionDescription
