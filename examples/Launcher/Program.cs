@@ -30,11 +30,7 @@ namespace Launcher
 			var intent = new Intent(options.GetValueOrDefault("action", Intent.ActionMain));
 			if (options.TryGetValue("uri", out var uri))
 				intent.Data = Android.Net.Uri.Parse(uri);
-			foreach (var extra in extras.Select(e => e.Split('=', 2)))
-				if (bool.TryParse(extra[1], out var flag))
-					intent.PutExtra(extra[0], flag);
-				else
-					intent.PutExtra(extra[0], extra[1]);
+			PutExtras(intent, extras);
 			if (intent.Action == "android.intent.action.BOOT_COMPLETED")
 				Host.SendBroadcast(intent);
 			else
@@ -80,11 +76,16 @@ namespace Launcher
 				Console.WriteLine("[not found] " + what);
 		}
 
-		static Intent Broadcast(string[] words)
+		static Intent Broadcast(string[] words) => PutExtras(new Intent(words[0]), words.Skip(1));
+
+		/// <summary>k=v pairs as extras; true and false are booleans.</summary>
+		static Intent PutExtras(Intent intent, IEnumerable<string> pairs)
 		{
-			var intent = new Intent(words[0]);
-			foreach (var pair in words.Skip(1).Select(w => w.Split('=', 2)))
-				intent.PutExtra(pair[0], pair[1]);
+			foreach (var extra in pairs.Select(e => e.Split('=', 2)))
+				if (bool.TryParse(extra[1], out var flag))
+					intent.PutExtra(extra[0], flag);
+				else
+					intent.PutExtra(extra[0], extra[1]);
 			return intent;
 		}
 

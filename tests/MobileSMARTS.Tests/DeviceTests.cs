@@ -18,9 +18,11 @@ namespace MobileSMARTS.Tests
 		public void DefaultDeviceOpensWiFiBarcodesAndPassesOthersToTheForm()
 		{
 			using var device = new Device();
-			var (_, output) = device.Run(Start + Login + "broadcast android.intent.action.SCREEN_OFF\nscan off\nbroadcast android.intent.action.SCREEN_ON\nscan nobody\nexpect } nobody\nscan WIFI:S:Depot;T:WPA;P:secret;;\nexpect Network: Depot\ntap Connect\nexpect Connected");
+			var (_, output) = device.Run(Start + Login + "broadcast android.hardware.usb.action.USB_STATE connected=true\nbroadcast android.intent.action.SCREEN_OFF\nscan off\nbroadcast android.intent.action.SCREEN_ON\nscan nobody\nexpect } nobody\nscan WIFI:T:WPA;P:x;;\nexpect Network:\ntap Connect\nexpect [OK]\ntap OK\nscan WIFI:S:Depot;T:WPA;P:secret;;\nexpect Network: Depot\ntap Connect\nexpect Connected");
 			Assert.DoesNotContain("} off", output);
 			Assert.Contains("[wifi] connected to \"Depot\"", output);
+			Assert.Contains("Cannot connect to ''", output);
+			Assert.Contains("USB connected", Log(device));
 			Assert.Contains("Using class 'Alnotor.Barcoding.Hardware.StandInTerminal'", Log(device));
 		}
 
@@ -29,6 +31,14 @@ namespace MobileSMARTS.Tests
 		{
 			using var device = new Device();
 			var (_, output) = device.Run(Start + Login + "key Enter\nwait 300", "--keypad", "cancelled");
+			Assert.Contains("[toast] Wrong user or password", output);
+		}
+
+		[Fact]
+		public void OwnEnterKeyOfTheDeviceWorksAsEnter()
+		{
+			using var device = new Device();
+			var (_, output) = device.Run(Start + Login + "key F1\nwait 300", "--model", "ST-K1");
 			Assert.Contains("[toast] Wrong user or password", output);
 		}
 
@@ -78,8 +88,9 @@ namespace MobileSMARTS.Tests
 		{
 			using var device = new Device();
 			var file = ("DeviceIntegrations.xml", "<integrations><dll model='phone x' className='Alnotor.Barcoding.Hardware.StandInTerminal'/></integrations>");
-			RunWithServer(device, Start + "wait 3000", new[] { file }, "--model", "Phone X");
+			RunWithServer(device, Start + Camera.Replace("tap Allow", "tap Deny") + Login + "tap Scan\nwait 1000", new[] { file }, "--model", "Phone X");
 			Assert.Contains("Integration not found", Log(device));
+			Assert.Contains("Fail to connect to camera service", Log(device));
 			device.Run("expect Crash logs\ntap No\n" + Login, "--model", "Phone X");
 			Assert.Contains("Using class 'Alnotor.Barcoding.Hardware.StandInTerminal'", Log(device));
 		}

@@ -11,7 +11,7 @@ namespace MobileSMARTS.Tests
 {
 	public class StartupTests
 	{
-		const string Start = "expect Accept\ntap Accept\nexpect [Scan] 30000\n";
+		const string Start = "expect Accept\ntap Accept\nexpect Scan your 30000\n";
 
 		static void WriteStyle(Device device, params string[] keyValues)
 		{
@@ -28,11 +28,11 @@ namespace MobileSMARTS.Tests
 		public void FirstStartShowsMainLayoutWithDrawer()
 		{
 			using var device = new Device();
-			var output = device.Run("tap Accept\nexpect permission to access files\ntap OK\nexpect Allow\ntap Allow\nexpect [Scan] 30000\nscreen\ntap Menu\nscreen\n", "--sdk", "28").Output;
+			var output = device.Run("tap Accept\nexpect permission to access files\ntap OK\nexpect Allow\ntap Allow\nexpect Scan your 30000\nscreen\ntap Menu\nscreen\n", "--sdk", "28").Output;
 			int first = output.IndexOf("> screen");
 			var closed = output.Substring(first, output.IndexOf("> tap Menu") - first);
 			Assert.Contains("[Menu]", closed);
-			Assert.Contains("[Scan]", closed);
+			Assert.DoesNotContain("[Scan]", closed);
 			Assert.Contains("Login", closed);
 			Assert.DoesNotContain("Check for updates", closed);
 			Assert.Contains("* Check for updates", Screen(output));
@@ -47,6 +47,16 @@ namespace MobileSMARTS.Tests
 			var screen = Screen(device.Run(Start + "screen\n", "--screen", "1280x720").Output);
 			Assert.Contains("* Check for updates", screen);
 			Assert.DoesNotContain("[Menu]", screen);
+		}
+
+		[Fact]
+		public void FixedPortraitTurnsTheScreenAndRotateKeepsIt()
+		{
+			using var device = new Device();
+			WriteStyle(device, "ScreenOrientation", "Portrait");
+			var output = device.Run(Start + "screen\nrotate\nscreen\n", "--screen", "1280x720").Output;
+			Assert.DoesNotContain("Check for updates", output.Substring(output.IndexOf("> screen")));
+			Assert.Contains("[Menu]", Screen(output));
 		}
 
 		[Fact]

@@ -96,7 +96,7 @@ namespace Alnotor.CompactForms
 				.Show();
 		}
 
-		public override bool DispatchKeyEvent(KeyEvent e) => keyEventInternal(e);
+		public override bool DispatchKeyEvent(KeyEvent e) => keyEventInternal(RemapKey(e));
 
 		public abstract void DumpLogcat();
 		public abstract void FinishApplication(int errorCode = 0);

@@ -17,7 +17,16 @@ namespace Android.App
 		public Application Application => Host.App;
 		public virtual Intent Intent { get; set; }
 		public virtual bool IsFinishing { get; private set; }
-		public virtual Android.Content.PM.ScreenOrientation RequestedOrientation { get; set; }
+		Android.Content.PM.ScreenOrientation orientation = Android.Content.PM.ScreenOrientation.Unspecified;
+		public virtual Android.Content.PM.ScreenOrientation RequestedOrientation
+		{
+			get => orientation;
+			set
+			{
+				orientation = value;
+				Host.Turn(this, false);
+			}
+		}
 		public Android.Media.Stream VolumeControlStream { get; set; }
 		public virtual IWindowManager WindowManager { get; } = new DeviceWindowManager();
 		public virtual bool DispatchKeyEvent(KeyEvent e)

@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Text;
 using System.Xml.Linq;
 using Android.Content;
+using Android.Content.PM;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
@@ -313,12 +314,19 @@ namespace Android.App
 
 		static KeyEvent KeypadEvent(KeyEventActions action, Keycode code) => new KeyEvent(action, code) { Flags = Option("keypad", "") == "cancelled" ? KeyEventFlags.Canceled : 0 };
 
-		public static void Rotate() => Post(() =>
+		public static void Rotate() => Turn(Top, true);
+
+		/// <summary>Swaps the screen's width and height and tells the activity: on rotate unless its orientation is fixed, else when its fixed orientation does not match the screen.</summary>
+		internal static void Turn(Activity activity, bool rotate) => Post(() =>
 		{
+			var o = activity?.RequestedOrientation;
+			bool? land = o is ScreenOrientation.Landscape or ScreenOrientation.SensorLandscape or ScreenOrientation.ReverseLandscape ? true : o == ScreenOrientation.Portrait ? false : null;
+			if (land == null ? !rotate : rotate || land == Width > Height)
+				return;
 			(Width, Height) = (Height, Width);
 			var config = App.Resources.Configuration;
 			config.Orientation = Width > Height ? Android.Content.Res.Orientation.Landscape : Android.Content.Res.Orientation.Portrait;
-			Top?.OnConfigurationChanged(config);
+			activity?.OnConfigurationChanged(config);
 		});
 
 		public static void Pause() => Looper.MainLooper.Send(() => Top?.Pause());

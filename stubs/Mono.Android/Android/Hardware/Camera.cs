@@ -7,7 +7,7 @@ namespace Android.Hardware
 	{
 		IPreviewCallback callback;
 		public static int NumberOfCameras => 1;
-		public static Camera Open() => new Camera();
+		public static Camera Open() => Host.IsGranted(Manifest.Permission.Camera) ? new Camera() : throw new Java.Lang.RuntimeException("Fail to connect to camera service");
 		public void SetPreviewCallback(IPreviewCallback cb) => callback = cb;
 		public void StartPreview() => Host.CameraFrame = text => callback?.OnPreviewFrame(System.Text.Encoding.UTF8.GetBytes(text), this);
 		public void StopPreview() => Host.CameraFrame = null;

@@ -14,7 +14,10 @@ namespace Alnotor.Warehouse.Compact.Camera
 		internal static void Init()
 		{
 			if (Current == null && Android.Hardware.Camera.NumberOfCameras > 0)
+			{
 				Current = new Device();
+				Controls.FloatingActionButton.Default.Show();
+			}
 		}
 
 		public void TurnOn()

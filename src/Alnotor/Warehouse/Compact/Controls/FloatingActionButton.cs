@@ -12,14 +12,13 @@ namespace Alnotor.Warehouse.Compact.Controls
 		private Android.Graphics.Drawables.Drawable _drawable;
 		private bool _shown;
 
-		private FloatingActionButton(string name, bool shown)
+		private FloatingActionButton(string name)
 		{
 			_name = name;
-			_shown = shown;
 		}
 
-		public static FloatingActionButton Default { get; } = new FloatingActionButton("Scan", true);
-		public static FloatingActionButton NewOp { get; } = new FloatingActionButton("New operation", false);
+		public static FloatingActionButton Default { get; } = new FloatingActionButton("Scan");
+		public static FloatingActionButton NewOp { get; } = new FloatingActionButton("New operation");
 
 		/// <summary>The app's folder on the device, set at start-up.</summary>
 		public static string DbDirectory { get; set; }

@@ -10,6 +10,8 @@ namespace Android.Net.Wifi
 
 		public int AddNetwork(WifiConfiguration config)
 		{
+			if (string.IsNullOrEmpty(config.Ssid?.Trim('"')))
+				return -1;
 			lock (networks)
 				networks.Add(config);
 			return networks.Count - 1;
