@@ -2,7 +2,7 @@
 // the server version) and statistics. Data folder (Program.DataDir):
 //   bases/<id>/AppInfo.xml       the base's registry entry; DataServerUrl defaults to this server's /data/<id>
 //   bases/<id>/Configuration/    the base's configuration folder, served as a zip (Configuration.xml, BrandName.txt, ...)
-//   bases/<id>/auth.txt          optional "user:password": the configuration then asks for that Basic authorization
+//   bases/<id>/auth.txt          optional "login:<MD5 hex of the password>": the configuration then asks for that Basic authorization
 //   version.txt                  the server version
 //   statistics/*.json            what the app posted
 using System;

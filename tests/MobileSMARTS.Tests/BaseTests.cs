@@ -61,10 +61,11 @@ namespace MobileSMARTS.Tests
 			var output = Serve(device, null, url =>
 			{
 				Register(device, "b1", url);
-				Register(device, "b2", url);
-				return Run(device, "expect Base b2\ntap Base b1\nexpect Acme receipt\nscreen");
+				Register(device, "b2", url, true);
+				return Run(device, "expect Base b2\ntap Base b1\nexpect Acme receipt\nscreen\ntap Change base\nexpect Base b2\ntap Base b2\nexpect Acme receipt");
 			});
 			Assert.Contains("Brand b1", output);
+			Assert.DoesNotContain("Brand b1", output[output.LastIndexOf("> tap Base b2")..]);
 		}
 
 		[Fact]
@@ -76,6 +77,22 @@ namespace MobileSMARTS.Tests
 			var demo = Directory.CreateDirectory(Path.Combine(device.MainPath, "Documents", "Demo")).FullName;
 			File.Copy(Path.Combine(AppContext.BaseDirectory, "Assets", "DemoBase", "AppInfo.xml"), Path.Combine(demo, "AppInfo.xml"));
 			Run(device, "expect Acme receipt");
+		}
+
+		[Fact]
+		public void CloudBaseOpenedOnceOpensFromItsLastCopyWhenTheServerIsDown()
+		{
+			using var device = new Device();
+			File.WriteAllText(Path.Combine(device.Data, "android_id"), "dev-1");
+			Serve(device, null, url =>
+			{
+				Register(device, "b1", url);
+				using var http = new System.Net.Http.HttpClient();
+				var info = http.PostAsync(url + "/cloud/b1/clients?device=dev-1", null).Result.Content.ReadAsStringAsync().Result;
+				File.WriteAllText(Path.Combine(device.MainPath, "Documents", "b1", "CloudLiteBaseInfo.json"), info);
+				return Run(device, "expect Acme receipt");
+			});
+			Run(device, "tap No\nexpect Acme receipt");
 		}
 
 		[Fact]

@@ -52,7 +52,8 @@ namespace MobileSMARTS.Tests
 		[Fact]
 		public void RefusedTokenAsksForAuthorizationThenOpensWithCredentials()
 		{
-			Run("expect Authorization\nexpect Scan your barcode\ntype Ann\ntype pw\ntap OK\nexpect Acme receipt", true);
+			var output = Run("expect Authorization\nexpect Scan your barcode\ntype Ann\ntype pw\ntap OK\nexpect Acme receipt", true);
+			Assert.DoesNotContain("Authorization", output[output.LastIndexOf("> tap OK")..]);
 		}
 
 		[Fact]

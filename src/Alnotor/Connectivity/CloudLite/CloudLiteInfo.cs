@@ -14,5 +14,7 @@ namespace Alnotor.Connectivity.CloudLite
 		public string ServerPublicKey { get; set; }
 
 		public static CloudLiteInfo Load(string fileName) => JsonSerializer.Deserialize<CloudLiteInfo>(File.ReadAllText(fileName), JsonSerializerOptions.Web);
+
+		public void Save(string fileName) => File.WriteAllText(fileName, JsonSerializer.Serialize(this, JsonSerializerOptions.Web));
 	}
 }

@@ -19,7 +19,13 @@ namespace Alnotor.Warehouse.Compact.Infrastructure.AppSelection
 					{
 						FormStack.Session["selectedApp"] = info;
 						var cloud = Path.Combine(info.ConfigurationPath, "CloudLiteBaseInfo.json");
-						FormStack.Session["selectedAppCloud"] = File.Exists(cloud) ? CloudLiteInfo.Load(cloud) : null;
+						FormStack.Session["selectedAppCloud"] = null;
+						try
+						{
+							if (File.Exists(cloud))
+								FormStack.Session["selectedAppCloud"] = CloudLiteInfo.Load(cloud);
+						}
+						catch { }
 						Close();
 					});
 		}
