@@ -13,8 +13,8 @@ namespace MobileSMARTS.Tests
 
 		static string Run(Device device, string script)
 		{
-			var output = device.Run("tap Accept\n" + script, "--grant", "all").Output;
-			Assert.DoesNotContain("[expect failed]", output);
+			var (code, output) = device.Run("tap Accept\n" + script, "--grant", "all");
+			Assert.True(code == 0 && !output.Contains("FATAL EXCEPTION"), output);
 			return output;
 		}
 

@@ -33,8 +33,8 @@ namespace MobileSMARTS.Tests
 				File.WriteAllText(Path.Combine(bases, "c1", "CloudLiteBaseInfo.json"), info);
 				if (revoke)
 					File.Delete(Path.Combine(data, "bases", "c1", "clients.txt"));
-				var output = device.Run("tap Accept\n" + script, "--grant", "all").Output;
-				Assert.DoesNotContain("[expect failed]", output);
+				var (code, output) = device.Run("tap Accept\n" + script, "--grant", "all");
+				Assert.True(code == 0 && !output.Contains("FATAL EXCEPTION"), output);
 				return output;
 			}
 			finally

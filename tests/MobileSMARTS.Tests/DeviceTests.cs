@@ -25,6 +25,17 @@ namespace MobileSMARTS.Tests
 		}
 
 		[Fact]
+		public void GpsTrackingLogsThePositionOfTheDevice()
+		{
+			using var device = new Device();
+			Directory.CreateDirectory(device.MainPath);
+			File.WriteAllText(Path.Combine(device.MainPath, "Config.xml"), "<config><NeedAutoStartGPS>true</NeedAutoStartGPS></config>");
+			File.WriteAllText(Path.Combine(device.Data, "location.txt"), "55.7512,37.6184");
+			device.Run(Start + Login);
+			Assert.Contains("GPS position: 55.7512, 37.6184", Log(device));
+		}
+
+		[Fact]
 		public void CancelledKeysOfTheKeypadReachTheFormAsActualOnes()
 		{
 			using var device = new Device();

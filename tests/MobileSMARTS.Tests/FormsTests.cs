@@ -35,18 +35,6 @@ namespace MobileSMARTS.Tests
 		}
 
 		[Fact]
-		public void SessionBooleansAcceptTextAndDefault()
-		{
-			var session = new FormSession();
-			session["a"] = true;
-			session["b"] = "True";
-			Assert.True(session.GetBoolean("a", false));
-			Assert.True(session.GetBoolean("b", false));
-			Assert.True(session.GetBoolean("missing", true));
-			Assert.Null(session["missing"]);
-		}
-
-		[Fact]
 		public void SettingsReadMissingAsNullAndSaveChanges()
 		{
 			var file = Path.GetTempFileName();

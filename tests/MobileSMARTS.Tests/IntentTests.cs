@@ -11,8 +11,8 @@ namespace MobileSMARTS.Tests
 
 		static string Run(Device device, string script, params string[] options)
 		{
-			var output = device.Run(script, options.Length == 0 ? new[] { "--grant", "all" } : options).Output;
-			Assert.DoesNotContain("[expect failed]", output);
+			var (code, output) = device.Run(script, options.Length == 0 ? new[] { "--grant", "all" } : options);
+			Assert.True(code == 0 && !output.Contains("FATAL EXCEPTION"), output);
 			return output;
 		}
 

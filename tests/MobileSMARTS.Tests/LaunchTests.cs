@@ -20,12 +20,12 @@ namespace MobileSMARTS.Tests
 		public void AcceptedPolicyAsksForStorageThenStartsAndIsNotAskedAgain()
 		{
 			using var device = new Device();
-			var (_, output) = device.Run("tap Accept\nexpect permission to access files\ntap OK\nexpect WRITE_EXTERNAL_STORAGE\ntap Allow\nexpect Scan your barcode\npause", "--sdk", "28");
-			Assert.DoesNotContain("[expect failed]", output);
+			var (code, output) = device.Run("tap Accept\nexpect permission to access files\ntap OK\nexpect WRITE_EXTERNAL_STORAGE\ntap Allow\nexpect Scan your barcode\npause", "--sdk", "28");
+			Assert.True(code == 0 && !output.Contains("FATAL EXCEPTION"), output);
 			Assert.Contains("privacyPolicyAccepted\" value=\"true\"", File.ReadAllText(Path.Combine(device.Data, "shared_prefs", "com.alnotor.android.MobileSMARTS.v3_preferences.xml")));
-			(_, output) = device.Run("expect Scan your barcode\npause", "--sdk", "28");
+			(code, output) = device.Run("expect Scan your barcode\npause", "--sdk", "28");
 			Assert.DoesNotContain("Privacy policy", output);
-			Assert.DoesNotContain("[expect failed]", output);
+			Assert.True(code == 0 && !output.Contains("FATAL EXCEPTION"), output);
 		}
 
 		[Fact]

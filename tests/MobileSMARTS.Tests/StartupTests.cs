@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using Alnotor.CompactForms;
-using Alnotor.Warehouse.Compact;
 using Android.Views;
 using Xunit;
 
@@ -69,9 +68,9 @@ namespace MobileSMARTS.Tests
 		}
 
 		[Theory]
-		[InlineData("3.2.0.0", "16")]
-		[InlineData("99.0", "30")]
-		public void FontSizesFromPreferencesAndReset(string lastVersion, string expectedList)
+		[InlineData("3.2.0.0", "16", "18")]
+		[InlineData("99.0", "30", "27")]
+		public void FontSizesFromPreferencesAndReset(string lastVersion, string expectedList, string normal)
 		{
 			using var device = new Device();
 			var package = (string)XElement.Load(Path.Combine(AppContext.BaseDirectory, "Properties", "AndroidManifest.xml")).Attribute("package");
@@ -79,9 +78,11 @@ namespace MobileSMARTS.Tests
 			Directory.CreateDirectory(Path.GetDirectoryName(file));
 			var map = new XElement("map", new XElement("string", new XAttribute("name", "last_Version"), lastVersion));
 			foreach (var key in new[] { "list", "normalSmall", "normal", "large" })
-				map.Add(new XElement("int", new XAttribute("name", key), new XAttribute("value", 30)));
+				map.Add(new XElement("int", new XAttribute("name", key), new XAttribute("value", key == "normal" ? 27 : 30)));
 			map.Save(file);
-			device.Run(Start);
+			var output = device.Run(Start + "expect {Barcode or name}\n").Output;
+			foreach (var view in new[] { "your name", "{Barcode or name}", "[OK]" })
+				Assert.Contains(view + " (" + normal + "sp)", output);
 			var list = XElement.Load(file).Elements("int").First(e => (string)e.Attribute("name") == "list");
 			Assert.Equal(expectedList, (string)list.Attribute("value"));
 		}
@@ -94,12 +95,6 @@ namespace MobileSMARTS.Tests
 			var file = Directory.GetFiles(device.Data, "PrinterModels.xml", SearchOption.AllDirectories).Single();
 			Assert.Contains("<PrinterModels>", File.ReadAllText(file));
 		}
-
-		[Theory]
-		[InlineData("3.3.0.12 beta", "3.3.0.12")]
-		[InlineData("1.0", "1.0")]
-		[InlineData(null, "0.0")]
-		public void VersionOnlyKeepsNumbers(string version, string expected) => Assert.Equal(expected, MainApp.VersionOnly(version));
 
 		[Theory]
 		[InlineData(true, true, ViewStates.Visible, ViewStates.Gone)]

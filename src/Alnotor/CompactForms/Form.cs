@@ -23,6 +23,9 @@ namespace Alnotor.CompactForms
 		/// <summary>A barcode scanned while the form is on top.</summary>
 		protected internal virtual void OnScan(string barcode) { }
 
+		/// <summary>The size the stored "normal" preference sets (BaseForm.ResetFonts puts it in BiggerFont).</summary>
+		static float FontSize => FormStyle.CurrentStyle.BiggerFont.Size;
+
 		internal void Load(Android.Content.Context context)
 		{
 			View = new LinearLayout(context) { ContentDescription = GetType().Name };
@@ -31,14 +34,14 @@ namespace Alnotor.CompactForms
 
 		protected Label AddLabel(string text)
 		{
-			var label = new Label(View.Context) { Text = text };
+			var label = new Label(View.Context) { Text = text, TextSize = FontSize };
 			View.AddView(label);
 			return label;
 		}
 
 		protected Button AddButton(string text, System.Action onClick)
 		{
-			var button = new Button(View.Context) { Text = text };
+			var button = new Button(View.Context) { Text = text, TextSize = FontSize };
 			button.Click += (s, e) => onClick();
 			View.AddView(button);
 			return button;
@@ -46,7 +49,7 @@ namespace Alnotor.CompactForms
 
 		protected EditText AddTextBox(string hint, bool password = false)
 		{
-			var box = new EditText(View.Context) { Hint = hint, Password = password };
+			var box = new EditText(View.Context) { Hint = hint, Password = password, TextSize = FontSize };
 			View.AddView(box);
 			return box;
 		}

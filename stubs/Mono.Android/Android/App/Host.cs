@@ -26,7 +26,7 @@ namespace Android.App
 		internal static readonly List<string> Toasts = new List<string>(), Logcat = new List<string>();
 		internal static readonly List<(BroadcastReceiver Receiver, IntentFilter Filter)> Receivers = new List<(BroadcastReceiver, IntentFilter)>();
 		internal static readonly Application App = new Application();
-		public static readonly Dictionary<string, Java.Lang.Object> Services = new Dictionary<string, Java.Lang.Object> { [Context.AlarmService] = new AlarmManager(), [Context.WifiService] = new Android.Net.Wifi.WifiManager() };
+		public static readonly Dictionary<string, Java.Lang.Object> Services = new Dictionary<string, Java.Lang.Object> { [Context.AlarmService] = new AlarmManager(), [Context.WifiService] = new Android.Net.Wifi.WifiManager(), [Context.LocationService] = new Android.Locations.LocationManager() };
 		public static Action<string> CameraFrame;
 		public static string Data { get; private set; } = Path.GetFullPath("device");
 		public static string Storage => Path.Combine(Data, "storage");
@@ -233,6 +233,8 @@ namespace Android.App
 				: view is TextView tv ? (string.IsNullOrEmpty(tv.Text) ? null : view.Clickable ? "[" + tv.Text + "]" : tv.Text)
 				: view is AndroidX.AppCompat.Widget.Toolbar bar ? bar.Title
 				: view.Clickable && view.ContentDescription != null ? "[" + view.ContentDescription + "]" : null;
+			if (line != null && view is TextView { TextSize: > 0 } sized)
+				line = line.TrimEnd() + " (" + sized.TextSize + "sp)";
 			if (line != null)
 				text.Append(' ', depth * 2).AppendLine(line.Replace("\n", "\n" + new string(' ', depth * 2)));
 			foreach (var child in view.Children())

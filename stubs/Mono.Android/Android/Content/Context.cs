@@ -7,6 +7,7 @@ namespace Android.Content
 	public abstract class Context : Java.Lang.Object
 	{
 		public const string AlarmService = "alarm";
+		public const string LocationService = "location";
 		public const string WifiService = "wifi";
 		public abstract Context ApplicationContext { get; }
 		public abstract Android.OS.Looper MainLooper { get; }

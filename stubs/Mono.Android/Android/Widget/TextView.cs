@@ -8,5 +8,6 @@ namespace Android.Widget
 		public TextView(Android.Content.Context context) : base(context) { }
 		public virtual string Text { get => text; set => text = value ?? ""; }
 		public string Hint { get; set; }
+		public virtual float TextSize { get; set; }
 	}
 }

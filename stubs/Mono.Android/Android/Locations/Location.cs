@@ -1,0 +1,10 @@
+// Android stand-in.
+namespace Android.Locations
+{
+	public class Location : Java.Lang.Object
+	{
+		public Location(string provider) { }
+		public double Latitude { get; set; }
+		public double Longitude { get; set; }
+	}
+}
