@@ -78,7 +78,7 @@ namespace MobileSMARTS.Tests
 			const string open = "expect [Stocktaking]\ntap Stocktaking\nexpect [Close]\nkill\n";
 			Run(device, "tap Accept\nexpect {Barcode 20000\ntype Administrator\ntype 1\ntap OK\nexpect [Shop]\ntap Shop\n" + open);
 			var output = Run(device, "expect Stocktaking: 20000\ntap Close\nexpect Administrator / Shop\n" + open);
-			var id = Regex.Match(output, "Stocktaking: (\\w+)").Groups[1].Value;
+			var id = Regex.Match(output, "(?<!expect )Stocktaking: (\\w+)").Groups[1].Value;
 			Assert.True(File.Exists(Path.Combine(device.MainPath, "Documents", "Demo", "Stocktaking", id + ".xml")));
 			var state = Path.Combine(device.Data, "state.xml");
 			File.WriteAllText(state, Regex.Replace(File.ReadAllText(state), "(k=\"StateTime\"[^>]*>)\\d+", "${1}" + DateTime.Now.AddMinutes(-21).Ticks));

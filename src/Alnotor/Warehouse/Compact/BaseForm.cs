@@ -2219,10 +2219,7 @@ namespace Alnotor.Warehouse.Compact
           client.OldDataServerUrl = appInstanceInfo.DataServerUrl;
 
           if (cloudInfo.InternetExchangeMode != "v2")
-          {
             cloudInfo.InternetExchangeMode = client.GetServerInternetExchangeMode();
-            cloudInfo.Save(Path.Combine(appInstanceInfo.ConfigurationPath, "CloudLiteBaseInfo.json"));
-          }
 
           MainApp.SelectAppCloud(cloudInfo, appInstanceInfo, delegate (bool fResult)
 					{
@@ -3364,10 +3361,16 @@ namespace Alnotor.Warehouse.Compact
 					brandNamePresent = true;
 				}
 
-				if (ActionBarManager != null)
-					ActionBarManager.SetTitle(brandName);
 				if (brandNamePresent)
+				{
+					if (ActionBarManager != null)
+					{
+						ActionBarManager.SetTitle(brandName);
+					}
 					Rebranding.HasBrandNameApplied = true;
+				}
+				else if (ActionBarManager != null)
+					ActionBarManager.SetTitle(null);
 			}
 			catch (Exception e)
 			{

@@ -12,10 +12,12 @@ namespace Alnotor.Warehouse.Compact
 	{
 		/// <summary>
 		/// Downloads the base's configuration from the cloud server (CloudLiteHelper.Instance, set up by the caller) and
-		/// opens it as SelectApp does. A refused token throws UnauthorizedAccessException.
+		/// opens it as SelectApp does; keeps the exchange mode the server answered in the base's CloudLiteBaseInfo.json.
+		/// A refused token throws UnauthorizedAccessException.
 		/// </summary>
 		public static void SelectAppCloud(CloudLiteInfo cloudInfo, AppInstanceInfo info, Action<bool> callback, bool quick)
 		{
+			cloudInfo.Save(Path.Combine(info.ConfigurationPath, "CloudLiteBaseInfo.json"));
 			// A server of the older exchange mode still exchanges through the base's data server.
 			if (cloudInfo.InternetExchangeMode != "v2")
 			{
