@@ -56,7 +56,7 @@ namespace Alnotor.CompactForms
 						builder.SetNeutralButton(ButtonText(2, "Do not ask again"), (s, e) => callback?.Invoke(DialogResult.Neutral));
 				}
 				builder.Show();
-			}, false);
+			}, true);
 		}
 	}
 }
