@@ -58,6 +58,17 @@ namespace MobileSMARTS.Tests
 		}
 
 		[Fact]
+		public void DownloadThatCannotStartShowsAnErrorAndClosesTheProgress()
+		{
+			using var device = new Device();
+			using var server = new Server(device, "com.alnotor.android.MobileSMARTS.v3_3.6.0.0.apk", "com.x.plugin_1.1.apk");
+			File.WriteAllText(Path.Combine(device.MainPath, "Updates"), "");
+			var (_, output) = device.Run("tap Accept\nexpect is available 20000\ntap Yes\nexpect Error downloading\ntap OK\nexpect version 1.1.\ntap Yes\nexpect Error downloading\ntap OK\nwait 500\nscreen", "--grant", "all", "--package", "com.x.plugin");
+			Assert.DoesNotContain("[expect failed]", output);
+			Assert.DoesNotContain("Downloading an update", output[output.LastIndexOf("> screen")..]);
+		}
+
+		[Fact]
 		public void CheckForUpdatesFindsNoNewerAppButANewerPlugin()
 		{
 			using var device = new Device();

@@ -481,8 +481,9 @@ namespace Alnotor.Warehouse.Compact
 					}
 				}
 			}
-			catch (Exception)
+			catch (Exception e)
 			{
+				Log.Write(e);
 			}
 			return result;
 		}
@@ -1178,8 +1179,9 @@ namespace Alnotor.Warehouse.Compact
 											CheckUpdate.DownloadComplete += CheckUpdate_DownloadComplete;
 											CheckUpdate.Download(obj.FilePath, updateFilePath);
 										}
-										catch
+										catch (System.Exception ex)
 										{
+											CheckUpdate_DownloadComplete(null, new System.ComponentModel.AsyncCompletedEventArgs(ex, false, null));
 										}
 										finally
 										{
@@ -1274,8 +1276,9 @@ namespace Alnotor.Warehouse.Compact
 						CheckUpdate_DownloadComplete;
 					CheckUpdate.DownloadChunked(obj.FilePath, updateFilePath, cancelToken);
 				}
-				catch
+				catch (System.Exception ex)
 				{
+					CheckUpdate_DownloadComplete(null, new System.ComponentModel.AsyncCompletedEventArgs(ex, false, null));
 					return;
 				}
 			}
@@ -3874,7 +3877,7 @@ namespace Alnotor.Warehouse.Compact
 		private void NotifyPluginConnectionTimedOut(string intentName, TimeSpan timeout)
 		{
 			const string URL = @"https://help.example/support/70235/";
-			Log.Write(string.Format(LR.Get("Failed to connect plugin '{0}' in {1:ss} sec"), intentName, timeout), Log.LogType.Error);
+			Log.Write(string.Format(LR.Get("Failed to connect plugin '{0}' in {1} sec"), intentName, timeout.TotalSeconds), Log.LogType.Error);
 			string message = string.Format(
 				LR.Get(new System.Text.StringBuilder()
 				.Append("Failed to run integration plugin for your mobile device.")
