@@ -1671,8 +1671,8 @@ namespace Alnotor.Warehouse.Compact
 			style.FlatButtonGreenBackgroundResId = 2131230892;
 			style.FlatButtonBlueBackgroundResId = 2131230889;
 			style.FlatButtonGreyBackgroundResId = 2131230896;
-			style.SlideDownAnimationResId = 2130772002;
-			style.SlideUpAnimationResId = 2130772003;
+			style.SlideDownAnimationResId = MobileSMARTS.Resource.Animation.slide_down;
+			style.SlideUpAnimationResId = MobileSMARTS.Resource.Animation.slide_up;
 			style.CheckBoxButtonResId = 2131230834;
 			style.ListItemSelected = 2131230933;
 			style.ToggleButton = 2131230852;
@@ -1703,8 +1703,8 @@ namespace Alnotor.Warehouse.Compact
 
 				if (!showQuickListPanel)
 				{
-					contentView = LayoutInflater.From(this).Inflate(2131492892, null);
-					var drawerLayout = (ViewGroup)contentView.FindViewById(2131296435);
+					contentView = LayoutInflater.From(this).Inflate(MobileSMARTS.Resource.Layout.main_drawer, null);
+					var drawerLayout = (ViewGroup)contentView.FindViewById(MobileSMARTS.Resource.Id.drawer_layout);
 
 					AndroidX.DrawerLayout.Widget.DrawerLayout.LayoutParams navigationViewLayoutParams =
 						new AndroidX.DrawerLayout.Widget.DrawerLayout.LayoutParams(
@@ -1713,7 +1713,7 @@ namespace Alnotor.Warehouse.Compact
 				}
 				else
 				{
-					contentView = LayoutInflater.From(this).Inflate(2131492893, null);
+					contentView = LayoutInflater.From(this).Inflate(MobileSMARTS.Resource.Layout.main_left_panel, null);
 					var leftView = (ViewGroup)contentView;
 
 					navigationMenuManage.NavigationView.Visibility = ViewStates.Visible;
@@ -1736,19 +1736,19 @@ namespace Alnotor.Warehouse.Compact
 
 				contentLayout = contentView;
 
-				var toolbar = (Google.Android.Material.AppBar.MaterialToolbar)contentView.FindViewById(2131296788);
+				var toolbar = (Google.Android.Material.AppBar.MaterialToolbar)contentView.FindViewById(MobileSMARTS.Resource.Id.toolbar);
 
 				oldMenu = menu;
 				this.SetSupportActionBar(toolbar);
 				menu = toolbar.Menu;
 				toolbar.ContentDescription = "Toolbar";
 
-				var drawer = (AndroidX.DrawerLayout.Widget.DrawerLayout)contentView.FindViewById(2131296435);
+				var drawer = (AndroidX.DrawerLayout.Widget.DrawerLayout)contentView.FindViewById(MobileSMARTS.Resource.Id.drawer_layout);
 				navigationMenuManage.Drawer = drawer;
 
 				ActionBarManager.InitializeActionBarDrawerToggle(drawer, toolbar, showQuickListPanel);
 
-				RelativeLayout lvMain = (RelativeLayout)(contentView.FindViewById(2131296392));
+				RelativeLayout lvMain = (RelativeLayout)(contentView.FindViewById(MobileSMARTS.Resource.Id.content_main));
 				RelativeLayout.LayoutParams contentParams = new RelativeLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
 				lvMain.AddView(main, contentParams);
 
@@ -1838,12 +1838,12 @@ namespace Alnotor.Warehouse.Compact
 
 			_navigationView = new Google.Android.Material.Navigation.NavigationView(this);
 
-			_navigationView.InflateHeaderView(2131492972);
+			_navigationView.InflateHeaderView(MobileSMARTS.Resource.Layout.nav_header);
 			_navigationView.SetFitsSystemWindows(true);
-			_navigationMenuManager = new NavigationMenuManager(this, _navigationView, 2131296585);
+			_navigationMenuManager = new NavigationMenuManager(this, _navigationView, MobileSMARTS.Resource.Id.navigation_menu);
 
-			_mainMenuTitle = (CompactForms.Label)_navigationView.GetHeaderView(0).FindViewById(2131296809);
-			_mainMenuSubtitle = (CompactForms.Label)_navigationView.GetHeaderView(0).FindViewById(2131296808);
+			_mainMenuTitle = (CompactForms.Label)_navigationView.GetHeaderView(0).FindViewById(MobileSMARTS.Resource.Id.nav_header_title);
+			_mainMenuSubtitle = (CompactForms.Label)_navigationView.GetHeaderView(0).FindViewById(MobileSMARTS.Resource.Id.nav_header_subtitle);
 
 			_navigationView.GetHeaderView(0).Visibility = ViewStates.Gone;
 
