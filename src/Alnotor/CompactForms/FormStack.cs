@@ -101,7 +101,7 @@ namespace Alnotor.CompactForms
 		}
 
 		/// <summary>Redraws the forms count times, delayMilliseconds apart (after a rotation the sizes settle late).</summary>
-		public static void DefferedInvalidateAllViews(int count, int delayMilliseconds)
+		public static void DeferredInvalidateAllViews(int count, int delayMilliseconds)
 		{
 			var handler = new Handler(Looper.MainLooper);
 			for (int i = 1; i <= count; i++)

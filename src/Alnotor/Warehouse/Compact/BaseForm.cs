@@ -281,7 +281,7 @@ namespace Alnotor.Warehouse.Compact
 		public override void UpdateScreenOrientation()
 		{
 			UpdateOrientation();
-			_panelLayout = GetMaintViewlayout(_layoutMain, _navigationMenuManager, IsLandscape());
+			_panelLayout = GetMainViewLayout(_layoutMain, _navigationMenuManager, IsLandscape());
 			UpdateTheme();
 		}
 
@@ -445,7 +445,7 @@ namespace Alnotor.Warehouse.Compact
 		private static void RegisterNewApp(AppInstanceInfo selected)
 		{
 			var appList = GetCheckedAppList(true, true);
-			AppInstanceInfo.FillPathes(selected);
+			AppInstanceInfo.FillPaths(selected);
 			var existing = appList.FindById(selected.Id);
 			if (existing == null)
 			{
@@ -973,7 +973,7 @@ namespace Alnotor.Warehouse.Compact
 				}
 				catch { }
 			});
-			Config.Config.LoadAssetsExtentions();
+			Config.Config.LoadAssetsExtensions();
 			FormStack.ClearFormStack();
 
 			try
@@ -1681,7 +1681,7 @@ namespace Alnotor.Warehouse.Compact
 
 		public override bool IsDebugging => MainApp.Debugger != null && MainApp.Debugger.IsPanelConnected;
 
-		private Android.Views.View GetMaintViewlayout(RelativeLayout main, NavigationMenuManager navigationMenuManage, bool land = false)
+		private Android.Views.View GetMainViewLayout(RelativeLayout main, NavigationMenuManager navigationMenuManager, bool land = false)
 		{
 			bool showQuickListPanel = showQuickActionsMenu &&
 							(land || RequestedOrientation == ScreenOrientation.Landscape || RequestedOrientation == ScreenOrientation.ReverseLandscape || RequestedOrientation == ScreenOrientation.SensorLandscape);
@@ -1693,8 +1693,8 @@ namespace Alnotor.Warehouse.Compact
 
 			lock (_createLockObject)
 			{
-				if (navigationMenuManage.NavigationView != null && navigationMenuManage.NavigationView.Parent != null)
-					((ViewGroup)navigationMenuManage.NavigationView.Parent).RemoveView(navigationMenuManage.NavigationView);
+				if (navigationMenuManager.NavigationView != null && navigationMenuManager.NavigationView.Parent != null)
+					((ViewGroup)navigationMenuManager.NavigationView.Parent).RemoveView(navigationMenuManager.NavigationView);
 
 				if (main != null && main.Parent != null)
 					((ViewGroup)main.Parent).RemoveView(main);
@@ -1709,14 +1709,14 @@ namespace Alnotor.Warehouse.Compact
 					AndroidX.DrawerLayout.Widget.DrawerLayout.LayoutParams navigationViewLayoutParams =
 						new AndroidX.DrawerLayout.Widget.DrawerLayout.LayoutParams(
 							ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.MatchParent, (int)GravityFlags.Start);
-					drawerLayout.AddView(navigationMenuManage.NavigationView, navigationViewLayoutParams);
+					drawerLayout.AddView(navigationMenuManager.NavigationView, navigationViewLayoutParams);
 				}
 				else
 				{
 					contentView = LayoutInflater.From(this).Inflate(MobileSMARTS.Resource.Layout.main_left_panel, null);
 					var leftView = (ViewGroup)contentView;
 
-					navigationMenuManage.NavigationView.Visibility = ViewStates.Visible;
+					navigationMenuManager.NavigationView.Visibility = ViewStates.Visible;
 
 					DisplayMetrics metrics = new DisplayMetrics();
 					WindowManager.DefaultDisplay.GetMetrics(metrics);
@@ -1725,7 +1725,7 @@ namespace Alnotor.Warehouse.Compact
 					LinearLayout.LayoutParams leftLayout =
 						new LinearLayout.LayoutParams((int)(Math.Max(metrics.WidthPixels, metrics.HeightPixels) * percent), ViewGroup.LayoutParams.MatchParent);
 
-					leftView.AddView(navigationMenuManage.NavigationView, 0, leftLayout);
+					leftView.AddView(navigationMenuManager.NavigationView, 0, leftLayout);
 				}
 
 				var isActionVisible = (this.SupportActionBar == null ) ? true : this.SupportActionBar.IsShowing;
@@ -1744,7 +1744,7 @@ namespace Alnotor.Warehouse.Compact
 				toolbar.ContentDescription = "Toolbar";
 
 				var drawer = (AndroidX.DrawerLayout.Widget.DrawerLayout)contentView.FindViewById(MobileSMARTS.Resource.Id.drawer_layout);
-				navigationMenuManage.Drawer = drawer;
+				navigationMenuManager.Drawer = drawer;
 
 				ActionBarManager.InitializeActionBarDrawerToggle(drawer, toolbar, showQuickListPanel);
 
@@ -1852,7 +1852,7 @@ namespace Alnotor.Warehouse.Compact
 
 			SetPrimaryColorTextState();
 
-			_panelLayout = GetMaintViewlayout(_layoutMain, _navigationMenuManager, IsLandscape());
+			_panelLayout = GetMainViewLayout(_layoutMain, _navigationMenuManager, IsLandscape());
 
 			RelativeLayout.LayoutParams buttonParams = new RelativeLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
 			buttonParams.AddRule(LayoutRules.AlignParentBottom);
@@ -1873,11 +1873,11 @@ namespace Alnotor.Warehouse.Compact
 
 			bottomBarLayout.AddView(bottomBar, buttonParams);
 			FloatingActionButton.NewOp.Create(this, _layoutMain, bottomBarLayout.Id, 2131623946, 0);
-			FloatingActionButton.NewOp.SetFloatingButtonResorceImage(Alnotor.CompactForms.Resource.Drawable.ic_add_white_36dp);
+			FloatingActionButton.NewOp.SetFloatingButtonResourceImage(Alnotor.CompactForms.Resource.Drawable.ic_add_white_36dp);
 			FloatingActionButton.NewOp.CustomBackgroundColor = new Android.Graphics.Color(255, 127, 35);
 
 			FloatingActionButton.Default.Create(this, _layoutMain, bottomBarLayout.Id, 2131623946, 1);
-			FloatingActionButton.Default.SetFloatingButtonResorceImage(MobileSMARTS.Resource.Drawable.ic_barcode_scan);
+			FloatingActionButton.Default.SetFloatingButtonResourceImage(MobileSMARTS.Resource.Drawable.ic_barcode_scan);
 
 			new Thread(AfterOnLoad).Start();
 		}
@@ -1893,7 +1893,7 @@ namespace Alnotor.Warehouse.Compact
 
 			if (_panelLayout != null)
 			{
-				_panelLayout = GetMaintViewlayout(_layoutMain, _navigationMenuManager, newConfig.Orientation == Android.Content.Res.Orientation.Landscape);
+				_panelLayout = GetMainViewLayout(_layoutMain, _navigationMenuManager, newConfig.Orientation == Android.Content.Res.Orientation.Landscape);
 				UpdateTheme();
 				ActionBarManager.RefreshTitle();
 			}
@@ -1955,7 +1955,7 @@ namespace Alnotor.Warehouse.Compact
 			}
 			
 
-			FormStack.DefferedInvalidateAllViews(4, 250);
+			FormStack.DeferredInvalidateAllViews(4, 250);
 		}
 
 		protected override void OnPostCreate(Android.OS.Bundle savedInstanceState)
@@ -1998,8 +1998,8 @@ namespace Alnotor.Warehouse.Compact
 				var hasStrategy = CommonDevice.Current as IHasKeyboardProcessingStrategy;
 				if (hasStrategy != null)
 				{
-					var remapedKeyEvent = RemapKey(e);
-					var actualEvents = hasStrategy.GetActualEvents(remapedKeyEvent);
+					var remappedKeyEvent = RemapKey(e);
+					var actualEvents = hasStrategy.GetActualEvents(remappedKeyEvent);
 					var result = false;
 					if (actualEvents != null)
 					{
@@ -2331,7 +2331,7 @@ namespace Alnotor.Warehouse.Compact
 				{
 					MainApp.CurrentApp = info;
 					MainApp.DataStorageService.ResetDataService();
-					var checkVersionCompatibility = CheckVersionCompability(info);
+					var checkVersionCompatibility = CheckVersionCompatibility(info);
 
 					if (checkVersionCompatibility.HasValue && checkVersionCompatibility.Value == false)
 					{
@@ -2447,7 +2447,7 @@ namespace Alnotor.Warehouse.Compact
 				WaitMessage.Show(LR.Get(text), this);
 		}
 
-		private static bool? CheckVersionCompability(AppInstanceInfo appInstanceInfo)
+		private static bool? CheckVersionCompatibility(AppInstanceInfo appInstanceInfo)
 		{
 			bool? CheckCriticalVersion(System.Version currentServerVersion = null)
 			{
@@ -3324,7 +3324,7 @@ namespace Alnotor.Warehouse.Compact
 		{
 			try
 			{
-				bool logotypApplied = false;
+				bool logotypeApplied = false;
 
 				Android.Graphics.Bitmap logotype = Rebranding.GetBaseLogotypeCaption(baseFolder) ?? Rebranding.GetLogotypeCaption();
 
@@ -3336,7 +3336,7 @@ namespace Alnotor.Warehouse.Compact
 																												 2131230956, 2131230955, options);
 				}
 				else
-					logotypApplied = true;
+					logotypeApplied = true;
 
 
 				if (ActionBarManager != null)
@@ -3345,7 +3345,7 @@ namespace Alnotor.Warehouse.Compact
 					int height = res.GetDimensionPixelSize(17104896);
 					logotype = Android.Graphics.Bitmap.CreateScaledBitmap(logotype, height, height, true);
 					ActionBarManager.SetLogo(new Android.Graphics.Drawables.BitmapDrawable(logotype));
-					Rebranding.HasLogoCaptionApplied = logotypApplied;
+					Rebranding.HasLogoCaptionApplied = logotypeApplied;
 				}
 
 				UpdateTheme();
@@ -3434,7 +3434,7 @@ namespace Alnotor.Warehouse.Compact
 				string dependencies = integration.Dependencies;
 				if (!string.IsNullOrEmpty(dependencies))
 				{
-					asmDependencies = IntegrationFilesManager.TryLoadAssemblyFormWeb(dependencies);
+					asmDependencies = IntegrationFilesManager.TryLoadAssemblyFromWeb(dependencies);
 					if (asmDependencies == null)
 						asmDependencies = IntegrationFilesManager.TryLoadAssemblyFromResources(dependencies);
 				}
@@ -3644,17 +3644,17 @@ namespace Alnotor.Warehouse.Compact
 				string brand = Android.OS.Build.Brand.ToLowerInvariant();
 				int sdkInt = (int)Android.OS.Build.VERSION.SdkInt;
 				string androidVersion = Android.OS.Build.VERSION.Release;
-				string firmwareVerion = Android.OS.Build.Display.ToLowerInvariant();
+				string firmwareVersion = Android.OS.Build.Display.ToLowerInvariant();
 				IEnumerable<string> installedPackages = Common.Context.PackageManager.GetInstalledPackages(PackageInfoFlags.MatchAll).Select(p => p.PackageName);
 				Version appVersion = MainApp.GetVersion();
 
 				if (string.IsNullOrEmpty(androidVersion))
 					androidVersion = "unknown";
 
-				Log.Write($"Device Manufacturer: '{manufacturer}'; Model: '{model}'; Brand: '{brand}'; Android OS version: '{androidVersion}'; Android SDK version: '{sdkInt}'; Build version: '{firmwareVerion}'", Log.LogType.Info);
+				Log.Write($"Device Manufacturer: '{manufacturer}'; Model: '{model}'; Brand: '{brand}'; Android OS version: '{androidVersion}'; Android SDK version: '{sdkInt}'; Build version: '{firmwareVersion}'", Log.LogType.Info);
 
 				List<DeviceIntegration> halfMatchIntegrations = IntegrationSearchManager.FindPossibleIntegrations(allIntegrations,
-					model, manufacturer, brand, sdkInt, firmwareVerion, installedPackages, appVersion);
+					model, manufacturer, brand, sdkInt, firmwareVersion, installedPackages, appVersion);
 
 				Log.Write($"Half-Match Count = {halfMatchIntegrations.Count}", Log.LogType.Debug);
 

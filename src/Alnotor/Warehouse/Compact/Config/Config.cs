@@ -26,7 +26,7 @@ namespace Alnotor.Warehouse.Compact.Config
 		/// <summary>A base made for another type of app is hidden.</summary>
 		public bool IsAppFiltered(AppInstanceInfo info) => !string.IsNullOrEmpty(AppTypeId) && !string.IsNullOrEmpty(info.AppTypeId) && info.AppTypeId != AppTypeId;
 
-		public static void LoadAssetsExtentions()
+		public static void LoadAssetsExtensions()
 		{
 			_instance = Load();
 		}

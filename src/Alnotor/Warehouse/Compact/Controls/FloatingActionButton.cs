@@ -82,7 +82,7 @@ namespace Alnotor.Warehouse.Compact.Controls
 		}
 
 		/// <summary>The button shows the image resource instead of a set drawable (images are not drawn here).</summary>
-		public void SetFloatingButtonResorceImage(int resId)
+		public void SetFloatingButtonResourceImage(int resId)
 		{
 			_drawable = null;
 		}

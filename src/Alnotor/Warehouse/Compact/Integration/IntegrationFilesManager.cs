@@ -137,7 +137,7 @@ namespace Alnotor.Warehouse.Compact.Integration
 			}
 		}
 
-		public static Assembly TryLoadAssemblyFormWeb(string fileName)
+		public static Assembly TryLoadAssemblyFromWeb(string fileName)
 		{
 			if (TryMoveDownloadedDll(fileName) || GetDLLVersion(fileName) != null)
 				return TryLoadAssembly(fileName);

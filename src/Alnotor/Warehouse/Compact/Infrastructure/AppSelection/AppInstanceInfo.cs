@@ -32,7 +32,7 @@ namespace Alnotor.Warehouse.Compact.Infrastructure.AppSelection
 
 		public static string GetAppInfoPath() => Path.Combine(PathConfiguration.MainPath, "Documents");
 
-		public static void FillPathes(AppInstanceInfo info)
+		public static void FillPaths(AppInstanceInfo info)
 		{
 			if (string.IsNullOrEmpty(info.ConfigurationPath))
 				info.ConfigurationPath = Path.Combine(GetAppInfoPath(), string.Concat(info.Id.Select(c => char.IsLetterOrDigit(c) || c == '-' ? c : '_')));
@@ -46,7 +46,7 @@ namespace Alnotor.Warehouse.Compact.Infrastructure.AppSelection
 
 		public void Save()
 		{
-			FillPathes(this);
+			FillPaths(this);
 			Directory.CreateDirectory(ConfigurationPath);
 			File.WriteAllText(Path.Combine(ConfigurationPath, FileName), DataExchanging.Serializer.Serialize(this));
 		}
@@ -66,7 +66,7 @@ namespace Alnotor.Warehouse.Compact.Infrastructure.AppSelection
 						continue;
 					var info = (AppInstanceInfo)DataExchanging.Serializer.Deserialize(File.ReadAllText(file));
 					info.ConfigurationPath = folder;
-					FillPathes(info);
+					FillPaths(info);
 					list.Add(info);
 				}
 				catch (Exception ex)
