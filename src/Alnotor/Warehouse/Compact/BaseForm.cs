@@ -1025,25 +1025,25 @@ namespace Alnotor.Warehouse.Compact
 		{
 			if (innerEx == null)
 				return string.Empty;
-			var strBuilder = new List<string>();
+			var details = new List<string>();
 			if (innerEx.Response != null)
 			{
-				strBuilder.Add(String.Format("serverUrl: {0}", innerEx.Response.ResponseUri));
+				details.Add(String.Format("serverUrl: {0}", innerEx.Response.ResponseUri));
 			}
 			if (!string.IsNullOrEmpty(MainApp.CurrentApp?.Id))
 			{
-				strBuilder.Add("appId: " + MainApp.CurrentApp.Id);
+				details.Add("appId: " + MainApp.CurrentApp.Id);
 			}
 			var activeDoc = ActionSession.ActiveSession?.Document;
 			if (activeDoc != null)
 			{
-				strBuilder.Add("document: " + activeDoc.NameOrId + "(" + activeDoc.DocumentTypeName + ").");
+				details.Add("document: " + activeDoc.NameOrId + "(" + activeDoc.DocumentTypeName + ").");
 			}
 			if (ActionsApplication.GlobalCurrentAction != null)
 			{
-				strBuilder.Add("action: " + ActionsApplication.GlobalCurrentAction.NameOrId);
+				details.Add("action: " + ActionsApplication.GlobalCurrentAction.NameOrId);
 			}
-			return String.Join(", ", strBuilder);
+			return String.Join(", ", details);
 		}
 
 		private void StartAppLifeMonitorProcess()
@@ -1074,10 +1074,10 @@ namespace Alnotor.Warehouse.Compact
 		{
 			try
 			{
-				var prevVersion = Version.Parse(this.PackageManager.GetPackageInfo(this.PackageName, 0).VersionName);
+				var currentVersion = Version.Parse(this.PackageManager.GetPackageInfo(this.PackageName, 0).VersionName);
 				var lastUsedVersion = Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(this).GetString("last_Version", string.Empty);
 				var previousUsedVersion = String.IsNullOrEmpty(lastUsedVersion) ? new Version(0, 0, 0, 0) : Version.Parse(lastUsedVersion);
-				return prevVersion != previousUsedVersion && prevVersion >= new Version(3, 3, 0, 0) && previousUsedVersion <= new Version(3, 2, 99999, 99999);
+				return currentVersion != previousUsedVersion && currentVersion >= new Version(3, 3, 0, 0) && previousUsedVersion <= new Version(3, 2, 99999, 99999);
 			}
 			catch
 			{
@@ -1160,9 +1160,9 @@ namespace Alnotor.Warehouse.Compact
 								CompactForms.MessageBoxButtons.YesNo, new[]{
 										  LR.Get("Yes"),
 										  LR.Get("No")
-								}, xx =>
+								}, answer =>
 								{
-									if (xx == CompactForms.DialogResult.Yes)
+									if (answer == CompactForms.DialogResult.Yes)
 									{
 										progress = new ProgressMessage(LR.Get("Downloading an update "));
 										try
@@ -1335,7 +1335,7 @@ namespace Alnotor.Warehouse.Compact
 								LR.Get("Updating"),
 								CompactForms.MessageBoxButtons.OK, new[]{
 									  LR.Get("OK")
-							}, xx =>
+							}, answer =>
 							{
 								UpdateMessageResult(DialogResult.Ok, obj);
 							});
@@ -1356,9 +1356,9 @@ namespace Alnotor.Warehouse.Compact
 						LR.Get("No"),
 						LR.Get("Do not ask again")
 						},
-						xx =>
+						answer =>
 						{
-							UpdateMessageResult(xx, obj);
+							UpdateMessageResult(answer, obj);
 						});
 					}
 				});
@@ -1600,13 +1600,13 @@ namespace Alnotor.Warehouse.Compact
 				{
 					var assembly = typeof(Alnotor.Printing.Labels.PrinterSetting).Assembly;
 					assembly.GetManifestResourceNames();
-					using (var labelBmp = assembly.GetManifestResourceStream(fileAsset))
+					using (var resourceStream = assembly.GetManifestResourceStream(fileAsset))
 					{
-						if (labelBmp != null)
+						if (resourceStream != null)
 						{
-							using (var labelLib = System.IO.File.Create(targetPath))
+							using (var targetFile = System.IO.File.Create(targetPath))
 							{
-								labelBmp.CopyTo(labelLib);
+								resourceStream.CopyTo(targetFile);
 							}
 						}
 					}
@@ -2486,9 +2486,9 @@ namespace Alnotor.Warehouse.Compact
 
 				return CheckCriticalVersion();
 			}
-			catch (Exception italianAirlines)
+			catch (Exception ex)
 			{
-				Log.Write(italianAirlines, Log.LogType.Warning);
+				Log.Write(ex, Log.LogType.Warning);
 				if (DataStorage.LastServerVersion != null)
 				{
 					try
@@ -2496,9 +2496,9 @@ namespace Alnotor.Warehouse.Compact
 						// предыдущий 
 						return CheckCriticalVersion(DataStorage.LastServerVersion);
 					}
-					catch (Exception american)
+					catch (Exception lastVersionEx)
 					{
-						Log.Write($"Last server version: '{DataStorage.LastServerVersion}'", american, Log.LogType.Warning);
+						Log.Write($"Last server version: '{DataStorage.LastServerVersion}'", lastVersionEx, Log.LogType.Warning);
 					}
 				}
 			}
@@ -2770,11 +2770,11 @@ namespace Alnotor.Warehouse.Compact
 		private bool IsActionsInteractive(ActionCollection actions)
 		{
 			var interactiveResult = false;
-			foreach (Action action1 in actions)
+			foreach (Action action in actions)
 			{
 				try
 				{
-					if (action1 is OperationAction oa)
+					if (action is OperationAction oa)
 					{
 						if (oa.IsAsync)
 							continue;
@@ -2785,7 +2785,7 @@ namespace Alnotor.Warehouse.Compact
 						}
 						continue;
 					}
-					if (action1 is GroupAction ga)
+					if (action is GroupAction ga)
 					{
 						if (IsActionsInteractive(ga.Actions))
 						{
@@ -2795,15 +2795,15 @@ namespace Alnotor.Warehouse.Compact
 						continue;
 					}
 
-					if (action1.Interactive)
+					if (action.Interactive)
 					{
 						interactiveResult = true;
 						break;
 					}
 				}
-				catch (Exception sdk)
+				catch (Exception ex)
 				{
-					Log.Write("IsActionsInteractive", sdk);
+					Log.Write("IsActionsInteractive", ex);
 					interactiveResult = true;
 					break;
 				}
@@ -3510,9 +3510,9 @@ namespace Alnotor.Warehouse.Compact
 				}
 				else
 				{
-					string tempDefaultDllName = "Alnotor.Compact.Hardware";
-					Log.Write($"Try load '{tempDefaultDllName}' assembly", Log.LogType.Info);
-					assembly = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.GetName().Name.Equals(tempDefaultDllName));
+					string defaultDllName = "Alnotor.Compact.Hardware";
+					Log.Write($"Try load '{defaultDllName}' assembly", Log.LogType.Info);
+					assembly = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.GetName().Name.Equals(defaultDllName));
 				}
 
 				if (assembly == null)
@@ -3613,20 +3613,20 @@ namespace Alnotor.Warehouse.Compact
 
 			CommonDevice.CurrentIntegration = integration;
 
-			var dp = integration as DllDeviceIntegration;
-			if (dp != null)
+			var dllIntegration = integration as DllDeviceIntegration;
+			if (dllIntegration != null)
 			{
-				var fRes = InitDllIfAvailable(dp.DownloadUrl, dp);
+				var fRes = InitDllIfAvailable(dllIntegration.DownloadUrl, dllIntegration);
 				_integrationLoadFailed = !fRes;
 				Log.Write($"Dll status: {(fRes ? "OK" : "ERROR")}", Log.LogType.Info);
 				return;
 			}
 			else
 			{
-				var pp = integration as PluginDeviceIntegration;
-				if (pp != null)
+				var pluginIntegration = integration as PluginDeviceIntegration;
+				if (pluginIntegration != null)
 				{
-					var fRes = InitPluginIfAvailable(pp.IntentName, pp.DownloadUrl);
+					var fRes = InitPluginIfAvailable(pluginIntegration.IntentName, pluginIntegration.DownloadUrl);
 					_integrationLoadFailed = !fRes;
 					Log.Write($"Plugin status: {(fRes ? "OK" : "ERROR")}", Log.LogType.Info);
 				}
@@ -3845,9 +3845,9 @@ namespace Alnotor.Warehouse.Compact
 					LR.Get("After installation, restart the app. \nIf you refuse to do so, some functions will be limited. ") + "\r\n" +
 					LR.Get("Download?"),
 					LR.Get("Plugin download "),
-					MessageBoxButtons.YesNo, bres => {
-						Log.Write("Download plugin result: '" + (bres ? "OK" : "ERROR") + "'", Log.LogType.Info);
-						if (bres)
+					MessageBoxButtons.YesNo, accepted => {
+						Log.Write("Download plugin result: '" + (accepted ? "OK" : "ERROR") + "'", Log.LogType.Info);
+						if (accepted)
 						{
 							ThreadPool.QueueUserWorkItem(o1 => {
 
@@ -4018,7 +4018,7 @@ namespace Alnotor.Warehouse.Compact
 				Java.Lang.Object defaultServiceGetter = this.GetSystemService("statusbar");
 				if (defaultServiceGetter == null)
 					return;
-				var serviceGetMethod = defaultServiceGetter.Class.GetDeclaredMethods().Where(method1 => method1.Name == "getService").FirstOrDefault();
+				var serviceGetMethod = defaultServiceGetter.Class.GetDeclaredMethods().Where(method => method.Name == "getService").FirstOrDefault();
 				if (serviceGetMethod == null)
 					return;
 
@@ -4029,7 +4029,7 @@ namespace Alnotor.Warehouse.Compact
 
 				var isEnabledObj = new Java.Lang.Boolean(isEnabled);
 
-				var setHardKeyboardMethod = service.Class.GetMethods().Where(method2 => method2.Name == "setHardKeyboardEnabled").FirstOrDefault();
+				var setHardKeyboardMethod = service.Class.GetMethods().Where(method => method.Name == "setHardKeyboardEnabled").FirstOrDefault();
 				if (setHardKeyboardMethod == null)
 					return;
 
