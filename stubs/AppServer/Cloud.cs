@@ -1,6 +1,6 @@
 // Stand-in for the cloud server. Data folder (Program.DataDir): bases/<id>/clients.txt, "token clientPublicKey" per
 // device the base was issued to (remove a line to revoke); bases/<id>/auth.txt (Bases.cs): credentials that also get
-// the configuration. POST /cloud/<id>/clients?device=D issues a token: the base id encrypted for D (GO.DecryptForDevice).
+// the configuration. POST /cloud/<id>/clients?device=D issues a token: the base id encrypted for D (DeviceCipher.DecryptForDevice).
 using System;
 using System.IO;
 using System.Linq;

@@ -64,8 +64,8 @@ namespace MobileSMARTS.Tests
 			using (var aes = new AesGcm(SHA256.HashData(Encoding.UTF8.GetBytes("dev-1")), 16))
 				aes.Encrypt(nonce, text, cipher, tag);
 			var token = Convert.ToBase64String([.. nonce, .. tag, .. cipher]);
-			Assert.Equal("base-1", GO.DecryptForDevice(token, "dev-1"));
-			Assert.ThrowsAny<CryptographicException>(() => GO.DecryptForDevice(token, "dev-2"));
+			Assert.Equal("base-1", DeviceCipher.DecryptForDevice(token, "dev-1"));
+			Assert.ThrowsAny<CryptographicException>(() => DeviceCipher.DecryptForDevice(token, "dev-2"));
 		}
 	}
 }

@@ -2173,7 +2173,7 @@ namespace Alnotor.Warehouse.Compact
 			{
 
 
-				Common.AppBaseId = GO.DecryptForDevice(cloudInfo.CloudToken);
+				Common.AppBaseId = DeviceCipher.DecryptForDevice(cloudInfo.CloudToken);
 
         if (appInstanceInfo != null)
           appInstanceInfo.CloudLiteInformation = cloudInfo;

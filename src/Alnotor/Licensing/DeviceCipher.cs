@@ -9,7 +9,7 @@ namespace Alnotor.Licensing
 	/// Values the cloud server encrypts for one device: base64 of nonce (12 bytes), tag (16 bytes) and AES-GCM text,
 	/// the key being the SHA-256 of the device id.
 	/// </summary>
-	public static class GO
+	public static class DeviceCipher
 	{
 		public static string DecryptForDevice(string value) => DecryptForDevice(value, CommonDevice.GetDeviceId());
 
