@@ -660,7 +660,7 @@ namespace Alnotor.Warehouse.Compact
 			base.OnCreate(bundle);
 
 			FormStack.OwnerForm = this;
-			TextBlock.OnUrlDirection += new OnDirectionCallback(OnUrlDirection);
+			TextBlock.OnUrlDirection += OnUrlDirection;
 
 			ISharedPreferences instance = Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(this);
 
@@ -679,7 +679,7 @@ namespace Alnotor.Warehouse.Compact
 			{
 				Intent intentPrivacyPolicy = new Intent(this, typeof(PrivacyPolicyActivity));
 				StartActivityForResult(intentPrivacyPolicy, PRIVACY_POLICY_REQUEST_CODE);
-				OnActivityResultEvent += new ActivityResultEventHandler(PrivacyPolicyActivityResultCallback);
+				OnActivityResultEvent += PrivacyPolicyActivityResultCallback;
 			}
 			else
 				PolicyAccepted(bundle);
@@ -1103,7 +1103,7 @@ namespace Alnotor.Warehouse.Compact
 		{
 			base.OnResume();
 			Log.Write("base.OnResume()", Log.LogType.Debug);
-			CrashDetector.OnApplicationStarting((Context)this);
+			CrashDetector.OnApplicationStarting(this);
 			CheckUpdate.UpdateAvailable -= BaseForm_UpdateAvailable;
 			CheckUpdate.UpdateAvailable += BaseForm_UpdateAvailable;
 			CheckUpdate.UpdateUnavailable -= CheckUpdate_UpdateUnavailable;
@@ -1785,10 +1785,10 @@ namespace Alnotor.Warehouse.Compact
 					oldMenu = null;
 				}
 
-				FormStack.InvokeIfNeeded(new ThreadStart(() =>
+				FormStack.InvokeIfNeeded(() =>
 				{
 					ActionBarManager.Apply();
-				}), false);
+				}, false);
 			}
 
 			return base.OnCreateOptionsMenu(menu);
@@ -1809,7 +1809,6 @@ namespace Alnotor.Warehouse.Compact
 			try
 			{
 				TypedValue outValue = new TypedValue();
-				var theme = this.Theme;
 				if (this.Theme.ResolveAttribute(16842806, outValue, true))
 				{
 					var colorPrimaryText = AndroidX.Core.Content.ContextCompat.GetColorStateList(this, outValue.ResourceId);
@@ -1847,8 +1846,8 @@ namespace Alnotor.Warehouse.Compact
 
 			_navigationView.GetHeaderView(0).Visibility = ViewStates.Gone;
 
-			MainApp.CurrentUserChanged += new EventHandler(MainApp_CurrentUserChanged);
-			MainApp.CurrentWarehouseChanged += new EventHandler(MainApp_CurrentUserChanged);
+			MainApp.CurrentUserChanged += MainApp_CurrentUserChanged;
+			MainApp.CurrentWarehouseChanged += MainApp_CurrentUserChanged;
 
 			SetPrimaryColorTextState();
 
@@ -2045,8 +2044,7 @@ namespace Alnotor.Warehouse.Compact
 				if (CDController.DiagnosticProcessIsRun)
 					return;
 
-				Thread t = new Thread(new ThreadStart(PostSelectApp));
-				t.Start();
+				new Thread(PostSelectApp).Start();
 
 			}
 			else if (sender.GetType() == typeof(WarehouseSelectionForm) && FormStack.StackCount == 0)
@@ -2099,8 +2097,7 @@ namespace Alnotor.Warehouse.Compact
 				}
 				if (fSelectionApp)
 				{
-					Thread t = new Thread(new ThreadStart(PostSelectApp));
-					t.Start();
+					new Thread(PostSelectApp).Start();
 				}
 				else if (_startOnExitHandler)
 				{
@@ -2246,7 +2243,7 @@ namespace Alnotor.Warehouse.Compact
 
 						LR.InitializeBaseOnly(directory);
 
-						FormStack.InvokeIfNeeded(new ThreadStart(() => UpdateActionBar(directory)), false);
+						FormStack.InvokeIfNeeded(() => UpdateActionBar(directory), false);
 
 						try
 						{
@@ -2265,7 +2262,7 @@ namespace Alnotor.Warehouse.Compact
 					if (unAuthAction != null)
 						unAuthAction();
 
-					FormStack.InvokeIfNeeded(new ThreadStart(() =>
+					FormStack.InvokeIfNeeded(() =>
 					{
 						TextMarkup.CssStyleFolderDB = "";
 						Rebranding.HasBrandNameApplied = false;
@@ -2276,7 +2273,7 @@ namespace Alnotor.Warehouse.Compact
 						{
 							ActionBarManager.SetTitle(LR.Get("Authorization"));
 						}
-					}), false);
+					}, false);
 					AuthorizationService.IsForceAuth = true;
 
 					MainApp.ProcessLogin();
@@ -2297,7 +2294,7 @@ namespace Alnotor.Warehouse.Compact
 
 		void CallSelectApp(AppInstanceInfo info, Action<bool> callback, bool quick = false, System.Action unAuthAction = null)
 		{
-			FormStack.InvokeIfNeeded(new ThreadStart(() => UpdateActionBar(GetAppFolder(info))), false);
+			FormStack.InvokeIfNeeded(() => UpdateActionBar(GetAppFolder(info)), false);
 
 			var cloudInfoFile = Path.Combine(info.ConfigurationPath, "CloudLiteBaseInfo.json");
 			if (File.Exists(cloudInfoFile))
@@ -2368,7 +2365,7 @@ namespace Alnotor.Warehouse.Compact
 				{
 					MainApp.SelectApp(info, delegate (bool fResult)
 					{
-						FormStack.InvokeIfNeeded(new ThreadStart(() => UpdateActionBar(GetAppFolder(info))),
+						FormStack.InvokeIfNeeded(() => UpdateActionBar(GetAppFolder(info)),
 							false);
 
 						if (FormStack.Session.Contains("currentAppQRCode"))
@@ -2388,7 +2385,7 @@ namespace Alnotor.Warehouse.Compact
 																								null);
 						}
 
-						FormStack.InvokeIfNeeded(new ThreadStart(() => UpdateActionBar(GetAppFolder(info))),
+						FormStack.InvokeIfNeeded(() => UpdateActionBar(GetAppFolder(info)),
 							false);
 
 						LR.InitializeBaseOnly(info.GetDocumentsPath());
@@ -2411,7 +2408,7 @@ namespace Alnotor.Warehouse.Compact
 					if (unAuthAction != null)
 						unAuthAction();
 
-					FormStack.InvokeIfNeeded(new ThreadStart(() =>
+					FormStack.InvokeIfNeeded(() =>
 					{
 						TextMarkup.CssStyleFolderDB = "";
 						Rebranding.HasBrandNameApplied = false;
@@ -2422,7 +2419,7 @@ namespace Alnotor.Warehouse.Compact
 						{
 							ActionBarManager.SetTitle(LR.Get("Authorization"));
 						}
-					}), false);
+					}, false);
 					AuthorizationService.IsForceAuth = true;
 					MainApp.ProcessLogin();
 					callback(false);
@@ -2459,7 +2456,7 @@ namespace Alnotor.Warehouse.Compact
 				// Cервер моложе клиента
 				if (!CheckUpdate.IsCriticalVersionDifferenceWith(CheckEntry.ServerToPCVersions, appInstanceInfo, currentServerVersion))
 				{
-					return new Nullable<bool>(true);
+					return true;
 				}
 				else
 				{
@@ -2642,7 +2639,7 @@ namespace Alnotor.Warehouse.Compact
 				}
 			}
 
-			FormStack.InvokeIfNeeded(new ThreadStart(() => UpdateActionBar(string.Empty)), false);
+			FormStack.InvokeIfNeeded(() => UpdateActionBar(string.Empty), false);
 
 			if (appList != null && appList.Count > 0)
 				FormStack.Session["avaibleApps"] = appList;
@@ -2829,7 +2826,7 @@ namespace Alnotor.Warehouse.Compact
 			//Поэтому не либерально с точки зрения возможностей операции, но практично имплементирована инициализация
 			//возможности выполнения операции по инт. ссылке с объекту, который может оказаться в обработке событий
 			ActionWorkflow workflow = ActionWorkflow.Create(onStart, null);
-			workflow.Ended += new EventHandler<WorkflowEventArgs>(BeginOnStart_Ended);
+			workflow.Ended += BeginOnStart_Ended;
 			workflow.Start();
 			if (interactive)
 				WaitMessage.Hide(this);
@@ -2857,7 +2854,7 @@ namespace Alnotor.Warehouse.Compact
 			//Поэтому не либерально с точки зрения возможностей операции, но практично имплементирована инициализация
 			//возможности выполнения операции по инт. ссылке с объекту, который может оказаться в обработке событий
 			ActionWorkflow workflow = ActionWorkflow.Create(onStart, null);
-			workflow.Ended += new EventHandler<WorkflowEventArgs>(BeginInternalBeforeOnStart_Ended);
+			workflow.Ended += BeginInternalBeforeOnStart_Ended;
 			workflow.Start();
 			if (interactive)
 				WaitMessage.Hide(this);
@@ -2905,7 +2902,7 @@ namespace Alnotor.Warehouse.Compact
 			//Поэтому не либерально с точки зрения возможностей операции, но практично имплементирована инициализация
 			//возможности выполнения операции по инт. ссылке с объекту, который может оказаться в обработке событий
 			ActionWorkflow workflow = ActionWorkflow.Create(onLogin, null);
-			workflow.Ended += new EventHandler<WorkflowEventArgs>(OnStartLoginWorkflow_Ended);
+			workflow.Ended += OnStartLoginWorkflow_Ended;
 			workflow.Start();
 			WaitMessage.Hide(this);
 
@@ -2914,7 +2911,7 @@ namespace Alnotor.Warehouse.Compact
 
 		void OnStartLoginWorkflow_Ended(object sender, WorkflowEventArgs e)
 		{
-			FormStack.InvokeIfNeeded(new ThreadStart(() => {
+			FormStack.InvokeIfNeeded(() => {
 				if (MainApp.ChangeAppFlag)
 					return; //На активном слое форма выбора базы или устройства, обработка не нужна
 				if (e != null && e.State == ApplicationState.Completed)
@@ -2929,7 +2926,7 @@ namespace Alnotor.Warehouse.Compact
 				{
 					Exit(false);
 				}
-			}), false);
+			}, false);
 		}
 
 		private void Login()
@@ -3051,7 +3048,7 @@ namespace Alnotor.Warehouse.Compact
 			//Поэтому не либерально с точки зрения возможностей операции, но практично имплементирована инициализация
 			//возможности выполнения операции по инт. ссылке с объекту, который может оказаться в обработке событий
 			ActionWorkflow workflow = ActionWorkflow.Create(onLogin, null);
-			workflow.Ended += new EventHandler<WorkflowEventArgs>(OnLoginUserWorkflow_Ended);
+			workflow.Ended += OnLoginUserWorkflow_Ended;
 			workflow.Start();
 			return true;
 		}
@@ -3086,7 +3083,7 @@ namespace Alnotor.Warehouse.Compact
 			//Мы на выходе - по идее сессии уже нету.
 			//Поэтому имплементирована инициализация возможности выполнения операции
 			ActionWorkflow workflow = ActionWorkflow.Create(onExit, null);
-			workflow.Ended += new EventHandler<WorkflowEventArgs>(OnExitWorkflow_Ended);
+			workflow.Ended += OnExitWorkflow_Ended;
 			workflow.Start();
 
 			return true;
@@ -3383,7 +3380,7 @@ namespace Alnotor.Warehouse.Compact
 
 		public void UpdateTheme()
 		{
-			FormStack.InvokeIfNeeded(new ThreadStart(() =>
+			FormStack.InvokeIfNeeded(() =>
 			{
 				try
 				{
@@ -3393,7 +3390,7 @@ namespace Alnotor.Warehouse.Compact
 				{
 					Log.Write("UpdateTheme", e);
 				}
-			}), false);
+			}, false);
 		}
 
 		private static void WaitUntilPluginScannerConnected(MobileComputer mobileComputer)
@@ -3540,7 +3537,7 @@ namespace Alnotor.Warehouse.Compact
 				{
 					constructorParameters = new object[] { Common.Context };
 				}
-				else if (type.TryGetConstructor(new Type[0] { }, out constructor))
+				else if (type.TryGetConstructor(Type.EmptyTypes, out constructor))
 				{
 					constructorParameters = new object[] { };
 				}
@@ -3745,7 +3742,7 @@ namespace Alnotor.Warehouse.Compact
 
 
 			var current = CommonDevice.Current;
-			if (current is object)
+			if (current != null)
 			{
 				Common.IsArrows = current.HasArrows;
 
@@ -3803,7 +3800,7 @@ namespace Alnotor.Warehouse.Compact
 
 			var pluginIntegration = CommonDevice.CurrentIntegration as PluginDeviceIntegration;
 			if (pluginIntegration != null)
-				return new ValueTuple<string, string>(pluginIntegration.IntentName, pluginIntegration.DownloadUrl);
+				return (pluginIntegration.IntentName, pluginIntegration.DownloadUrl);
 
 			return (string.Empty, string.Empty);
 		}
