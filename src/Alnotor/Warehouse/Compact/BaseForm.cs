@@ -870,7 +870,7 @@ namespace Alnotor.Warehouse.Compact
 		/// <returns></returns>
 		private async Task CheckAndRequestPhoneStatePermission(Android.OS.Bundle bundle)
 		{
-			if ((int)Build.VERSION.SdkInt >= 29)
+			if (Build.VERSION.SdkInt >= BuildVersionCodes.Q)
 				await StartAfterRequestPermissions(bundle);
 			else if (!Config.Config.Instance.NeedDeviceId || CheckHavePermission(Android.Manifest.Permission.ReadPhoneState))
 			{ //Поскольку разрешения на запись в файл и на чтение «телефона» запрашиваются за раз, то очевидно, что если разрешение на запись есть,
@@ -894,7 +894,7 @@ namespace Alnotor.Warehouse.Compact
 
 		private async Task CheckAndRequestStoragePermission(bool first, Android.OS.Bundle bundle)
 		{
-			if (this.CheckHavePermission(Android.Manifest.Permission.WriteExternalStorage) || (int)Build.VERSION.SdkInt >= 33)
+			if (this.CheckHavePermission(Android.Manifest.Permission.WriteExternalStorage) || Build.VERSION.SdkInt >= BuildVersionCodes.Tiramisu)
 			{
 				await CheckAndRequestPhoneStatePermission(bundle);
 				return;
@@ -1052,7 +1052,7 @@ namespace Alnotor.Warehouse.Compact
 			{
 				ThreadPool.QueueUserWorkItem(o =>
 				{
-					if ((int)Build.VERSION.SdkInt >= 26)
+					if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
 					{
 						this.StartForegroundService(new Intent().SetComponent(new ComponentName(INSTALL_HELPER_PACKAGE_NAME, INSTALL_HELPER_SERVICE_APP_LIFE_MONITOR_NAME)));
 					}

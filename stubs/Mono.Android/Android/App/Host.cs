@@ -55,7 +55,7 @@ namespace Android.App
 			if (File.Exists(grants))
 				granted.UnionWith(File.ReadAllLines(grants));
 			foreach (var p in Declared)
-				if (Option("grant", "") == "all" || (int)Build.VERSION.SdkInt < 23 || !dangerous.Contains(ShortName(p)))
+				if (Option("grant", "") == "all" || Build.VERSION.SdkInt < BuildVersionCodes.M || !dangerous.Contains(ShortName(p)))
 					Grant(p);
 			AppDomain.CurrentDomain.UnhandledException += (s, e) => Crash(e.ExceptionObject as Exception);
 		}

@@ -7,6 +7,9 @@ namespace Android.OS
 		Kitkat = 19,
 		M = 23,
 		N = 24,
+		O = 26,
+		Q = 29,
 		R = 30,
+		Tiramisu = 33,
 	}
 }
